@@ -24,6 +24,8 @@ namespace Interface
 		BACnet,
 		Socket,
 		I2C,
+		InterfaceModbus = Modbus,
+		TCP = Modbus,
 	}
 	/// <summary>
 	/// Serial Port Handshaking / Flow Control
@@ -81,6 +83,19 @@ namespace Interface
         ModbusTCPBusy = 6,
         ModbusTCPNoGW = 10,
         ModbusTCPFail = 11,
+
+		// Names used by the Modbus links and by the device scan
+		IOEXC_NORESPONSE = Timeout,
+		IOEXC_REPLY = CorruptData,
+		IOEXC_BADADDRESS = WrongAddr,
+		IOEXC_BADFUNCT = WrongFuncCode,
+		IOEXC_CHKSUM = CRCError,
+		EXC_SMALL = Timeout,
+		EXC_ID = WrongAddr,
+		EXC_CMD = WrongFuncCode,
+		EXC_INVALID_ADDRESS = ModbusTCPFail,
+		EXC_FUNCTION_CODE = ModbusBadFunc,
+		EXC_ADDRESS_RANGE = ModbusBadAddr,
 
 		/// <summary>
 		/// The Message property gives this the same text as PortFailure.
