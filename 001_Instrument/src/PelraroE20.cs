@@ -52,7 +52,7 @@ namespace Instrument
                             }
                             catch(InterfaceException objError)
                             {
-                                if (iAttempt == 0 || objError.ErrorCode != ERROR_CODE.COULD_NOT_OPEN_PORT)
+                                if (iAttempt == 0 || objError.ErrorCode != IO_EXC.Offline)
                                 {
                                     throw objError;
                                 }
@@ -793,7 +793,7 @@ namespace Instrument
                                     if (objLink.Type == INTERFACE.tcp_eip)
                                     {
                                         int iBase = 24;
-                                        foreach (AlarmLevel eLevel in eMultiLevels)
+                                        foreach (AlarmLevel eLevel in eMultiLatches)
                                         {
                                             if (eLevel == AlarmLevel.On || eLevel == AlarmLevel.NormalOpen)
                                             {
@@ -810,7 +810,7 @@ namespace Instrument
                                     {
                                         iParam = objLink.ReadBlock(4097, 10);
                                         int iListIndex = 0;
-                                        foreach (AlarmLevel eLevel in eMultiLevels)
+                                        foreach (AlarmLevel eLevel in eMultiLatches)
                                         {
                                             if (eLevel == AlarmLevel.On || eLevel == AlarmLevel.NormalOpen)
                                             {
@@ -1261,8 +1261,8 @@ namespace Instrument
             {
                 case AlarmParam.State:
                     ushort iMask = 0;
-                    // Only this link type reads the latch register up front. On any other non-EIP
-                    // link the mask stays 0, so every state from the mask reads as cleared.
+                    // The Modbus link reads the latch register up front; the EIP link reads each
+                    // state as a binary value instead.
                     if (objLink.Type == INTERFACE.tcp_modbus)
                     {
                         iMask = objLink.ReadValue(4124);

@@ -1,5 +1,4 @@
 /* Libraries and Namespace inclusions Specific to this module (if any) */
-using EnergyMeter;
 
 namespace Instrument
 { 
@@ -49,7 +48,7 @@ namespace Instrument
         /// </summary>
         protected override void InitRegisterMap()
         {
-            objRegisterMap = new clsRegisterMap(objLink.Type, enumVERISYSMETERTYPE.BiDirectional);
+            objRegisterMap = new clsRegisterMap(objLink.Type, 1);
 
             if (objRegisterMap.Interface == Interface.INTERFACE.VERISYS)
             {// VERISYS INTERFACE
@@ -137,9 +136,9 @@ namespace Instrument
 
 
                 // FREQUENCY
-                objRegisterMap.SetKey(PARAMETER.FREQUENCY, REFERENCE.A);
+                objRegisterMap.SetKey(PARAMETER.FREQUENCY, 1);
                 objRegisterMap.SetData(2001, -1);
-                objRegisterMap.SetKey(PARAMETER.FREQUENCY, REFERENCE.B);
+                objRegisterMap.SetKey(PARAMETER.FREQUENCY, 2);
                 objRegisterMap.SetData(2002, -1);
 
 
@@ -346,10 +345,10 @@ namespace Instrument
 
 
                 // FREQUENCY
-                objRegisterMap.SetKey(PARAMETER.FREQUENCY, REFERENCE.A);
+                objRegisterMap.SetKey(PARAMETER.FREQUENCY, 1);
                 objRegisterMap.SetData(2617, -1);
                 objRegisterMap.SetData(typeof(uint), 2087, -1, -1);
-                objRegisterMap.SetKey(PARAMETER.FREQUENCY, REFERENCE.B);
+                objRegisterMap.SetKey(PARAMETER.FREQUENCY, 2);
                 objRegisterMap.SetData(2619, -1);
                 objRegisterMap.SetData(typeof(uint), 2089, -1, -1);
 

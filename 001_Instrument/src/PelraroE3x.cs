@@ -301,13 +301,13 @@ namespace Instrument
 			try
 			{
 				// Register 294 takes command codes; 12345 restores factory defaults. The device
-				// acts at once and sends no reply, so a receive error is expected and swallowed.
+				// acts at once and sends no reply, so the timeout is expected and swallowed.
 				// Any other interface error is rethrown.
 				objLink.WriteValue(294, (ushort)12345);		// reset listed factory defaults	*** IMMEDIATE EXECUTION - NO RESPONSE ***
 			}
 			catch (InterfaceException objException)
 			{
-				if (objException.ErrorCode.ToString() != "IOERR_REC_DATA")
+				if (objException.ErrorCode != IO_EXC.Timeout)
 				{
 					throw objException;
 				}
@@ -1821,7 +1821,7 @@ namespace Instrument
 						{
 							// Modbus point-of-origin reads scaled integers. Any other origin reads
 							// floats from the parallel float map.
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								// Frequency integers are hundredths; raw 6000 gives 60.00.
 								objReadings.ScaleFactor = -2;
@@ -1841,7 +1841,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									// Voltage integers carry their own power-of-ten scale from the
 									// circuit's scale register at 10052.
@@ -1859,7 +1859,7 @@ namespace Instrument
 					{
 						foreach (PHASE ePhase in EnergyMeter.lstStandardPhases)
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -1;
 								// These per-phase values at 548 + phase are signed tenths, read as
@@ -1878,7 +1878,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									objReadings.SetValue(ePhase, objLink.ReadValue(10035 + FlexOffset(ePhase)));
@@ -1898,7 +1898,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = Convert.ToInt32(objLink.ReadValue(10052 + FlexOffset(ePhase), typeof(short)));
 									objReadings.SetValue(ePhase, objLink.ReadValue(10030 + FlexOffset(ePhase)));
@@ -1916,7 +1916,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									objReadings.SetValue(ePhase, objLink.ReadValue(10034 + FlexOffset(ePhase)));
@@ -1936,7 +1936,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									ReadPointMapInteger(false, ePhase, (eRange == RANGE.Secondary ? 10029 : 10017), 10051);
 								}
@@ -1960,7 +1960,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									ReadPointMapInteger(true, ePhase, 10016, -1);
@@ -1978,7 +1978,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									ReadPointMapInteger(true, ePhase, 10033, -1);
@@ -1998,7 +1998,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									ReadPointMapInteger(true, ePhase, 10016, -1);
@@ -2016,7 +2016,7 @@ namespace Instrument
 					{
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -3;
 								ReadPointMapInteger(true, ePhase, 10015, -1);
@@ -2036,7 +2036,7 @@ namespace Instrument
 							// Power is in kilo units: scale 3 plus any device scale added by the
 							// scale register.
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								ReadPointMapInteger(true, ePhase, (eRange == RANGE.Secondary ? 10026 : 10012), 10050);
 							}
@@ -2053,7 +2053,7 @@ namespace Instrument
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								ReadPointMapInteger(false, ePhase, 10014, 10050);
 							}
@@ -2073,7 +2073,7 @@ namespace Instrument
 				case PARAMETER.Frequency:
 					ushort iV = 0;
 					float fV = 0;
-					if (PointOfOrigin == PointOfOrigin.Modbus)
+					if (PointOfOrigin == Origin.Modbus)
 					{
 						iV = objLink.ReadValue(244);
 						objReadings.ScaleFactor = -2;
@@ -2086,7 +2086,7 @@ namespace Instrument
 					{
 						if ((this.objActiveCircuit != null && this.objActiveCircuit.PhaseExists(ePhase)) || ePhase == PHASE.None)
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.SetValue(ePhase, iV);
 							}
@@ -2104,7 +2104,7 @@ namespace Instrument
 						// entries mark registers that are read but skipped, so the block can be
 						// read in one transfer.
 						PHASE[] lstOrder = new PHASE[] { PHASE.None, (PHASE)(-1), PHASE.A, PHASE.B, PHASE.C };
-						if (PointOfOrigin == PointOfOrigin.Modbus)
+						if (PointOfOrigin == Origin.Modbus)
 						{
 							ushort[] iI = objLink.ReadBlock(245, lstOrder.Length);
 							objReadings.ScaleFactor = Convert.ToInt32(objLink.ReadValue(243, typeof(short)));
@@ -2132,7 +2132,7 @@ namespace Instrument
 					{
 						foreach (PHASE ePhase in EnergyMeter.lstStandardPhases)
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -1;
 								objReadings.SetValue(ePhase, Convert.ToInt16(objLink.ReadValue(565 + Convert.ToInt32(ePhase), typeof(short))));
@@ -2152,7 +2152,7 @@ namespace Instrument
 					if (eQuality == QUALITY.Fundamental)
 					{
 						PHASE[] lstOrder = new PHASE[] { PHASE.None, (PHASE)(-1), (PHASE)(-1), (PHASE)(-1), PHASE.A, PHASE.B, PHASE.C };
-						if (PointOfOrigin == PointOfOrigin.Modbus)
+						if (PointOfOrigin == Origin.Modbus)
 						{
 							ushort[] iP = objLink.ReadBlock(246, lstOrder.Length);
 							objReadings.ScaleFactor = Convert.ToInt32(objLink.ReadValue(243, typeof(short)));
@@ -2180,7 +2180,7 @@ namespace Instrument
 					{
 						foreach (PHASE ePhase in EnergyMeter.lstStandardPhases)
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -1;
 								objReadings.SetValue(ePhase, Convert.ToInt16(objLink.ReadValue(568 + Convert.ToInt32(ePhase), typeof(short))));
@@ -2202,7 +2202,7 @@ namespace Instrument
 							{
 								if (objActiveCircuit.PhaseExists(ePhase))
 								{
-									if (PointOfOrigin == PointOfOrigin.Modbus)
+									if (PointOfOrigin == Origin.Modbus)
 									{
 										// For each phase count, these are the value block, the
 										// total block and the scale block. The helper adds the
@@ -2235,7 +2235,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegister = 1671;
@@ -2257,7 +2257,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegC = 1797;
@@ -2286,7 +2286,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if(PointOfOrigin == PointOfOrigin.Modbus)
+								if(PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegister = 1671;
@@ -2312,7 +2312,7 @@ namespace Instrument
 					{
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -3;
 								int iRegister = 1293;
@@ -2342,7 +2342,7 @@ namespace Instrument
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
 								objReadings.ScaleFactor = 3;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									int iRegister = (eRange == RANGE.Secondary ? 1545 : 1251), iRegC = 1041;
 									int iRegVW = (eRange == RANGE.Secondary ? -1 : 4188), iRegWV = (eRange == RANGE.Secondary ? 4482 : 4125), iRegBC = 4020;
@@ -2370,7 +2370,7 @@ namespace Instrument
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								int iRegister = 1629, iRegC = 1041;
 								int iRegBC = 4524, iRegCB = 4503, iRegCA = 4020;
@@ -2410,7 +2410,7 @@ namespace Instrument
 							{
 								if (objActiveCircuit.PhaseExists(ePhase))
 								{
-									if (PointOfOrigin == PointOfOrigin.Modbus)
+									if (PointOfOrigin == Origin.Modbus)
 									{
 										int iRegister = (eRange == RANGE.Secondary ? 278 : 264);
 										int iOffset = 283, iOffsetT = (eRange == RANGE.Secondary ? -1 : 257), iScaleOffsetT = (eRange == RANGE.Secondary ? -1 : 292);
@@ -2436,7 +2436,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegister = 544;
@@ -2458,7 +2458,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegister = 571;
@@ -2482,7 +2482,7 @@ namespace Instrument
 						{
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									objReadings.ScaleFactor = -1;
 									int iRegister = 544;
@@ -2504,7 +2504,7 @@ namespace Instrument
 					{
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor = -3;
 								int iRegister = 261, iScale = -1;
@@ -2527,7 +2527,7 @@ namespace Instrument
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
 								objReadings.ScaleFactor = 3;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									int iRegister = (eRange == RANGE.Secondary ? -1 : 258), iScale = (eRange == RANGE.Secondary ? -1 : 287);
 									int iTotal = (eRange == RANGE.Secondary ? 282 : 255), iTotalScale = 291;
@@ -2549,7 +2549,7 @@ namespace Instrument
 						if (objActiveCircuit.PhaseExists(ePhase))
 						{
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								int iRegister = 540;
 								int iOffset = 287, iOffsetT = 539, iScaleOffsetT = 291;
@@ -2584,7 +2584,7 @@ namespace Instrument
 							{
 								if (objActiveCircuit.PhaseExists(ePhase))
 								{
-									if (PointOfOrigin == PointOfOrigin.Modbus)
+									if (PointOfOrigin == Origin.Modbus)
 									{
                                         ReadPointMapInteger(false, ePhase, (eDemand == Demand.PeakIn ? 10025 : 10021), 10051);
 									}
@@ -2600,7 +2600,7 @@ namespace Instrument
 							if (objActiveCircuit.IsAux)
 							{
 								int iAddr, iAddrScale;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									iAddr = -1;
 									iAddrScale = -1;
@@ -2619,7 +2619,7 @@ namespace Instrument
 							}
 							else
 							{
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									int iAddr = (eDemand == Demand.PeakIn ? 1503 : 1461);
 									int iAddr1T = 999;
@@ -2651,7 +2651,7 @@ namespace Instrument
 								objReadings.ScaleFactor = 3;
 								if (objActiveCircuit.PhaseExists(ePhase))
 								{
-									if (PointOfOrigin == PointOfOrigin.Modbus)
+									if (PointOfOrigin == Origin.Modbus)
 									{
 										ReadPointMapInteger(false, ePhase, (eDemand == Demand.PeakIn ? 10022 : 10018), 10050);
 									}
@@ -2668,7 +2668,7 @@ namespace Instrument
 							{
 								objReadings.ScaleFactor = 3;
 								int iAddr, iAddrScale;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									iAddr = -1;
 									iAddrScale = -1;
@@ -2691,7 +2691,7 @@ namespace Instrument
 									return;
 								}
 								objReadings.ScaleFactor = 3;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									int iAddr = (eDemand == Demand.PeakIn ? 1419 : 1377), iAddr1T = 1041;
 									int iAddr2 = -1;
@@ -2740,7 +2740,7 @@ namespace Instrument
 							if (objActiveCircuit.PhaseExists(ePhase))
 							{
 								objReadings.ScaleFactor = 3;
-								if (PointOfOrigin == PointOfOrigin.Modbus)
+								if (PointOfOrigin == Origin.Modbus)
 								{
 									// The energy scale is 3 plus the signed exponent read from the
 									// device.
@@ -2762,7 +2762,7 @@ namespace Instrument
 						if (objActiveCircuit.IsAux)
 						{
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								objReadings.ScaleFactor += Convert.ToInt32(objLink.ReadValue(290 + FlexOffset(PHASE.None), typeof(short)));
 								uint iP = (uint)(objLink.ReadValue(253 + FlexOffset(PHASE.None) + (eType == EnergyType.Snapshot ? 298 : 0), typeof(uint)));
@@ -2782,7 +2782,7 @@ namespace Instrument
 								return;
 							}
 							objReadings.ScaleFactor = 3;
-							if (PointOfOrigin == PointOfOrigin.Modbus)
+							if (PointOfOrigin == Origin.Modbus)
 							{
 								uint iP;
 								switch (iPhaseCount)

@@ -823,7 +823,7 @@ namespace Instrument
 			objRegisterMap.SetData(0x27A1, 0x2869);
 			objRegisterMap.SetData(typeof(short), 0x272F, 0x27F7, REG_SCALE_V);
 
-			objRegisterMap.SetKey(PARAMETER.Frequency);
+			objRegisterMap.SetKey(PARAMETER.VoltageLL);
 			objRegisterMap.SetData(0x27A3, 0x286B);
 			objRegisterMap.SetData(typeof(short), 0x2730, 0x27F8, REG_SCALE_V);
 
@@ -843,7 +843,7 @@ namespace Instrument
 				objRegisterMap.SetData(0x27A9, 0x2871);
 				objRegisterMap.SetData(typeof(short), 0x2733, 0x27FB, -1, -1);
 
-				objRegisterMap.SetKey(PARAMETER.Frequency, QUALITY.Flow);
+				objRegisterMap.SetKey(PARAMETER.VoltageLL, QUALITY.Flow);
 				objRegisterMap.SetData(0x27AB, 0x2873);
 				objRegisterMap.SetData(typeof(short), 0x2734, 0x27FC, -1, -1);
 			}

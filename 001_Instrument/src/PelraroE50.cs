@@ -114,7 +114,7 @@ namespace Instrument
 				objRegisterMap.SetData(7, 18); //short metric
 				objRegisterMap.SetKey(PARAMETER.I1);
 				objRegisterMap.SetData(8, 21); //short metric
-				objRegisterMap.SetKey(PARAMETER.P);
+				objRegisterMap.SetKey(PARAMETER.Frequency);
 				objRegisterMap.SetData(25, -1); //int power
 				objRegisterMap.ScaleConstant = 3;
 				objRegisterMap.SetKey(PARAMETER.kWh3p);
@@ -159,7 +159,7 @@ namespace Instrument
 				objRegisterMap.SetKey(PARAMETER.I1);
 				objRegisterMap.SetData(273, 299); //short metric
 				objRegisterMap.SetData(typeof(System.Int16), 9, 22, 138);
-				objRegisterMap.SetKey(PARAMETER.P);
+				objRegisterMap.SetKey(PARAMETER.Frequency);
 				objRegisterMap.SetData(307, -1); //32b float power
 				objRegisterMap.SetData(typeof(System.Int16), 26, -1, -1, -2);
 				objRegisterMap.ScaleConstant = 3;

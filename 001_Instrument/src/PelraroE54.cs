@@ -43,7 +43,7 @@ namespace Instrument
         }
         #endregion
         #region Primary Settings
-        public override Instrument.WiringConfig SystemConfiguration
+        public override WiringConfig SystemConfiguration
         {
             get
             {

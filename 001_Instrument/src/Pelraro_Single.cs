@@ -37,21 +37,39 @@ namespace Instrument
 			Tariffs,
 			CircuitAddresses,
 			ReadOnlyCT,
-			NoAuxCircuit
+			NoAuxCircuit,
+			Init,
+			Magnitudes,
+			// attributes with no member above
+			ADUCircuits,
+			APPLY_ON_RESET,
+			Big_Endian,
+			CanChangeSystemConfiguration,
+			DEMAND_INTERVAL,
+			DualPanel,
+			HarmonicPowerFlow,
+			HasPhaseZero,
+			// names used by the program
+			ImportExport = Bidirectional, ImportExportDemand = Bidirectional, MAX_IMPORT = Bidirectional, kbXExport = Bidirectional,
+			IsVoltageCT = VoltageCT, Multipoint = MCM, EnergyPermanent = PermanentEnergy, SnapShotCapable = EnergySnapshot,
+			FlexCircuits = LogicalCircuits, HasNeutralCT = NeutralCurrent, NeutralConductor = NeutralCurrent,
+			ThresholdAlarms = SingleAlarms, TariffCalendar = Tariffs, IndividualCircuitAddress = CircuitAddresses
 		}
 		
 		protected enum AlertGrab
 		{
 			Disabled,
 			Armed,
-			Locked
+			Locked,
+			// names used by the drivers
+			Off = Disabled
 		}
 		
 		#endregion
 		
 		#region Fields -----------------------------------------------------------------------------------
 		
-		protected bool[] lstAttributes = new bool[20];
+		protected bool[] lstAttributes = new bool[Enum.GetValues(typeof(MeterAttribute)).Length];
 
 		private Origin eOrigin = Origin.Float;
 
@@ -684,8 +702,8 @@ namespace Instrument
 		#region Public methods: Properties ---------------------------------------------------------------
 		
 		/// <summary>
-		/// The flags are indexed by enum value, so lstAttributes must hold at least as many entries
-		/// as MeterAttribute has members, which is twenty at present.
+		/// The flags are indexed by enum value, so lstAttributes holds one entry per MeterAttribute
+		/// value.
 		/// </summary>
 		protected void SetAttributes(params MeterAttribute[] lstAttributes)
 		{

@@ -143,7 +143,7 @@ namespace Instrument
 
 			switch (eMeasurement)
 			{
-				case Instrument.Measurement.Instantaneous:
+				case Measurement.Instantaneous:
 
 					switch (eParameter)
 					{

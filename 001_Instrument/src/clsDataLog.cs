@@ -239,7 +239,7 @@ namespace Instrument
             foreach (clsReadingKey objReadingKey in lstReadingKeysIn)
             {
                 // A key with no measurement is a raw register taken as one word.
-                if (objReadingKey.Measurement == Input.None)
+                if (objReadingKey.Measurement == Measurement.None)
                 {
                     objRegisters = new clsRegisterMap.clsRegisters(objReadingKey.Register.Value, 1, typeof(ushort));
                     iLogRegister = objRegisters.LogRegister(PHASE.All);
@@ -286,7 +286,7 @@ namespace Instrument
             {
                 objReadingKey.Register = this.iLogClockAddress;
             }
-            else if ((objReadingKey.Measurement != Input.None) && (objReadingKey.Parameter != 0))
+            else if ((objReadingKey.Measurement != Measurement.None) && (objReadingKey.Parameter != 0))
             {
                 objReadingKey.Register = null;
                 clsRegisterMap.clsRegisters objRegisters = this.objDevice.objRegisterMap.GetRegisters(objReadingKey);

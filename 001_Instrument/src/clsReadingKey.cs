@@ -166,7 +166,7 @@ namespace Instrument
                 case "VL-L":
                 case "VLL":
                     eMeasurement = Measurement.Instantaneous;
-                    eParameter = PARAMETER.VOLTAGE_LN;
+                    eParameter = PARAMETER.VOLTAGE_LL;
                     break;
                 case "I":
                 case "CURRENT":
@@ -249,7 +249,7 @@ namespace Instrument
                             eQuality = QUALITY.CF;
                         break;
                     case "THD":
-                        if (eParameter == PARAMETER.VOLTAGE || eParameter == PARAMETER.VOLTAGE_LN || eParameter == PARAMETER.CURRENT || eParameter == PARAMETER.CURRENT)
+                        if (eParameter == PARAMETER.VOLTAGE || eParameter == PARAMETER.VOLTAGE_LL || eParameter == PARAMETER.CURRENT || eParameter == PARAMETER.CURRENT)
                             eQuality = QUALITY.THD;
                         break;
                     case "LIMIT":
@@ -468,7 +468,7 @@ namespace Instrument
                         case PARAMETER.VOLTAGE:
                             strLabel += "VL-N";
                             break;
-                        case PARAMETER.VOLTAGE_LN:
+                        case PARAMETER.VOLTAGE_LL:
                             strLabel += "VL-L";
                             break;
                         case PARAMETER.CURRENT:
@@ -647,7 +647,7 @@ namespace Instrument
                 if (ePhase == PHASE.Average) {
                     switch (eParameter) {
                         case PARAMETER.VOLTAGE:
-                        case PARAMETER.VOLTAGE_LN:
+                        case PARAMETER.VOLTAGE_LL:
                         case PARAMETER.CURRENT:
                             strLabel += ", Avg";
                             break;

@@ -269,6 +269,10 @@ namespace Instrument
         {
             SetData(typValue, iRegPhaseAll, iRegPhase, iRegScale, 0);
         }
+        public void SetData(int iRegPhaseAll, int iRegPhase, Type typValue, int iRegScale, int iScaleFixed = 0)
+        {
+            SetData(typValue, iRegPhaseAll, iRegPhase, iRegScale, iScaleFixed);
+        }
         /// <summary>
         /// Set the data directly to the current reading key
         /// </summary>

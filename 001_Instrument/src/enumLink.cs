@@ -7,7 +7,12 @@ namespace Instrument
         Digital,
         Command,
         Clock,
-        Slave
+        Slave,
+        // demand controls with no member above
+        Neutral,
+        None,
+        // names used by the program
+        THERMAL = Thermal, Calculated = Timed, External = Command, PulseInput = Digital
     }
     public enum Demand
     {
@@ -17,13 +22,22 @@ namespace Instrument
         Last,
         Predicted,
         Interval,
-        Subinterval
+        Subinterval,
+        // demands with no member above
+        Average,
+        EventSnapshot,
+        PeakAtDemand,
+        PeakCumulative,
+        // names used by the program
+        PRESENT = Present, MAX = PeakIn, Peak = PeakIn, MAX_EXPORT = PeakOut, LAST = Last, PREDICTED = Predicted, INTERVAL = Interval
     }
     public enum DemandBlock
     {
         Fixed,
         Rolling,
-        Sliding
+        Sliding,
+        // names used by the program
+        Timestamped = Sliding
     }
     public enum EnergyFlow
     {
@@ -34,7 +48,17 @@ namespace Instrument
         Quad1,
         Quad2,
         Quad3,
-        Quad4
+        Quad4,
+        // flows with no member above
+        LossImport,
+        LossExport,
+        FundamentalImport,
+        FundamentalExport,
+        FundamentalLossImport,
+        FundamentalLossExport,
+        // names used by the drivers and the program
+        Positive = Import, Delivered = Import, Received = Export, DeliveredReceived = Net, Both = Total,
+        Q1 = Quad1, Q2 = Quad2, Q3 = Quad3, Q4 = Quad4
     }
     public enum DaysOfWeek
     {
@@ -52,7 +76,9 @@ namespace Instrument
     public enum DispUnits
     {
         IEC,
-        IEEE
+        IEEE,
+        // names used by the program
+        Metric = IEC, English = IEEE
     }
     public enum TariffControl
     {
@@ -62,7 +88,13 @@ namespace Instrument
         None = -1,
         Clock,
         Command,
-        Digital
+        Digital,
+        // tariff controls with no member above
+        One,
+        Two,
+        Four,
+        // names used by the program
+        Internal = Command
     }
     public enum Measurement
     {
@@ -70,20 +102,32 @@ namespace Instrument
         Instantaneous,
         Limits,
         Demand,
-        Accumulated
+        Accumulated,
+        // measurements with no member above
+        MaxReference,
+        // names used by the program
+        PowerQuality = Instantaneous, General = None, MinMax = Limits, Energy = Accumulated, EnergyFlow = Accumulated
     }
     public enum Origin
     {
         Integer,
         Float,
         SunSpec,
-        External
+        External,
+        // origins with no member above
+        Total,
+        TotalImport,
+        TotalExport,
+        // names used by the drivers
+        Modbus = Integer
     }
     public enum Scope
     {
         Circuit,
         Aux,
-        Global
+        Global,
+        // names used by the program
+        All = Global, LocalOnly = Circuit
     }
     public enum BranchConfig
     {
@@ -104,7 +148,15 @@ namespace Instrument
         /// SplitSeq shares its value with Sequential; a switch with case labels for both names
         /// would not compile.
         /// </summary>
-        SplitSeq = Sequential
+        SplitSeq = Sequential,
+        /// <summary>
+        /// One column of channels in sequence, not split (frmCircuitPanel).
+        /// </summary>
+        dual = 4,
+        // names used by the program; the layouts follow ctlCircuitPanel and frmCircuitPanel
+        unknown = None, Undefined = None, SequentialFeed = Sequential, BranchOddEven = SplitOddEven,
+        rotary = TopFeed, mbsplit = SplitOddEven, consecutive = BottomFeed, ctdual = BottomFeed,
+        paired = Sequential, ctsplit = SplitSeq, unpaired = OddEven, mbdual = OddEven
     }
     public enum Switch
     {
@@ -116,21 +168,27 @@ namespace Instrument
         SecondPanelDisabled,
         TwoPhaseTrigPowerCalc,
         RTCDemandSync,
-        AddressPerCircuit
+        AddressPerCircuit,
+        // names used by the program
+        OVERRIDE = CTPhaseAssignment, MCM300_Disable2ndPanel = SecondPanelDisabled, IndividualCircuitAddress = AddressPerCircuit
     }
     public enum EnergyType
     {
         Normal,
         Permanent,
         Tariff,
-        Snapshot
+        Snapshot,
+        AccumulatedCost,
+        // names used by the drivers and the program
+        Primary = Normal, Accumulated = Normal, Delivered = Normal
     }
     public enum MeterCounter
     {
         Startup,
         EnergyReset,
         DemandReset,
-        MissedAccumulations
+        MissedAccumulations,
+        ActiveCircuits
     }
     public enum AlarmTrigger
     {
@@ -139,7 +197,14 @@ namespace Instrument
         Over,
         Imbalance,
         MultiLevel,
-        MultiLatch
+        MultiLatch,
+        // triggers with no member above
+        AverageDemand,
+        RMS,
+        Present,
+        // names used by the drivers and the program
+        Alarm = Either, None = Either, LOWER_LIMIT = Under, UPPER_LIMIT = Over,
+        Instantaneous = MultiLatch, HighIrmsLatched = MultiLatch, Average = MultiLevel, HighIrms = MultiLevel
     }
     public enum AlarmLevel
     {
@@ -152,11 +217,19 @@ namespace Instrument
         High=1,
         Off=0,
         Low=-1,
-        LLow=-2
+        LLow=-2,
+        /// <summary>
+        /// Every level at once, as asked of clsAlarmStatus.
+        /// </summary>
+        All=4,
+        // names used by the drivers and the program
+        NormalOpen = Off, Normal = Off, HighHigh = HHigh, LowLow = LLow
     }
     public enum AlarmParam
     {
-        State, Count, Resets, NoAck, Enabled
+        State, Count, Resets, NoAck, Enabled,
+        // names used by the program
+        STATE = State, Status = State, Engaged = State, Counter = Count, ResetCounter = Resets, Present = NoAck
     }
     public enum AlarmPriority
     {

@@ -335,17 +335,84 @@ namespace Instrument {
 	}
 
 	#region Enumerations
-	public enum QUALITY { None, Angle, CrestFactor, THD, Balance, Limit, Order, IEC, IEC2, IEEE, Signed }
-	public enum RANGE { Normal, Minimum, Maximum, Average }
+	public enum QUALITY { None, Angle, CrestFactor, THD, Balance, Limit, Order, IEC, IEC2, IEEE, Signed,
+		// qualities with no member above
+		Temp, Substitution, Max, Peak, NOMINAL, MIN, AVERAGE, CURRENT, Average, Maximum,
+		// names used by the drivers
+		Default = None, INSTANT = None, INST = None, Normal = None, Present = None, Fundamental = None,
+		PH_ANGLE = Angle, CF = CrestFactor, CREST = CrestFactor, DISTORTION = THD, Flow = THD, Unbalance = Balance,
+		LIMIT = Limit, HARMONIC = Order, PFACTOR_IEC = IEC, PFACTOR_IEC2 = IEC2, PFACTOR_IEEE = IEEE, MAX = Max, UNUSED = Peak,
+		// names used by the program
+		Instantaneous = None, Frequency = None, Harmonic = Order }
+	public enum RANGE { Normal, Minimum, Maximum, Average,
+		// ranges with no member above
+		Secondary, Phase,
+		// names used by the drivers
+		Default = Normal, Instant = Normal, Primary = Normal, None = Normal, Total = Normal, VSMALL = Normal,
+		Min = Minimum, MINIMUM = Minimum, SINGLE = Minimum, Max = Maximum, MAXIMUM = Maximum, ALTERNATE = Maximum,
+		Avg = Average, Demand = Average,
+		// names used by the program
+		Present = Normal }
 	/// <summary>
 	/// A through N must stay 0 to 3; array indexing in PhaseReadings and WiringConfig depends on
 	/// those values.
 	/// </summary>
-	public enum PHASE { None = -1, A, B, C, N, All, Gnd }
-	public enum GROUND { None, Straight, Resistance }
-	public enum WIRING { Single, Dual, Wye, Delta, OpenDelta, Independent }
+	public enum PHASE { None = -1, A, B, C, N, All, Gnd,
+		// temperature sensors (zallanex), no phase
+		L = 6, LC = 7,
+		// names used by the drivers
+		L1 = A, PhaseA = A, L2 = B, PhaseB = B, L3 = C, PhaseC = C, PhaseN = N, NEUTRAL = N,
+		Unknown = All, Average = All, ALL = All, Solid = All, Total = All, T = All, RESIDUAL = All,
+		Other = Gnd, GROUND = Gnd, Unspecified = None,
+		// names used by the program
+		PHASE_A = A, P_A = A, PHASE_B = B, P_B = B, PHASE_C = C, P_C = C, CT_N = N, P_N = N,
+		MULTIPLE = All, PHASE_NA = All, THREE = All, TOTAL = All, VAU = All, NONE = None, N_NONE = None, P_UNDEF = None, UNDEFINED = None, n1 = None }
+	public enum GROUND { None, Straight, Resistance,
+		// grounds with no member above
+		REACTIVE,
+		// names used by the drivers
+		Solid = None, LOCAL = None, SOLID = Straight, HIGHIMPEDANCE = Resistance,
+		// names used by the program
+		UNGROUNDED = None, GROUNDED = Straight, RESISTANCE_GROUNDED = Resistance }
+	public enum WIRING { Single, Dual, Wye, Delta, OpenDelta, Independent,
+		// wirings with no member above (zallanex)
+		LG3, LGG, D3007,
+		// names used by the drivers
+		SinglePhase2W = Single, SinglePhase = Single, SINGLE = Single, SINGLE_PHASE = Single,
+		SplitPhase3W = Dual, SplitPhase = Dual, SPLIT = Dual, Split = Dual, TWO_PHASE = Dual,
+		FourWire = Wye, THREEPHASE = Wye, WYE = Wye, THREE_EL_3W_Y = Wye, Quad = Wye, LN3 = Wye,
+		ThreeWire = Delta, DELTA = Delta, THREE_PH_DELTA = Delta, THREE_WIRE_DELTA = Delta, LL3 = Delta,
+		LL2 = OpenDelta, SINGLE3E = Independent,
+		// names used by the program
+		PHASE_1ELEMENT = Single, PHASE_2ELEMENTS_4WIRE = Dual, PHASE_3ELEMENTS_4WIRE = Wye, PHASE_3ELEMENTS_3WIRE = Delta,
+		PHASE_2ELEMENTS_3WIRE = OpenDelta, PHASE_2ELEMENTS_2WIRE = Independent }
 	public enum PARAMETER { None, Frequency, VoltageLN, VoltageLL, Current,
-		PFactor, PhaseAngle, PowerActive, PowerReactive, PowerApparent, DigitalIn, DigitalOut, Counter, Time }
+		PFactor, PhaseAngle, PowerActive, PowerReactive, PowerApparent, DigitalIn, DigitalOut, Counter, Time,
+		// quantities with no member above
+		THD, Unbalance, VOLTAGE_LN_MEAN, VoltageFundamental, HarmonicEnergy, RESET_ENERGY,
+		INTERVAL, Context, BITMAP_16, T, Wh, kWh, kVARh, kVAh, kWhNet,
+		Internal, Register,
+		// names used by the drivers; E50, E51, E20_Bi and E3xCircuit names follow their register layout
+		FREQUENCY = Frequency, FREQ = Frequency, F = Frequency, Hz = Frequency, Line = Frequency, VOLTAGE_ANGLE = Frequency, CONFIG_MODE = Frequency,
+		Voltage = VoltageLN, VOLTAGE = VoltageLN, VOLTAGE_LN = VoltageLN, VLN = VoltageLN, V = VoltageLN, PHASE_VOLTAGE = VoltageLN, I2 = VoltageLN, CONFIG_RATE = VoltageLN,
+		LineVoltage = VoltageLL, LINE_VOLTAGE = VoltageLL, VOLTAGE_LL = VoltageLL, I3 = VoltageLL, CONFIG_CONNECTION = VoltageLL,
+		CURRENT = Current, Amps = Current, A = Current, I1 = Current, Power_Factor = Current, CONFIG_SCALING = Current,
+		PF = PFactor, PFACTOR = PFactor, PowerFactor = PFactor, POWERFACTOR = PFactor, V3 = PFactor, VOLTAGE_LN_THD = PFactor, Phase_Angle = PFactor, CONFIG_FREQUENCY = PFactor,
+		PHASE = PhaseAngle, Phase = PhaseAngle, Relative_Angle = PhaseAngle,
+		Power = PowerActive, POWER_REAL = PowerActive, REAL_POWER = PowerActive, REAL = PowerActive, ACTIVE = PowerActive, W = PowerActive,
+		ENERGY = PowerActive, P = PowerActive, kWh3p = PowerActive,
+		ReactivePower = PowerReactive, REACTIVE_POWER = PowerReactive, REACTIVE = PowerReactive, var = PowerReactive, VAREXT = PowerReactive,
+		VARh = PowerReactive, ReactiveEnergy = PowerReactive, kWh1 = PowerReactive,
+		ApparentPower = PowerApparent, APPARENT_POWER = PowerApparent, APPARENT = PowerApparent, VA = PowerApparent, POWER_APPARENT = PowerApparent,
+		VAh = PowerApparent, ApparentEnergy = PowerApparent, kWh2 = PowerApparent,
+		DI = DigitalIn, I = DigitalIn, DIGITAL = DigitalIn, DO = DigitalOut, Outputs = DigitalOut, COUNT = Counter, Pulse = Counter,
+		Clock = Time, DATE_TIME = Time, DateAndTime = Time, LOG_TIME = Time, Distortion = THD, _DIGITAL = BITMAP_16,
+		// names used by the program
+		NONE = None, NA = None, VOLTAGE_AVG = VoltageLN, EComVolts = VoltageLN, CURRENT_AVG = Current, EComAmps = Current,
+		PWR_FACTOR_AVG = PFactor, EComPF = PFactor, ActivePower = PowerActive, POWER = PowerActive, POWER_ACTIVE = PowerActive,
+		ENERGY_REAL = PowerActive, Energy = PowerActive, EComWatts = PowerActive, POWER_REACTIVE = PowerReactive,
+		ENERGY_REACTIVE = PowerReactive, VoltAmpsReactive = PowerReactive,
+		ENERGY_APPARENT = PowerApparent, VoltAmps = PowerApparent, ReceivedPulses = Counter, EComWattHours = Wh }
 	#endregion
 
 }

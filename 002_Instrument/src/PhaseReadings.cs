@@ -273,8 +273,8 @@ namespace Instrument {
 
 		// Internal Methods
 		private int PhaseToIndex( PHASE ePhase ) {
-			// PHASE.None is -1 and would throw IndexOutOfRangeException here.
-			return (int)ePhase;
+			// PHASE.None (-1), the whole circuit or meter, is kept in the PHASE.All slot.
+			return (ePhase == PHASE.None) ? (int)PHASE.All : (int)ePhase;
 		}
 	}
 

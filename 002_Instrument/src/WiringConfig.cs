@@ -4,7 +4,9 @@ namespace Instrument {
 	public class WiringConfig : IComparable {
 
 		// Attributes
-		public enum WiringAttribute { VariableCTs, ReversibleCTs, NeutralCT, LineAssociation }
+		public enum WiringAttribute { VariableCTs, ReversibleCTs, NeutralCT, LineAssociation, DifferentVTs, Ion76XX,
+			// names used by the drivers
+			DifferentCTs = VariableCTs, SetableLineAssociations = LineAssociation, LineAssoc = LineAssociation }
 
 		// Variables
 		private WIRING				eWiring;

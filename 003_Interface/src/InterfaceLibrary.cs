@@ -10,7 +10,9 @@ namespace Interface
 		SerialNumber = 1, //IEEE_SERIAL_NUMBER
 		Firmware = 44, //IEEE_FIRMWARE_REV
 		Description = 28, //IEEE_DESCRIPTION
-		Location = 58 //IEEE_LOCATION
+		Location = 58, //IEEE_LOCATION
+		// names used by the drivers
+		FirmVersion = Firmware, Version = Firmware, VERSION = Firmware, IDN = Description, PROTOCOL_POLL_DEVICE = Description, Other = Location
 	}
 	/// <summary>
 	/// List of Communication modes
@@ -26,6 +28,10 @@ namespace Interface
 		I2C,
 		InterfaceModbus = Modbus,
 		TCP = Modbus,
+		// names used by the drivers: the Modbus link, and the links read object by object
+		MODBUS_RTU = Modbus, tcp_modbus = Modbus,
+		BACnetIP = BACnet, tcp_eip = BACnet, Ethernet = BACnet, Modbus_TCP = BACnet, ZIGBEE = BACnet, MultiKEY = BACnet, VERISYS = BACnet,
+		None = Unknown,
 	}
 	/// <summary>
 	/// Serial Port Handshaking / Flow Control
