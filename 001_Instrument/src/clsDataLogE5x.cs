@@ -100,7 +100,7 @@ namespace Instrument
             {
                 // Channel 1 is selected before counting; every path that does not start the worker
                 // sets it back to 0.
-                objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, 1, false);
+                objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, (ushort)1, false);
 
                 int iCount = this.RecordCount;
 
@@ -133,7 +133,7 @@ namespace Instrument
                 }
                 else
                 {
-                    this.objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, 0, false);
+                    this.objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, (ushort)0, false);
                 }
             }
 
@@ -321,7 +321,7 @@ namespace Instrument
         protected override void bgLogRetrieval_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Deselects the channel after every run, whether it finished, was cancelled or failed.
-            objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, 0, false);
+            objDevice.objLink.WriteValue(REG_CHANNEL_SELECT, (ushort)0, false);
             base.bgLogRetrieval_RunWorkerCompleted(sender, e);
         }
     }

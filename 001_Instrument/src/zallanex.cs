@@ -58,9 +58,8 @@ namespace Instrument
                     // ErrorHandler throws.
                     ErrorHandler("Could not be verified and initialized, " + ex.Message);
                 }
-                // This runs after the catch as well, so a failed verification still marks the
-                // device initialized unless ErrorHandler threw.
-                IsInitialized = true;
+                // The meter's own Startup marks the device initialized once it has checked the
+                // device ID, so a failed check can be tried again.
             }
         }
         #endregion
@@ -96,13 +95,13 @@ namespace Instrument
 
             if (objRegisters.IsConsecutive)
             {
-                // First read the neutral reading if it exists.
+                // First read the total reading if it exists.
 
-                int iRegister = objRegisters.NormalRegister(PHASE.N);
-                // -1 marks a phase that has no register. Neutral is read on its own because the
-                // block read starts at phase A.
+                int iRegister = objRegisters.NormalRegister(PHASE.All);
+                // -1 marks a phase that has no register. The total is read on its own because it
+                // lies outside the block, which starts at phase A.
                 if (iRegister != -1)
-                    objReadings.SetValue(PHASE.N, objLink.ReadValue(iRegister, objRegisters.ValueType));
+                    objReadings.SetValue(PHASE.All, objLink.ReadValue(iRegister, objRegisters.ValueType));
 
                 // Next, read the a/b/c phase readings.
 

@@ -26,6 +26,7 @@ namespace MeterStandIn
         public int iLogSelect = -1;
         public int iLogData = -1;
         public List<ushort[]> lstLogRows = new List<ushort[]>();                         // newest first
+        public HashSet<int> lstNoReply = new HashSet<int>();                             // command registers the device acts on without replying
 
         public ushort Read(int iRegister)
         {
@@ -185,6 +186,8 @@ namespace MeterStandIn
             byte[] lstReply = lstUnits.TryGetValue(lstFrame[0], out objUnit)
                 ? Process(objUnit, lstPdu)
                 : ExceptionReply(lstPdu[0], 0x0B);     // gateway target failed to respond
+            if (lstReply == null)
+                return;
 
             byte[] lstOut = new byte[7 + lstReply.Length];
             lstOut[0] = lstHeader[0];
@@ -245,6 +248,8 @@ namespace MeterStandIn
             byte[] lstPdu = new byte[iLength - 3];
             Array.Copy(lstFrame, 1, lstPdu, 0, lstPdu.Length);
             byte[] lstReply = Process(objUnit, lstPdu);
+            if (lstReply == null)
+                return;
 
             byte[] lstOut = new byte[lstReply.Length + 3];
             lstOut[0] = lstFrame[0];
@@ -327,6 +332,9 @@ namespace MeterStandIn
 
                             for (int i = 0; i < iQuantity; i++)
                                 objUnit.lstRegisters[iAddress + i] = (ushort)Word(lstPdu, 6 + 2 * i);
+                            for (int i = 0; i < iQuantity; i++)
+                                if (objUnit.lstNoReply.Contains(iAddress + i))
+                                    return null;
                             PutWord(lstReply, iAddress);
                             PutWord(lstReply, iQuantity);
                             break;
@@ -432,6 +440,7 @@ namespace MeterStandIn
         //                                           select register) of row k
         //   row <token> ...                         one log-window row, newest first
         //   record <file> <record> <token> ...      one FC 0x14 record
+        //   noreply <register>                      a write to this register is kept but gets no reply
         // Types: u16 s16 u32 s32 u32le (low word first) s64 float (IEEE, high word first),
         // pdate (3 words: day<<8|month, hour<<8|year-2000, second<<8|minute) and
         // zdate (4 words: year-2000, month<<8|day, hour<<8|minute, second*1000+ms), dates as
@@ -490,6 +499,9 @@ namespace MeterStandIn
                             break;
                         case "row":
                             objUnit.lstLogRows.Add(ParseTokens(lstTokens, 1));
+                            break;
+                        case "noreply":
+                            objUnit.lstNoReply.Add((int)ParseInteger(lstTokens[1]));
                             break;
                         case "record":
                             objUnit.lstRecords[((int)ParseInteger(lstTokens[1]) << 16) | (int)ParseInteger(lstTokens[2])] = ParseTokens(lstTokens, 3);
