@@ -1,6 +1,5 @@
 using System;
 using Instrument;
-using EnergyMeter;
 using System.Collections.Generic;
 
 namespace NetConfig

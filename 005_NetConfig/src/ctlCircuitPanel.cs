@@ -242,7 +242,7 @@ namespace NetConfig
         }
 
         public void SetDisplay(string strPhaseLabel, string strTotalLabel, string strFormat,
-                string strRefLabel, string strRefFormat)
+                string strRefLabel = null, string strRefFormat = null)
         {
             // set display format for main and non-grand-total columns
             DataGridViewCellStyle valueStyle = new DataGridViewCellStyle(

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Instrument;
-using Instrument.EnergyMeter;
+using MeterAttribute = Instrument.EnergyMeter.MeterAttribute;
 using System.Drawing;
 using System.Collections.Generic;
 using System.IO;

@@ -1,10 +1,9 @@
+using Instrument;
+
 namespace NetConfig
 {
 	using System;
-	using System.Diagnostics;
 	using System.Windows.Forms;
-
-	using Instrument;
 
 	public partial class ctlMeterOverview : ctlMeterBase
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Instrument;
-using Instrument.EnergyMeter;
+using MeterAttribute = Instrument.EnergyMeter.MeterAttribute;
 
 namespace NetConfig
 {

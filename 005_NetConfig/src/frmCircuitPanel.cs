@@ -694,7 +694,7 @@ namespace NetConfig
             // A stored size that cannot be applied is ignored and the designer size is kept.
             try
             {
-                Size tempSize = Config.Default.CktPanelSize;
+                if (!Config.Default.CktPanelSize.IsEmpty)
                 Size = Config.Default.CktPanelSize;
             }
             catch { }

@@ -80,7 +80,7 @@ namespace NetConfig
       {
         if ( Properties.Config.Default.MainFormLocation != null )
           this.Location = Properties.Config.Default.MainFormLocation;
-        if ( Properties.Config.Default.MainFormSize != null )
+        if ( !Properties.Config.Default.MainFormSize.IsEmpty )
           this.Size = Properties.Config.Default.MainFormSize;
       }
       catch { }
@@ -1202,7 +1202,7 @@ namespace NetConfig
       if ( objReadings == null ) return "<err>";
       if ( objReadings.IsUnavailable( ePhase ) ) return "n/a";
       if ( objReadings.IsInvalid( ePhase ) ) return "NaN";
-      return dDecimals >= 0 ? objReadings.Value( ePhase ).ToString( "F" + dDecimals.ToString( "0" ) ) : objReadings.Value( ePhase );
+      return dDecimals >= 0 ? (Object) objReadings.Value( ePhase ).ToString( "F" + dDecimals.ToString( "0" ) ) : objReadings.Value( ePhase );
     }
 
     public string PhaseToString( PHASE ePhase )

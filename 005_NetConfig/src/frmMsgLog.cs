@@ -26,7 +26,7 @@ namespace NetConfig
           Location = new Point(0, 0);
         else
           Location = Properties.MsgLog.Default.FormLocation;
-        Size size = Properties.MsgLog.Default.FormSize;
+        if (!Properties.MsgLog.Default.FormSize.IsEmpty)
         Size = Properties.MsgLog.Default.FormSize;
       }
       catch { }

@@ -1,5 +1,4 @@
 using Interface;
-using EnergyMeter;
 
 namespace NetConfig
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Interface;
-using EnergyMeter;
 
 namespace NetConfig
 {
@@ -34,7 +33,7 @@ namespace NetConfig
                 {
                     this.Location = Properties.Network.Default.FormLocation;
                 }
-                if (Properties.Network.Default.FormSize != null)
+                if (!Properties.Network.Default.FormSize.IsEmpty)
                 {
                     this.Size = Properties.Network.Default.FormSize;
                 }

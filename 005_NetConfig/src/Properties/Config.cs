@@ -15,6 +15,18 @@ namespace NetConfig.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono saves a setting that was never assigned as an empty value, which then takes the
+        /// place of its default (MetersListFilename, for one) at the next start; so each setting is
+        /// assigned its own value first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty objProperty in Properties)
+                this[objProperty.Name] = this[objProperty.Name];
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DebuggerNonUserCode]
         public Size MainFormSize
