@@ -162,10 +162,10 @@ namespace Instrument
 
                 // Bit 0 is neutral, and bits 1 to 3 are phases A to C. A set bit means that
                 // phase's CT is reversed.
-                objConfig.SetCTReversal(PHASE.PhaseA, (iSystemWord & 0x2) != 0);
-                objConfig.SetCTReversal(PHASE.PhaseB, (iSystemWord & 0x4) != 0);
-                objConfig.SetCTReversal(PHASE.PhaseC, (iSystemWord & 0x8) != 0);
-                objConfig.SetCTReversal(PHASE.PhaseN, (iSystemWord & 0x1) != 0);
+                objConfig.SetCTReversal(PHASE.A, (iSystemWord & 0x2) != 0);
+                objConfig.SetCTReversal(PHASE.B, (iSystemWord & 0x4) != 0);
+                objConfig.SetCTReversal(PHASE.C, (iSystemWord & 0x8) != 0);
+                objConfig.SetCTReversal(PHASE.N, (iSystemWord & 0x1) != 0);
 
                 // The phase word keeps one decimal digit per phase, each digit being the
                 // associated line plus one. A word of 0 is taken as 123, meaning A, B and C map to
@@ -177,7 +177,7 @@ namespace Instrument
 
                 // The digits are peeled from the right, so C comes first. For example, 231 gives
                 // C→A, B→C and A→B.
-                for (PHASE ePhase = PHASE.PhaseC; ePhase >= PHASE.PhaseA; ePhase--)
+                for (PHASE ePhase = PHASE.C; ePhase >= PHASE.A; ePhase--)
                 {
                     objConfig.SetLineAssociation(ePhase, (PHASE)(iPhaseWord % 10 - 1));
                     iPhaseWord /= 10;
@@ -225,7 +225,7 @@ namespace Instrument
 
                 ushort iPhaseWord = 0;
 
-                for (PHASE ePhase = PHASE.PhaseA; ePhase <= PHASE.PhaseC; ePhase++)
+                for (PHASE ePhase = PHASE.A; ePhase <= PHASE.C; ePhase++)
                 {
                     if (objNewConfig.GetCTReversal(ePhase))
                     {
@@ -265,11 +265,11 @@ namespace Instrument
 
         public override decimal GetCTPrimary(PHASE ePhase)
         {
-            if (ePhase == PHASE.PhaseN)
+            if (ePhase == PHASE.N)
             {
                 return ReadSetting(4185, 5, 0);
             }
-            else if (ePhase == PHASE.Solid)
+            else if (ePhase == PHASE.All)
             {
                 return ReadSetting(4180, 3, 0);
             }
@@ -281,11 +281,11 @@ namespace Instrument
 
         public override void SetCTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.PhaseN)
+            if (ePhase == PHASE.N)
             {
                 WriteSetting(4185, 5, 0, dValue);
             }
-            else if (ePhase == PHASE.Solid)
+            else if (ePhase == PHASE.All)
             {
                 WriteSetting(4180, 3, 0, dValue);
             }
@@ -303,7 +303,7 @@ namespace Instrument
 
         public override decimal GetCTSecondary(PHASE ePhase)
         {
-            if (ePhase == PHASE.Solid)
+            if (ePhase == PHASE.All)
             {
                 switch (ReadSetting(4181, 4))
                 {
@@ -327,7 +327,7 @@ namespace Instrument
 
         public override void SetCTSecondary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.Solid)
+            if (ePhase == PHASE.All)
             {
                 int iTypeCode = 0;
 
@@ -362,7 +362,7 @@ namespace Instrument
 
         public override decimal GetBreakerSize(PHASE ePhase)
         {
-            if (iFeature == 3 && ePhase == PHASE.Solid)
+            if (iFeature == 3 && ePhase == PHASE.All)
             {
                 return ReadSetting(4096, 26, 0);
             }
@@ -374,7 +374,7 @@ namespace Instrument
 
         public override void SetBreakerSize(PHASE ePhase, decimal dValue)
         {
-            if (iFeature == 3 && ePhase == PHASE.Solid)
+            if (iFeature == 3 && ePhase == PHASE.All)
             {
                 WriteSetting(4096, 26, 0, dValue);
 
@@ -391,7 +391,7 @@ namespace Instrument
 
         public override decimal GetVTPrimary(PHASE ePhase)
         {
-            if (ePhase == PHASE.Solid)
+            if (ePhase == PHASE.All)
             {
                 return ReadSetting(4182, 6, 2);
             }
@@ -403,7 +403,7 @@ namespace Instrument
 
         public override void SetVTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.Solid)
+            if (ePhase == PHASE.All)
             {
                 WriteSetting(4182, 6, 2, dValue);
 
@@ -1117,7 +1117,7 @@ namespace Instrument
                 // per-phase loop.
                 if (objAlarmKey.Parameter == PARAMETER.Outputs && objAlarmKey.Trigger == AlarmTrigger.Alarm)
                 {
-                    objAlarmStatus.SetState(PHASE.Solid, objLink.ReadBinaryInput(8));
+                    objAlarmStatus.SetState(PHASE.All, objLink.ReadBinaryInput(8));
                     return;
                 }
                 // Binary input points: voltage uses 1 to 3, current 4 to 6, line voltage 9 to 11
@@ -1160,14 +1160,14 @@ namespace Instrument
 
                 if (objAlarmKey.Parameter == PARAMETER.Current)
                 {
-                    objAlarmStatus.SetState(PHASE.PhaseN, objLink.ReadBinaryInput(7));
+                    objAlarmStatus.SetState(PHASE.N, objLink.ReadBinaryInput(7));
                 }
             }
             else
             {
                 if (objAlarmKey.Parameter == PARAMETER.Outputs && objAlarmKey.Trigger == AlarmTrigger.Alarm)
                 {
-                    objAlarmStatus.SetState(PHASE.Solid, GetAlertState(11));
+                    objAlarmStatus.SetState(PHASE.All, GetAlertState(11));
                     return;
                 }
                 // Four iterations cover phases A, B, C and neutral; only current has a neutral
@@ -1276,13 +1276,13 @@ namespace Instrument
                                 case AlarmTrigger.MultiLatch:
                                     if (objLink.Type == INTERFACE.tcp_eip)
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.High, objLink.ReadBinaryValue(6));
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.Low, objLink.ReadBinaryValue(7));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.High, objLink.ReadBinaryValue(6));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.Low, objLink.ReadBinaryValue(7));
                                     }
                                     else
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.High, GetBitState(iMask, 5));
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.Low, GetBitState(iMask, 6));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.High, GetBitState(iMask, 5));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.Low, GetBitState(iMask, 6));
 
                                     }
                                     break;
@@ -1290,13 +1290,13 @@ namespace Instrument
                                 case AlarmTrigger.MultiLevel:
                                     if (objLink.Type == INTERFACE.tcp_eip)
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.High, objLink.ReadBinaryValue(12));
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.Low, objLink.ReadBinaryValue(13));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.High, objLink.ReadBinaryValue(12));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.Low, objLink.ReadBinaryValue(13));
                                     }
                                     else
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.High, GetBitState(iMask, 12));
-                                        objAlarmStatus.SetState(PHASE.Solid, AlarmLevel.Low, GetBitState(iMask, 13));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.High, GetBitState(iMask, 12));
+                                        objAlarmStatus.SetState(PHASE.All, AlarmLevel.Low, GetBitState(iMask, 13));
                                     }
                                     break;
                             }
@@ -1308,7 +1308,7 @@ namespace Instrument
                                 case AlarmTrigger.MultiLatch:
                                     for (int iIndex = 0; iIndex < lstLevels.Length; iIndex++)
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, lstLevels[iIndex], (objLink.Type == INTERFACE.tcp_eip) ? objLink.ReadBinaryValue((uint)(iIndex + 1)) : GetBitState(iMask, iIndex));
+                                        objAlarmStatus.SetState(PHASE.All, lstLevels[iIndex], (objLink.Type == INTERFACE.tcp_eip) ? objLink.ReadBinaryValue((uint)(iIndex + 1)) : GetBitState(iMask, iIndex));
                                     }
                                     break;
 
@@ -1318,7 +1318,7 @@ namespace Instrument
                                     // is skipped.
                                     for (int iIndex = 0; iIndex < lstLevels.Length - 1; iIndex++)
                                     {
-                                        objAlarmStatus.SetState(PHASE.Solid, lstLevels[iIndex], (objLink.Type == INTERFACE.tcp_eip) ? objLink.ReadBinaryValue((uint)(iIndex + 8)) : GetBitState(iMask, iIndex + 8));
+                                        objAlarmStatus.SetState(PHASE.All, lstLevels[iIndex], (objLink.Type == INTERFACE.tcp_eip) ? objLink.ReadBinaryValue((uint)(iIndex + 8)) : GetBitState(iMask, iIndex + 8));
                                     }
                                     break;
                             }
@@ -1336,14 +1336,14 @@ namespace Instrument
                         case PARAMETER.Voltage:
                             if (objLink.Type == INTERFACE.tcp_eip)
                             {
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.High, Convert.ToInt32(objLink.ReadAnalogInput(142)));
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.Low, Convert.ToInt32(objLink.ReadAnalogInput(143)));
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.High, Convert.ToInt32(objLink.ReadAnalogInput(142)));
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.Low, Convert.ToInt32(objLink.ReadAnalogInput(143)));
                             }
                             else
                             {
                                 ushort[] iCountVL = objLink.ReadBlock(4111, 2);
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.High, iCountVL[0]);
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.Low, iCountVL[1]);
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.High, iCountVL[0]);
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.Low, iCountVL[1]);
                             }
                             break;
 
@@ -1355,7 +1355,7 @@ namespace Instrument
                                 // the register path uses the latch order.
                                 for (int iIndex = 0; iIndex < 4; iIndex++)
                                 {
-                                    objAlarmStatus.SetCount(PHASE.Solid, lstLevels[iIndex], Convert.ToInt32(objLink.ReadAnalogInput((uint)(iIndex + 137))));
+                                    objAlarmStatus.SetCount(PHASE.All, lstLevels[iIndex], Convert.ToInt32(objLink.ReadAnalogInput((uint)(iIndex + 137))));
                                 }
                             }
                             else
@@ -1363,7 +1363,7 @@ namespace Instrument
                                 ushort[] iCountI = objLink.ReadBlock(4107, lstLatches.Length);
                                 for (int iIndex = 0; iIndex < lstLatches.Length; iIndex++)
                                 {
-                                    objAlarmStatus.SetCount(PHASE.Solid, lstLatches[iIndex], iCountI[iIndex]);
+                                    objAlarmStatus.SetCount(PHASE.All, lstLatches[iIndex], iCountI[iIndex]);
                                 }
                             }
                             break;
@@ -1380,14 +1380,14 @@ namespace Instrument
                         case PARAMETER.Voltage:
                             if (objLink.Type == INTERFACE.tcp_eip)
                             {
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.High, Convert.ToInt32(objLink.ReadAnalogInput(148)));
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.Low, Convert.ToInt32(objLink.ReadAnalogInput(149)));
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.High, Convert.ToInt32(objLink.ReadAnalogInput(148)));
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.Low, Convert.ToInt32(objLink.ReadAnalogInput(149)));
                             }
                             else
                             {
                                 ushort[] iCountVL = objLink.ReadBlock(4117, 2);
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.High, iCountVL[0]);
-                                objAlarmStatus.SetCount(PHASE.Solid, AlarmLevel.Low, iCountVL[1]);
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.High, iCountVL[0]);
+                                objAlarmStatus.SetCount(PHASE.All, AlarmLevel.Low, iCountVL[1]);
                             }
                             break;
                             
@@ -1396,7 +1396,7 @@ namespace Instrument
                             {
                                 for (int iIndex = 0; iIndex < 4; iIndex++)
                                 {
-                                    objAlarmStatus.SetCount(PHASE.Solid, lstLevels[iIndex], Convert.ToInt32(objLink.ReadAnalogInput((uint)(iIndex + 144))));
+                                    objAlarmStatus.SetCount(PHASE.All, lstLevels[iIndex], Convert.ToInt32(objLink.ReadAnalogInput((uint)(iIndex + 144))));
                                 }
                             }
                             else
@@ -1404,7 +1404,7 @@ namespace Instrument
                                 ushort[] iCountI = objLink.ReadBlock(4113, lstLatches.Length);
                                 for (int iIndex = 0; iIndex < lstLatches.Length; iIndex++)
                                 {
-                                    objAlarmStatus.SetCount(PHASE.Solid, lstLatches[iIndex], iCountI[iIndex]);
+                                    objAlarmStatus.SetCount(PHASE.All, lstLatches[iIndex], iCountI[iIndex]);
                                 }
                             }
                             break;

@@ -160,7 +160,7 @@ namespace Instrument
 		public override decimal GetCTPrimary(PHASE ePhase)
 		{
 			ushort usReading;
-			if(ePhase == PHASE.Total)
+			if(ePhase == PHASE.All)
 				usReading = objLink.ReadValue(0x2749);
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
 				usReading = objLink.ReadValue(0x2811 + 200 * (int)ePhase);
@@ -186,7 +186,7 @@ namespace Instrument
 			ushort usPrimary = Convert.ToUInt16(dValue);
 
 			int i = -1;
-			if(ePhase == PHASE.Total)
+			if(ePhase == PHASE.All)
 				i = 0x2749;
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
 				i = 0x2749 + 200 * (int)ePhase;
@@ -213,7 +213,7 @@ namespace Instrument
 		public override decimal GetBreakerSize(PHASE ePhase)
 		{
 			ushort usReading;
-			if(ePhase == PHASE.Total)
+			if(ePhase == PHASE.All)
 				usReading = objLink.ReadValue(0x274A);
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
 				usReading = objLink.ReadValue(0x2812 + 200 * (int)ePhase);
@@ -238,7 +238,7 @@ namespace Instrument
 			ushort usPrimary = Convert.ToUInt16(dValue);
 
 			int i = -1;
-			if(ePhase == PHASE.Total)
+			if(ePhase == PHASE.All)
 				i = 0x274A;
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
 				i = 0x274A + 200 * (int)ePhase;
@@ -639,7 +639,7 @@ namespace Instrument
 			{
 				case PARAMETER.Line:
 					if(eAlarmParam == AlarmParam.State && objAlarmKey.Trigger == AlarmTrigger.Under)
-						objAlarmStatus.SetState(PHASE.Total, GetAlertState(1));
+						objAlarmStatus.SetState(PHASE.All, GetAlertState(1));
 					break;
 				case PARAMETER.Voltage:
 					switch(objAlarmKey.Trigger)
@@ -733,7 +733,7 @@ namespace Instrument
 						case AlarmTrigger.Either:
 						case AlarmTrigger.Over:
 							if(eAlarmParam == AlarmParam.State)
-								objAlarmStatus.SetState(PHASE.Total, GetAlertState(5));
+								objAlarmStatus.SetState(PHASE.All, GetAlertState(5));
 							break;
 					}
 					break;

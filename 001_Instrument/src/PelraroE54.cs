@@ -193,14 +193,14 @@ namespace Instrument
         
         public override decimal GetCTPrimary(PHASE ePhase)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
                 return Convert.ToDecimal(this.ReadSettingInt(2029));
             return base.GetCTPrimary(ePhase);
         }
 
         public override void SetCTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
             {
                 // The value is truncated to an integer register by Convert.ToInt32, which rounds
                 // to the nearest even number. A fractional input therefore fails verification.
@@ -214,14 +214,14 @@ namespace Instrument
 
         public override decimal GetCTSecondary(PHASE ePhase)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
                 return Convert.ToDecimal(this.ReadSettingInt(2030));
             return base.GetCTSecondary(ePhase);
         }
 
         public override void SetCTSecondary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
             {
                 this.WriteSettingInt(2030, Convert.ToInt32(dValue));
                 if (base.VerifyCommands && !this.GetCTSecondary(ePhase).Equals(dValue))
@@ -235,14 +235,14 @@ namespace Instrument
         {
             // The neutral VT primary is stored as a float, while the other neutral CT and VT
             // values are stored as integers.
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
                 return this.ReadSettingFloat(2025);
             return base.GetVTPrimary(ePhase);
         }
 
         public override void SetVTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
             {
                 this.WriteSettingFloat(2025, dValue);
                 if (base.VerifyCommands && !this.GetVTPrimary(ePhase).Equals(dValue))
@@ -254,14 +254,14 @@ namespace Instrument
 
         public override decimal GetVTSecondary(PHASE ePhase)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
                 return Convert.ToDecimal(this.ReadSettingInt(2027));
             return base.GetVTSecondary(ePhase);
         }
 
         public override void SetVTSecondary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.NEUTRAL)
+            if (ePhase == PHASE.N)
             {
                 this.WriteSettingInt(2027, Convert.ToInt32(dValue));
                 if (base.VerifyCommands && !this.GetVTSecondary(ePhase).Equals(dValue))
@@ -330,7 +330,7 @@ namespace Instrument
             // The device exposes one alarm, identified as instantaneous kWh, over-trigger, on the
             // neutral phase. Any other key falls through to the base class.
             if (objKey.Measurement == Measurement.Instantaneous && objKey.Parameter == PARAMETER.kWh
-              && objKey.Trigger == AlarmTrigger.Over && objKey.Phase == PHASE.NEUTRAL)
+              && objKey.Trigger == AlarmTrigger.Over && objKey.Phase == PHASE.N)
             {
                 // This block holds three values in order: the enable flag, the level as a float,
                 // and the output flag. The sample values fix the type and width that ReadBlock
@@ -352,7 +352,7 @@ namespace Instrument
         public override void SetAlarmConfiguration(clsAlarmKey objKey, clsAlarmConfig objConfig)
         {
             if (objKey.Measurement == Measurement.Instantaneous && objKey.Parameter == PARAMETER.kWh
-              && objKey.Trigger == AlarmTrigger.Over && objKey.Phase == PHASE.NEUTRAL)
+              && objKey.Trigger == AlarmTrigger.Over && objKey.Phase == PHASE.N)
             {
                 object[] values = new object[3];
                 values[0] = (ushort)(objConfig.Enabled ? 1 : 0);
@@ -416,7 +416,7 @@ namespace Instrument
             // only one alarm is implemented
             int iReg=-1;
             if (objAlarmKey.Measurement == Measurement.Instantaneous && objAlarmKey.Parameter == PARAMETER.kWh
-              && objAlarmKey.Trigger == AlarmTrigger.Over && objAlarmKey.Phase == PHASE.NEUTRAL)
+              && objAlarmKey.Trigger == AlarmTrigger.Over && objAlarmKey.Phase == PHASE.N)
             {
                 switch (eAlarmParam)
                 {

@@ -95,7 +95,7 @@ namespace Instrument
 
 		public override decimal GetCTPrimary(PHASE ePhase)
 		{
-			if (ePhase == PHASE.ALL)
+			if (ePhase == PHASE.All)
 				return (ReadSetting(0x0082, 3, 0));
 			else
 				return base.GetCTPrimary(ePhase);
@@ -103,7 +103,7 @@ namespace Instrument
 
 		public override void SetCTPrimary(PHASE ePhase, decimal dValue)
 		{
-			if (ePhase == PHASE.ALL)
+			if (ePhase == PHASE.All)
 			{
 				WriteSetting(0x0082, 3, 0, dValue);
 
@@ -121,7 +121,7 @@ namespace Instrument
 		public override decimal GetCTSecondary(PHASE ePhase)
 		{
 			// With Rogowski sensors the secondary is not read from this register.
-			if (ePhase == PHASE.ALL && !this.bRogowski)
+			if (ePhase == PHASE.All && !this.bRogowski)
 			{
 				// Register value 3 reads as 0.333 and anything else as 1, matching the write
 				// below.
@@ -136,7 +136,7 @@ namespace Instrument
 
 		public override void SetCTSecondary(PHASE ePhase, decimal dValue)
 		{
-			if (ePhase == PHASE.ALL)
+			if (ePhase == PHASE.All)
 			{
 				// Per-phase settings are reset before the common secondary is written, even when
 				// Rogowski skips the write.
@@ -159,7 +159,7 @@ namespace Instrument
 
 		public override decimal GetVTPrimary(PHASE ePhase)
 		{
-			if (ePhase == PHASE.ALL)
+			if (ePhase == PHASE.All)
 				return (ReadSetting(0x0084, 5, 2));
 			else
 				return base.GetVTPrimary(ePhase);
@@ -167,7 +167,7 @@ namespace Instrument
 
 		public override void SetVTPrimary(PHASE ePhase, decimal dValue)
 		{
-			if (ePhase == PHASE.ALL)
+			if (ePhase == PHASE.All)
 			{
 				WriteSetting(0x0084, 5, 2, dValue);
 
@@ -550,7 +550,7 @@ namespace Instrument
 
 			if (objAlarmKey.Parameter == PARAMETER.FREQ && objAlarmKey.Trigger == AlarmTrigger.MultiLevel)
 			{
-				objAlarmStatus.SetState(PHASE.ALL, GetAlertState(6));
+				objAlarmStatus.SetState(PHASE.All, GetAlertState(6));
 				return;
 			}
 

@@ -189,14 +189,14 @@ namespace Instrument
         {
             // This override only applies to the RESIDUAL channel. Every other phase is left to the
             // base class.
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
                 return ReadSettingInt(53099);
             else
                 return base.GetCTPrimary(ePhase);
         }
         public override void SetCTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
             {
                 WriteSettingInt(53099, System.Convert.ToInt32(dValue));
                 if (VerifyCommands && !GetCTPrimary(ePhase).Equals(dValue))
@@ -208,14 +208,14 @@ namespace Instrument
 
         public override decimal GetCTSecondary(PHASE ePhase)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
                 return ReadSettingInt(53100);
             else
                 return base.GetCTSecondary(ePhase);
         }
         public override void SetCTSecondary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
             {
                 WriteSettingInt(53100, System.Convert.ToInt32(dValue));
                 if (VerifyCommands && !GetCTSecondary(ePhase).Equals(dValue))
@@ -227,14 +227,14 @@ namespace Instrument
 
         public override decimal GetVTPrimary(PHASE ePhase)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
                 return ReadSettingLong(53095);
             else
                 return base.GetVTPrimary(ePhase);
         }
         public override void SetVTPrimary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
             {
                 // The VT primary is written as a long register pair but converted to int first, so
                 // values beyond Int32 throw.
@@ -247,14 +247,14 @@ namespace Instrument
         }
         public override decimal GetVTSecondary(PHASE ePhase)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
                 return ReadSettingInt(53097);
             else
                 return base.GetVTSecondary(ePhase);
         }
         public override void SetVTSecondary(PHASE ePhase, decimal dValue)
         {
-            if (ePhase == PHASE.RESIDUAL)
+            if (ePhase == PHASE.All)
             {
                 WriteSettingInt(53097, System.Convert.ToInt32(dValue));
                 if (VerifyCommands && !GetVTSecondary(ePhase).Equals(dValue))

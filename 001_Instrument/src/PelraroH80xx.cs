@@ -82,7 +82,7 @@ namespace Instrument
                     }
 
                     // updates resolution property
-                    GetCTPrimary(PHASE.T);
+                    GetCTPrimary(PHASE.All);
                 }
                 else ErrorHandler("Could not be verified and initialized, Unexpected slave ID string.");
 
@@ -385,7 +385,7 @@ namespace Instrument
                             // counts only up to 2^24.
                             float f = Convert.ToSingle((us * 65536u) + u);
                             f = f / (1 * iIntegerScale);
-                            objReadings.SetValue(PHASE.T, f);
+                            objReadings.SetValue(PHASE.All, f);
                         }
                         else ReadPointMapFloat(256, -1);
                         break;
@@ -490,8 +490,8 @@ namespace Instrument
             {
                 ushort us = objLink.ReadValue(iAddrPhaseTotal);
                 // 0x8000 and 0xFFFF mark an unavailable value and are stored as NaN.
-                if (us == 0x8000 || us == 65535) objReadings.SetValue(PHASE.T, float.NaN);
-                else objReadings.SetValue(PHASE.T, Convert.ToSingle(us) / fScaleTotal);
+                if (us == 0x8000 || us == 65535) objReadings.SetValue(PHASE.All, float.NaN);
+                else objReadings.SetValue(PHASE.All, Convert.ToSingle(us) / fScaleTotal);
                 dResolution = Convert.ToDecimal(1d / fScaleTotal);
             }
 
@@ -512,7 +512,7 @@ namespace Instrument
         {
             if (iAddrPhaseTotal >= 0)
             {
-                objReadings.SetValue(PHASE.T, objLink.ReadValue(iAddrPhaseTotal, typeof(float)));
+                objReadings.SetValue(PHASE.All, objLink.ReadValue(iAddrPhaseTotal, typeof(float)));
             }
 
             if (iAddrPhase >= 0)

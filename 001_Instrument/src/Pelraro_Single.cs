@@ -73,12 +73,12 @@ namespace Instrument
 
 		private Origin eOrigin = Origin.Float;
 
-		protected PHASE ePhaseSetting = PHASE.Unknown;
+		protected PHASE ePhaseSetting = PHASE.All;
 		protected Scope eScopeSetting;
 		
-		public static PHASE[] lstAllPhases = {PHASE.Unknown, PHASE.L1, PHASE.L2, PHASE.L3, PHASE.N, PHASE.Other};
-		public static PHASE[] lstExtendedPhases = {PHASE.L1, PHASE.L2, PHASE.L3, PHASE.N, PHASE.Other};
-		public static PHASE[] lstStandardPhases = {PHASE.L1, PHASE.L2, PHASE.L3};
+		public static PHASE[] lstAllPhases = {PHASE.All, PHASE.A, PHASE.B, PHASE.C, PHASE.N, PHASE.Gnd};
+		public static PHASE[] lstExtendedPhases = {PHASE.A, PHASE.B, PHASE.C, PHASE.N, PHASE.Gnd};
+		public static PHASE[] lstStandardPhases = {PHASE.A, PHASE.B, PHASE.C};
 
 		public const int REG_NONE = -1;
 		
@@ -769,7 +769,7 @@ namespace Instrument
 		protected PHASE ResetPhaseSetting()
 		{
 			var ePhase = ePhaseSetting;
-			ePhaseSetting = PHASE.Unknown;
+			ePhaseSetting = PHASE.All;
 			return ePhase;
 		}
 		
@@ -1122,12 +1122,12 @@ namespace Instrument
 				if (objRegisters.IsConsecutive)
 				{
 					// Read possible value outside the block
-					iRegister = objRegisters.NormalRegister(PHASE.Unknown);
+					iRegister = objRegisters.NormalRegister(PHASE.All);
 					if (iRegister != REG_NONE)
-						objReadings.SetValue(PHASE.Unknown, objLink.ReadValue(iRegister, objRegisters.ValueType));
+						objReadings.SetValue(PHASE.All, objLink.ReadValue(iRegister, objRegisters.ValueType));
 					
 					// Read block of values
-					var lstBlock = objLink.ReadBlock(objRegisters.NormalRegister(PHASE.L1), objRegisters.PerPhase.Length, objRegisters.ValueType);
+					var lstBlock = objLink.ReadBlock(objRegisters.NormalRegister(PHASE.A), objRegisters.PerPhase.Length, objRegisters.ValueType);
 					
 					// The block starts at the L1 register and holds PerPhase.Length values, mapped
 					// in order to L1, L2, L3, N, Other; a block longer than five values would run
@@ -1205,11 +1205,11 @@ namespace Instrument
 					
 					if (objConfig.Wiring == WIRING.SinglePhase2W && objConfig.Neutral)
 					{
-						objReadings.Scale(PHASE.Unknown, 0.5M);
+						objReadings.Scale(PHASE.All, 0.5M);
 					}
 					else if (objConfig.Wiring == WIRING.SplitPhase3W && objConfig.Neutral)
 					{
-						objReadings.Scale(PHASE.Unknown, 0.3333333333333333333333333333M);
+						objReadings.Scale(PHASE.All, 0.3333333333333333333333333333M);
 					}
 				}
 			}

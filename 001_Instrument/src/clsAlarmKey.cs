@@ -19,7 +19,7 @@ namespace Instrument
         /// Phase defaults to ALL, so only the phase constructor or the setter produces a
         /// phase-specific key.
         /// </summary>
-        private PHASE ePhase = PHASE.ALL;
+        private PHASE ePhase = PHASE.All;
 
 		public clsAlarmKey(PARAMETER eParameter, AlarmTrigger eTrigger)
         {
@@ -172,10 +172,10 @@ namespace Instrument
 							strReply += "Current";
 							switch (this.ePhase)
 							{
-								case PHASE.NEUTRAL:
+								case PHASE.N:
 									strReply += " (N)";
 									break;
-								case PHASE.GROUND:
+								case PHASE.Gnd:
 									strReply += " (Gnd)";
 									break;
 							}

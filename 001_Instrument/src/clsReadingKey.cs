@@ -26,7 +26,7 @@ namespace Instrument
         /// Unspecified marks the general key; Average and the individual phases are attached later
         /// through the copy-with-phase constructor.
         /// </summary>
-        private PHASE ePhase = PHASE.Unspecified;
+        private PHASE ePhase = PHASE.None;
         /// <summary>
         /// Null means the key does not describe a raw register; ToString then adds no "[n]" prefix.
         /// </summary>
@@ -643,8 +643,8 @@ namespace Instrument
             }
             // Frequency never shows a phase. Average reads "Avg" for voltage and current, and
             // "Total" for every other parameter, such as power.
-            if (eParameter != PARAMETER.FREQUENCY && ePhase != PHASE.Unspecified) {
-                if (ePhase == PHASE.Average) {
+            if (eParameter != PARAMETER.FREQUENCY && ePhase != PHASE.None) {
+                if (ePhase == PHASE.All) {
                     switch (eParameter) {
                         case PARAMETER.VOLTAGE:
                         case PARAMETER.VOLTAGE_LL:

@@ -60,9 +60,9 @@ namespace Instrument
             /// </summary>
             public int LogRegister(PHASE ePhase)
             {
-                if (ePhase == PHASE.Unspecified)
+                if (ePhase == PHASE.None)
                     return ScaleReg;
-                if (ePhase == PHASE.Average) {
+                if (ePhase == PHASE.All) {
                     if (LogPhaseAll == false)
                         return -1;
                     return PhaseAll;
@@ -82,12 +82,12 @@ namespace Instrument
             /// </summary>
             public int NormalRegister(PHASE ePhase)
             {
-                if (ePhase == PHASE.Unspecified) {
+                if (ePhase == PHASE.None) {
                     if (ScaleReg == -1)
                         return ScaleReg;
                     return ScaleReg - AddressBase;
                 }
-                if (ePhase == PHASE.Average) {
+                if (ePhase == PHASE.All) {
                     if (PhaseAll == -1)
                         return PhaseAll;
                     return PhaseAll - AddressBase;
@@ -311,9 +311,9 @@ namespace Instrument
             clsReadingKey objKeyGeneral;
             clsReadingKey objKeySpecific;
             // The general key has no phase and is the one GetRegisters looks up.
-            objKeyGeneral = new clsReadingKey(objReadingKey, PHASE.Unspecified);
+            objKeyGeneral = new clsReadingKey(objReadingKey, PHASE.None);
             if (iRegPhaseAll != -1) {
-                objKeySpecific = new clsReadingKey(objReadingKey, PHASE.Average);
+                objKeySpecific = new clsReadingKey(objReadingKey, PHASE.All);
                 lstParameterMap.Add(iRegPhaseAll, objKeySpecific);
             }
             if (iRegPhase != -1) {
@@ -331,7 +331,7 @@ namespace Instrument
             // A scale register can be shared by several readings, so only its first user is
             // recorded for reverse lookup.
             if (iRegScale != -1 && !lstParameterMap.ContainsKey(iRegScale)) {
-                objKeySpecific = new clsReadingKey(objReadingKey, PHASE.Unspecified);
+                objKeySpecific = new clsReadingKey(objReadingKey, PHASE.None);
                 lstParameterMap.Add(iRegScale, objKeySpecific);
             }
             lstRegisterMap.Add(objKeyGeneral, objMapEntry);

@@ -359,14 +359,7 @@ namespace Instrument {
 	/// </summary>
 	public enum PHASE { None = -1, A, B, C, N, All, Gnd,
 		// temperature sensors (zallanex), no phase
-		L = 6, LC = 7,
-		// names used by the drivers
-		L1 = A, PhaseA = A, L2 = B, PhaseB = B, L3 = C, PhaseC = C, PhaseN = N, NEUTRAL = N,
-		Unknown = All, Average = All, ALL = All, Solid = All, Total = All, T = All, RESIDUAL = All,
-		Other = Gnd, GROUND = Gnd, Unspecified = None,
-		// names used by the program
-		PHASE_A = A, P_A = A, PHASE_B = B, P_B = B, PHASE_C = C, P_C = C, CT_N = N, P_N = N,
-		MULTIPLE = All, PHASE_NA = All, THREE = All, TOTAL = All, VAU = All, NONE = None, N_NONE = None, P_UNDEF = None, UNDEFINED = None, n1 = None }
+		L = 6, LC = 7 }
 	public enum GROUND { None, Straight, Resistance,
 		// grounds with no member above
 		REACTIVE,

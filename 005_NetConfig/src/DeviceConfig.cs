@@ -38,7 +38,7 @@ namespace NetConfig
         #region Member Variables
 
         /// <summary>
-        /// Size of every per-channel array; index 0 holds the value used for PHASE.MULTIPLE and
+        /// Size of every per-channel array; index 0 holds the value used for PHASE.All and
         /// channels start at 1.
         /// </summary>
         private const int iArraySize = 100;
@@ -102,7 +102,7 @@ namespace NetConfig
         /// </summary>
         private int iSelectChannel;
         private clsCircuit objSelectCircuit;
-        private PHASE eSelectPhase = PHASE.UNDEFINED;
+        private PHASE eSelectPhase = PHASE.None;
 
         #endregion
 
@@ -367,13 +367,13 @@ namespace NetConfig
                 // array.
                 return dCTPrimaryNeutral;
             }
-            else if (ePhase == PHASE.MULTIPLE)
+            else if (ePhase == PHASE.All)
             {
-                // PHASE.MULTIPLE as an argument always reads slot 0, whatever channel or circuit
+                // PHASE.All as an argument always reads slot 0, whatever channel or circuit
                 // is selected.
                 return lstCTPrimary[0];
             }
-            else if (eSelectPhase == PHASE.MULTIPLE) // Multiple selected channels
+            else if (eSelectPhase == PHASE.All) // Multiple selected channels
             {
                 dCurrent = dRecent = 0;
 
@@ -433,11 +433,11 @@ namespace NetConfig
             {
                 dCTPrimaryNeutral = dValue;
             }
-            else if (ePhase == PHASE.MULTIPLE)
+            else if (ePhase == PHASE.All)
             {
                 lstCTPrimary[0] = dValue;
             }
-            else if (eSelectPhase == PHASE.MULTIPLE)
+            else if (eSelectPhase == PHASE.All)
             {
                 // A null, decimal.MaxValue or decimal.MinValue value leaves all terminals
                 // unchanged, so the "values differ" result of GetCTPrimary can be written back
@@ -460,11 +460,11 @@ namespace NetConfig
         {
             decimal dCurrent, dRecent;
 
-            if (ePhase == PHASE.MULTIPLE)
+            if (ePhase == PHASE.All)
             {
                 return lstBreakerSize[0];
             }
-            else if (eSelectPhase == PHASE.MULTIPLE)
+            else if (eSelectPhase == PHASE.All)
             {
                 // Same comparison as GetCTPrimary: unset counts as decimal.MaxValue, a mismatch
                 // returns decimal.MaxValue, and all-unset returns null.
@@ -514,11 +514,11 @@ namespace NetConfig
         }
         public void SetBreakerSize(PHASE ePhase, decimal? dValue)
         {
-            if (ePhase == PHASE.MULTIPLE)
+            if (ePhase == PHASE.All)
             {
                 lstBreakerSize[0] = dValue;
             }
-            else if (this.eSelectPhase == PHASE.MULTIPLE)
+            else if (this.eSelectPhase == PHASE.All)
             {
                 // Null, decimal.MaxValue and decimal.MinValue are not written to the circuit's
                 // terminals.
@@ -542,7 +542,7 @@ namespace NetConfig
             {
                 string sCurrent, sRecent;
 
-                if (eSelectPhase == PHASE.MULTIPLE)
+                if (eSelectPhase == PHASE.All)
                 {
                     sCurrent = sRecent = null;
 
@@ -589,7 +589,7 @@ namespace NetConfig
             set
             {
                 // With a whole circuit selected, every terminal receives the value, null included.
-                if (eSelectPhase == PHASE.MULTIPLE)
+                if (eSelectPhase == PHASE.All)
                 {
                     foreach (clsCircuit.xTerminal xLead in objSelectCircuit)
                     {
@@ -820,11 +820,11 @@ namespace NetConfig
 
         public void ClearChannels()
         {
-            // Slot 0 is skipped by the loop below; it holds the values set through PHASE.MULTIPLE
+            // Slot 0 is skipped by the loop below; it holds the values set through PHASE.All
             // and is cleared only by ClearAll.
             iSelectChannel = 0;
             objSelectCircuit = null;
-            eSelectPhase = PHASE.UNDEFINED;
+            eSelectPhase = PHASE.None;
 
             // Channels 1 to 99 are cleared; the keyed maps and device-wide fields are kept.
             for (int i = 1; i < iArraySize; ++i)
@@ -951,23 +951,23 @@ namespace NetConfig
             this.iSelectChannel = iChannel;
 
             // Channel 0 means "nothing selected"; any other channel takes its phase from the phase
-            // map, or PHASE.UNDEFINED if it has none.
+            // map, or PHASE.None if it has none.
             if (this.iSelectChannel == 0)
             {
-                eSelectPhase = PHASE.UNDEFINED;
+                eSelectPhase = PHASE.None;
                 objSelectCircuit = null;
             }
             else
             {
                 // objSelectCircuit is not changed here, so a circuit chosen earlier stays set next
                 // to the new channel.
-                eSelectPhase = (lstPhaseMap[iChannel] == null ? PHASE.UNDEFINED : lstPhaseMap[iChannel].Value);
+                eSelectPhase = (lstPhaseMap[iChannel] == null ? PHASE.None : lstPhaseMap[iChannel].Value);
             }
         }
 
         public void SelectSource(clsCircuit objCircuit)
         {
-            this.SelectSource(objCircuit, PHASE.MULTIPLE);
+            this.SelectSource(objCircuit, PHASE.All);
         }
 
         public void SelectSource(clsCircuit objCircuit, PHASE ePhase)
@@ -976,7 +976,7 @@ namespace NetConfig
 
             if (objSelectCircuit == null)
             {
-                eSelectPhase = PHASE.UNDEFINED;
+                eSelectPhase = PHASE.None;
                 iSelectChannel = 0;
             }
             else
@@ -985,11 +985,11 @@ namespace NetConfig
 
                 // Whole-circuit selection uses channel 0 as a marker, so the per-channel getters
                 // fall through to the circuit comparison.
-                if (ePhase == PHASE.MULTIPLE)
+                if (ePhase == PHASE.All)
                 {
                     iSelectChannel = 0;
                 }
-                else if (ePhase == PHASE.UNDEFINED)
+                else if (ePhase == PHASE.None)
                 {
                     // -1 makes the channel getters and setters return null or do nothing.
                     iSelectChannel = -1;
@@ -1016,7 +1016,7 @@ namespace NetConfig
                     this.lstCircuitNum[xLead.Node] = objSelectCircuit.ID;
 
                     // An undefined phase leaves any earlier mapping for that node as it is.
-                    if (xLead.Phase != PHASE.UNDEFINED)
+                    if (xLead.Phase != PHASE.None)
                     {
                         this.lstPhaseMap[xLead.Node] = xLead.Phase;
                     }
@@ -1035,7 +1035,7 @@ namespace NetConfig
             {
                 int iCurrent, iRecent;
 
-                if (this.eSelectPhase == PHASE.MULTIPLE)
+                if (this.eSelectPhase == PHASE.All)
                 {
                     iCurrent = iRecent = 0;
 

@@ -216,7 +216,7 @@ namespace NetConfig
                         // number and is skipped.
                         string strBranch = objNode.InnerText.ToUpper();
                         int iLen = strBranch.Length;
-                        PHASE iPhase = PHASE.P_UNDEF;
+                        PHASE iPhase = PHASE.None;
                         // The phase letter is stripped only when at least one character is left
                         // for the terminal number.
                         if (iLen >= 2)
@@ -224,20 +224,20 @@ namespace NetConfig
                             switch (strBranch[iLen - 1])
                             {
                                 case 'A':
-                                    iPhase = PHASE.P_A;
+                                    iPhase = PHASE.A;
                                     break;
                                 case 'B':
-                                    iPhase = PHASE.P_B;
+                                    iPhase = PHASE.B;
                                     break;
                                 case 'C':
-                                    iPhase = PHASE.P_C;
+                                    iPhase = PHASE.C;
                                     break;
                                 case 'N':
-                                    iPhase = PHASE.P_N;
+                                    iPhase = PHASE.N;
                                     break;
                             }
 
-                            if (iPhase != PHASE.P_UNDEF)
+                            if (iPhase != PHASE.None)
                                 iLen--;
                         }
 
@@ -286,7 +286,7 @@ namespace NetConfig
                     writer.WriteElementString("ident", XmlConvert.ToString(objCircuit.ID));
                     writer.WriteElementString("descr", objCircuit.Description);
                     foreach (clsCircuit.xTerminal xTerm in objCircuit)
-                        writer.WriteElementString("branch", xTerm.Node.ToString("00") + (xTerm.Phase == PHASE.P_UNDEF ? "" : xTerm.Phase.ToString()));
+                        writer.WriteElementString("branch", xTerm.Node.ToString("00") + (xTerm.Phase == PHASE.None ? "" : xTerm.Phase.ToString()));
 
                     writer.WriteEndElement();
                 }

@@ -205,7 +205,7 @@ namespace NetConfig {
 							if (eErr != null) {
 								this.modCircuitPanel.SetValue(objCircuit.ID, -1, eErr);
 							} else {
-								this.modCircuitPanel.SetValue(objCircuit.ID, -1, objReading.EnhancedValue(PHASE.Total));
+								this.modCircuitPanel.SetValue(objCircuit.ID, -1, objReading.EnhancedValue(PHASE.All));
 							}
 						}
 					} else {
@@ -349,7 +349,7 @@ namespace NetConfig {
 			this.objDevice.ScopeSetting = Scope.LocalOnly;
 			// A whole-circuit reset targets the total of the circuit number set by the last
 			// selection.
-			this.objDevice.PhaseSetting = PHASE.Total;
+			this.objDevice.PhaseSetting = PHASE.All;
 			if (this.ResetParameter()) {
 				this.objMainForm.DisplayMessage("Selected Circuit has been reset.");
 			}
@@ -439,7 +439,7 @@ namespace NetConfig {
 
 			// For row label
 			if (iIndex < 0) {
-				this.eSelectedPhase = PHASE.Total;
+				this.eSelectedPhase = PHASE.All;
 				this.btnResetCircuit.Enabled = this.modCircuitPanel.IncludesTotals;
 				this.btnResetBranch.Enabled = false;
 			} else {

@@ -258,13 +258,13 @@ namespace NetConfig
                 if (modCircuitPanel.IncludesTotals)
                 {
                     // When this parameter is already valid the totals source is selected with
-                    // PHASE.n1, otherwise with phase -1, matching whether ReadParameter reads
+                    // PHASE.None, otherwise with phase -1, matching whether ReadParameter reads
                     // buffered or from the device.
                     objSettings.SelectSource(objCircuit,
                                                 lstValidSettings[cboParameters.SelectedIndex]
-                                                    ? PHASE.n1
+                                                    ? PHASE.None
                                                     : (PHASE) (-1));
-                    object objValue = ReadParameter((Settings) cboParameters.SelectedItem, PHASE.n1,
+                    object objValue = ReadParameter((Settings) cboParameters.SelectedItem, PHASE.None,
                                                     lstValidSettings[cboParameters.SelectedIndex]);
 
                     modCircuitPanel.SetValue(objCircuit.ID, -1, objValue);
@@ -373,7 +373,7 @@ namespace NetConfig
                 if (modCircuitPanel.IncludesTotals)
                 {
                     objSettings.SelectSource(objCircuit, (PHASE) (-1));
-                    object objValue = ReadParameter((Settings) cboParameters.SelectedItem, PHASE.n1, false);
+                    object objValue = ReadParameter((Settings) cboParameters.SelectedItem, PHASE.None, false);
                     modCircuitPanel.SetValue(objCircuit.ID, -1, objValue);
                 }
 
@@ -544,7 +544,7 @@ namespace NetConfig
             if (iIndex < 0)
             {
                 objSettings.SelectSource(objSelectedCircuit);
-                if (WriteParameter((Settings)cboParameters.SelectedItem, PHASE.n1, dValue, true))
+                if (WriteParameter((Settings)cboParameters.SelectedItem, PHASE.None, dValue, true))
                 {
                     foreach (clsCircuit.xTerminal xTerminal in objSelectedCircuit)
                     {
@@ -555,7 +555,7 @@ namespace NetConfig
                 }
                 else
                 {
-                    object objNewValue = ReadParameter((Settings)cboParameters.SelectedItem, PHASE.n1, false);
+                    object objNewValue = ReadParameter((Settings)cboParameters.SelectedItem, PHASE.None, false);
                     modCircuitPanel.SetValue(objSelectedCircuit.ID, -1, objNewValue);
                 }
             }
@@ -570,7 +570,7 @@ namespace NetConfig
                     if (modCircuitPanel.IncludesTotals)
                     {
                         objSettings.SelectSource(objSelectedCircuit);
-                        object objNewValue = ReadParameter((Settings)cboParameters.SelectedItem, PHASE.n1, false);
+                        object objNewValue = ReadParameter((Settings)cboParameters.SelectedItem, PHASE.None, false);
                         modCircuitPanel.SetValue(objSelectedCircuit.ID, -1, objNewValue);
                     }
                 }

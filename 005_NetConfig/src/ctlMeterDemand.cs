@@ -129,7 +129,7 @@ namespace NetConfig
             DataGridViewCell objCell = objRow.Cells[objCol.Index];
             // Only TOTAL and A columns trigger a device read; a failed read leaves objReadings
             // null so the B and C cells of that row show no value.
-            if (objMarker.Phase == PHASE.TOTAL || objMarker.Phase == PHASE.A)
+            if (objMarker.Phase == PHASE.All || objMarker.Phase == PHASE.A)
             {
               try
               {
@@ -175,10 +175,10 @@ namespace NetConfig
     private void InitializeControls()
     {
       bSuppressEvent = true;
-      gridDemandTable.Columns["colPowerActive"].Tag = new xColumnMarker(PARAMETER.POWER_ACTIVE, PHASE.TOTAL);
-      gridDemandTable.Columns["colPowerReactive"].Tag = new xColumnMarker(PARAMETER.POWER_REACTIVE, PHASE.TOTAL);
-      gridDemandTable.Columns["colPowerApparent"].Tag = new xColumnMarker(PARAMETER.POWER_APPARENT, PHASE.TOTAL);
-      gridDemandTable.Columns["colCurrentAll"].Tag = new xColumnMarker(PARAMETER.CURRENT, PHASE.TOTAL);
+      gridDemandTable.Columns["colPowerActive"].Tag = new xColumnMarker(PARAMETER.POWER_ACTIVE, PHASE.All);
+      gridDemandTable.Columns["colPowerReactive"].Tag = new xColumnMarker(PARAMETER.POWER_REACTIVE, PHASE.All);
+      gridDemandTable.Columns["colPowerApparent"].Tag = new xColumnMarker(PARAMETER.POWER_APPARENT, PHASE.All);
+      gridDemandTable.Columns["colCurrentAll"].Tag = new xColumnMarker(PARAMETER.CURRENT, PHASE.All);
       gridDemandTable.Columns["colCurrentA"].Tag = new xColumnMarker(PARAMETER.CURRENT, PHASE.A);
       gridDemandTable.Columns["colCurrentB"].Tag = new xColumnMarker(PARAMETER.CURRENT, PHASE.B);
       gridDemandTable.Columns["colCurrentC"].Tag = new xColumnMarker(PARAMETER.CURRENT, PHASE.C);

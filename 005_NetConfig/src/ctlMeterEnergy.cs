@@ -336,13 +336,13 @@ namespace NetConfig
                     objDevice.ReadInstant(PARAMETER.ReceivedPulses, i + 1);
                     // A valid count, or a missing response, keeps the group enabled. Only "not
                     // implemented" or not-supported outputs on all four leave it disabled.
-                    if (objDevice.Readings.IsValid(PHASE.Total)) // Simulated counter is 'total' or 'L1+L2+L3'.
+                    if (objDevice.Readings.IsValid(PHASE.All)) // Simulated counter is 'total' or 'L1+L2+L3'.
                     {
-                        decimal dCounter = objDevice.Readings.Value(PHASE.Total);
+                        decimal dCounter = objDevice.Readings.Value(PHASE.All);
                         lstCounterLabels[i].Text = dCounter.ToString("0");
                         bVisibility = true;
                     }
-                    else if (objDevice.Readings.IsUnavailable(PHASE.Total)) // Simulated counter not implemented in meter.
+                    else if (objDevice.Readings.IsUnavailable(PHASE.All)) // Simulated counter not implemented in meter.
                     {
                         lstCounterLabels[i].Text = "n/a";
                     }
@@ -397,7 +397,7 @@ namespace NetConfig
                     {
                         // This is an energy parameter summary column.
                         eParam = (PARAMETER)objColumn.Tag;
-                        ePhase = PHASE.Total;
+                        ePhase = PHASE.All;
                     }
 
                     DataGridViewCell objCell = objRow.Cells[objColumn.Index];
@@ -405,12 +405,12 @@ namespace NetConfig
                     // rows tag just the reactive cell. Phase columns always show the readings from
                     // the last summary column read in this row.
                     if (objColumn.Visible && objRow.Visible
-                        && (objCell.Tag != null || ePhase != PHASE.Total))
+                        && (objCell.Tag != null || ePhase != PHASE.All))
                     {
                         // Phase columns take no reading of their own. They reuse objReadings from
                         // the preceding summary column, so the summary columns must stay ahead of
                         // the phase columns in the grid.
-                        if (ePhase == PHASE.Total)
+                        if (ePhase == PHASE.All)
                         {
                             // This is a summary column for net or import etc.
                             eFlow = (EnergyFlow)objCell.Tag;

@@ -85,26 +85,26 @@ namespace NetConfig
             // Neutral CT values are pasted only when this device has a neutral CT.
             if (objDevice.GetAttribute(MeterAttribute.HasNeutralCT))
             {
-                if (objNewSettings.GetCTPrimary(PHASE.CT_N) != null)
-                    WriteCTPrimaryN(objNewSettings.GetCTPrimary(PHASE.CT_N).Value);
+                if (objNewSettings.GetCTPrimary(PHASE.N) != null)
+                    WriteCTPrimaryN(objNewSettings.GetCTPrimary(PHASE.N).Value);
 
-                if (objNewSettings.GetCTSecondary(PHASE.CT_N) != null)
-                    WriteCTSecondaryN(objNewSettings.GetCTSecondary(PHASE.CT_N).Value);
+                if (objNewSettings.GetCTSecondary(PHASE.N) != null)
+                    WriteCTSecondaryN(objNewSettings.GetCTSecondary(PHASE.N).Value);
             }
 
-            if (objNewSettings.GetCTPrimary(PHASE.VAU) != null)
-                WriteCTPrimary(objNewSettings.GetCTPrimary(PHASE.VAU).Value);
+            if (objNewSettings.GetCTPrimary(PHASE.All) != null)
+                WriteCTPrimary(objNewSettings.GetCTPrimary(PHASE.All).Value);
 
             // The CT secondary is only pasted when the saved settings and this device agree on
             // voltage versus current CT input, because the two use different value sets.
-            if (objNewSettings.GetCTSecondary(PHASE.VAU) != null && objNewSettings.IsVoltageCT == objDevice.GetAttribute(MeterAttribute.IsVoltageCT))
-                WriteCTSecondary(objNewSettings.GetCTSecondary(PHASE.VAU).Value);
+            if (objNewSettings.GetCTSecondary(PHASE.All) != null && objNewSettings.IsVoltageCT == objDevice.GetAttribute(MeterAttribute.IsVoltageCT))
+                WriteCTSecondary(objNewSettings.GetCTSecondary(PHASE.All).Value);
 
-            if (objNewSettings.GetVTPrimary(PHASE.VAU) != null)
-                WriteVTPrimary(objNewSettings.GetVTPrimary(PHASE.VAU).Value);
+            if (objNewSettings.GetVTPrimary(PHASE.All) != null)
+                WriteVTPrimary(objNewSettings.GetVTPrimary(PHASE.All).Value);
 
-            if (objNewSettings.GetVTSecondary(PHASE.VAU) != null)
-                WriteVTSecondary(objNewSettings.GetVTSecondary(PHASE.VAU).Value);
+            if (objNewSettings.GetVTSecondary(PHASE.All) != null)
+                WriteVTSecondary(objNewSettings.GetVTSecondary(PHASE.All).Value);
 
             // A read-only max power is worked out by the device from the other settings, so it is
             // refreshed after those changes rather than pasted.
@@ -200,14 +200,14 @@ namespace NetConfig
             numVTPrimary.Enabled = true;
             try
             {
-                decimal dValue = objDevice.GetVTSecondary(PHASE.VAU);
+                decimal dValue = objDevice.GetVTSecondary(PHASE.All);
                 numVTPrimary.UpperLimit = 32000;
                 numVTPrimary.Decimals = 0;
                 lblVTPrimary.Text = "VT Primary";
                 lblVTPrimaryUnit.Text = "V";
                 pnlVTSecondary.Visible = true;
                 cboVTSecondary.SelectedItem = dValue;
-                objSettings.SetVTSecondary(PHASE.VAU, dValue);
+                objSettings.SetVTSecondary(PHASE.All, dValue);
             }
             catch (NotSupportedException)
             {
@@ -224,9 +224,9 @@ namespace NetConfig
 
             try
             {
-                decimal dValue = objDevice.GetVTPrimary(PHASE.VAU);
+                decimal dValue = objDevice.GetVTPrimary(PHASE.All);
                 numVTPrimary.InitValue = dValue;
-                objSettings.SetVTPrimary(PHASE.VAU, dValue);
+                objSettings.SetVTPrimary(PHASE.All, dValue);
             }
             catch (NotSupportedException)
             {
@@ -242,8 +242,8 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetVTPrimary(PHASE.VAU, dValue);
-                objSettings.SetVTPrimary(PHASE.VAU, dValue);
+                objDevice.SetVTPrimary(PHASE.All, dValue);
+                objSettings.SetVTPrimary(PHASE.All, dValue);
                 numVTPrimary.Value = dValue;
                 if (numMaxPower.ReadOnly)
                     ReadMaxPower();
@@ -262,8 +262,8 @@ namespace NetConfig
                 return;
             try
             {
-                objDevice.SetVTSecondary(PHASE.VAU, dValue);
-                objSettings.SetVTSecondary(PHASE.VAU, dValue);
+                objDevice.SetVTSecondary(PHASE.All, dValue);
+                objSettings.SetVTSecondary(PHASE.All, dValue);
             }
             catch (Exception objException)
             {
@@ -291,9 +291,9 @@ namespace NetConfig
             numCTPrimary.Enabled = true;
             try
             {
-                decimal dValue = objDevice.GetCTPrimary(PHASE.VAU);
+                decimal dValue = objDevice.GetCTPrimary(PHASE.All);
                 numCTPrimary.InitValue = dValue;
-                objSettings.SetCTPrimary(PHASE.VAU, dValue);
+                objSettings.SetCTPrimary(PHASE.All, dValue);
             }
             catch (NotSupportedException)
             {
@@ -313,9 +313,9 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetCTPrimary(PHASE.VAU, dValue);
+                objDevice.SetCTPrimary(PHASE.All, dValue);
                 numCTPrimary.Value = dValue;
-                objSettings.SetCTPrimary(PHASE.VAU, dValue);
+                objSettings.SetCTPrimary(PHASE.All, dValue);
                 if (numMaxPower.ReadOnly)
                     ReadMaxPower();
 
@@ -372,8 +372,8 @@ namespace NetConfig
             bSuppressEvent = true;
             try
             {
-                decimal dValue = objDevice.GetCTSecondary(PHASE.VAU);
-                objSettings.SetCTSecondary(PHASE.VAU, dValue);
+                decimal dValue = objDevice.GetCTSecondary(PHASE.All);
+                objSettings.SetCTSecondary(PHASE.All, dValue);
                 // A secondary of 0 stands for the "Rog" entry, which is only offered for
                 // voltage-type CT inputs. The value 0 has no decimal item in the list.
                 if (dValue == 0) // special Rog Coil for current input
@@ -402,8 +402,8 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetCTSecondary(PHASE.VAU, dValue);
-                objSettings.SetCTSecondary(PHASE.VAU, dValue);
+                objDevice.SetCTSecondary(PHASE.All, dValue);
+                objSettings.SetCTSecondary(PHASE.All, dValue);
             }
             catch (Exception objException)
             {
@@ -428,9 +428,9 @@ namespace NetConfig
             numCTPrimaryN.Enabled = true;
             try
             {
-                decimal dValue = objDevice.GetCTPrimary(PHASE.CT_N);
+                decimal dValue = objDevice.GetCTPrimary(PHASE.N);
                 numCTPrimaryN.InitValue = dValue;
-                objSettings.SetCTPrimary(PHASE.CT_N, dValue);
+                objSettings.SetCTPrimary(PHASE.N, dValue);
             }
             catch (NotSupportedException)
             {
@@ -446,9 +446,9 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetCTPrimary(PHASE.CT_N, dValue);
+                objDevice.SetCTPrimary(PHASE.N, dValue);
                 numCTPrimaryN.Value = dValue;
-                objSettings.SetCTPrimary(PHASE.CT_N, dValue);
+                objSettings.SetCTPrimary(PHASE.N, dValue);
             }
             catch (Exception objException)
             {
@@ -494,8 +494,8 @@ namespace NetConfig
             bSuppressEvent = true;
             try
             {
-                decimal dValue = objDevice.GetCTSecondary(PHASE.CT_N);
-                objSettings.SetCTSecondary(PHASE.CT_N, dValue);
+                decimal dValue = objDevice.GetCTSecondary(PHASE.N);
+                objSettings.SetCTSecondary(PHASE.N, dValue);
                 cboCTSecondaryN.SelectedItem = dValue;
             }
             catch (NotSupportedException)
@@ -513,8 +513,8 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetCTSecondary(PHASE.CT_N, dValue);
-                objSettings.SetCTSecondary(PHASE.CT_N, dValue);
+                objDevice.SetCTSecondary(PHASE.N, dValue);
+                objSettings.SetCTSecondary(PHASE.N, dValue);
             }
             catch (Exception objException)
             {

@@ -98,7 +98,7 @@ namespace NetConfig
 							objReadings = null;
 							cell.ToolTipText = ex.Message;
 						}
-						cell.Value = this.objMainForm.FormatDecimal(objReadings, PHASE.Total, -1);
+						cell.Value = this.objMainForm.FormatDecimal(objReadings, PHASE.All, -1);
 						OnProgressUpdate(++iProcessed * 100 / iTotal);
 						// Each read yields to the message loop so the form stays responsive and a
 						// cancel can be seen before the next row.

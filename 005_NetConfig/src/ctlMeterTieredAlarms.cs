@@ -106,8 +106,8 @@ namespace NetConfig
             {
                 objSettings.SelectSource(0);
                 objNewSettings.SelectSource(0);
-                decimal? dNewValue = objNewSettings.GetBreakerSize(PHASE.PHASE_NA);
-                if (dNewValue != null) { WriteBreakerSize(objNewSettings.GetBreakerSize(PHASE.PHASE_NA).Value); }
+                decimal? dNewValue = objNewSettings.GetBreakerSize(PHASE.All);
+                if (dNewValue != null) { WriteBreakerSize(objNewSettings.GetBreakerSize(PHASE.All).Value); }
             }
         }
 
@@ -309,7 +309,7 @@ namespace NetConfig
             numBreakerSize.Enabled = true;
             try
             {
-                decimal dValue = objDevice.GetBreakerSize(PHASE.PHASE_NA);
+                decimal dValue = objDevice.GetBreakerSize(PHASE.All);
                 // decimal.MaxValue from the device means the value is not the same everywhere, so
                 // the box is shown as varying and nothing is stored.
                 if (dValue == decimal.MaxValue)
@@ -319,7 +319,7 @@ namespace NetConfig
                 else
                 {
                     numBreakerSize.InitValue = dValue;
-                    objSettings.SetBreakerSize(PHASE.PHASE_NA, dValue);
+                    objSettings.SetBreakerSize(PHASE.All, dValue);
                 }
             }
             catch (NotSupportedException)
@@ -343,9 +343,9 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetBreakerSize(PHASE.PHASE_NA, dValue);
+                objDevice.SetBreakerSize(PHASE.All, dValue);
                 numBreakerSize.Value = dValue;
-                objSettings.SetBreakerSize(PHASE.PHASE_NA, dValue);
+                objSettings.SetBreakerSize(PHASE.All, dValue);
                 OnSettingsChanged();
             }
             catch (Exception ex)
@@ -462,16 +462,16 @@ namespace NetConfig
                 // Phase-zero meters get a Global current and voltage row, then voltage-only rows
                 // for phases A to C.
                 iNewRow = gridAlarmsTable.Rows.Add();
-                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.PHASE_NA;
+                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.All;
                 gridAlarmsTable.Rows[iNewRow].Cells["colPhase"].Value = "Global";
                 gridAlarmsTable.Rows[iNewRow].Cells["colParameter"].Value = "I";
 
                 iNewRow = gridAlarmsTable.Rows.Add();
-                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.PHASE_NA;
+                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.All;
                 gridAlarmsTable.Rows[iNewRow].Cells["colPhase"].Value = "Global";
                 gridAlarmsTable.Rows[iNewRow].Cells["colParameter"].Value = "V";
 
-                for (PHASE ePhase = PHASE.PHASE_A; ePhase <= PHASE.PHASE_C; ePhase++)
+                for (PHASE ePhase = PHASE.A; ePhase <= PHASE.C; ePhase++)
                 {
                     iNewRow = gridAlarmsTable.Rows.Add();
                     gridAlarmsTable.Rows[iNewRow].Tag = ePhase;
@@ -493,15 +493,15 @@ namespace NetConfig
                     iConductors = 3;
                 }
 
-                for (PHASE ePhase = PHASE.PHASE_A; ePhase <= PHASE.PHASE_C; ePhase++)
+                for (PHASE ePhase = PHASE.A; ePhase <= PHASE.C; ePhase++)
                 {
                     // With 1 or -2 conductors only phase A rows are added; with 2 conductors
                     // phases A and B; otherwise A to C.
                     if (iConductors == 1 || iConductors == -2)
                     {
-                        if (ePhase == PHASE.PHASE_B) { return; }
+                        if (ePhase == PHASE.B) { return; }
                     }
-                    if (iConductors == 2 && ePhase == PHASE.PHASE_C) { return; }
+                    if (iConductors == 2 && ePhase == PHASE.C) { return; }
 
                     iNewRow = gridAlarmsTable.Rows.Add();
                     gridAlarmsTable.Rows[iNewRow].Tag = ePhase;

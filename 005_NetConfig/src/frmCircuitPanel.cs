@@ -61,8 +61,8 @@ namespace NetConfig
                 this.lblChannel = lblChannel;
                 this.iRowIndex = -1;
                 this.iColIndex = -1;
-                this.ePhase = PHASE.NONE;
-                this.ePhaseOriginalCustom = PHASE.NONE;
+                this.ePhase = PHASE.None;
+                this.ePhaseOriginalCustom = PHASE.None;
                 this.bCustomPhase = false;
                 this.Status = BranchStatus.Available;
                 lblChannel.Text = iChannel.ToString("00");
@@ -146,7 +146,7 @@ namespace NetConfig
                 set
                 {
                     this.ePhase = value;
-                    if (this.ePhase != PHASE.NONE)
+                    if (this.ePhase != PHASE.None)
                         this.lblChannel.Text = this.iChannel.ToString("00") + " " +
                             this.ePhase.ToString();
                     else
@@ -1025,7 +1025,7 @@ namespace NetConfig
                     if (this.chkPhaseMapEnable.Checked && this.objDevice.PhaseMapAvailable(iChan))
                     {
                         ePhase = this.lstChannels[iChan].OriginalCustomPhase;
-                        if (ePhase == PHASE.NONE)
+                        if (ePhase == PHASE.None)
                             ePhase = this.objDevice.GetCustomPhase(iChan);
                         this.lstChannels[iChan].OriginalCustomPhase = ePhase;
                     }
@@ -1080,7 +1080,7 @@ namespace NetConfig
                     {
                         objPhaseLabel.CustomMode = true;
                         ePhase = this.lstChannels[iChan].OriginalCustomPhase;
-                        if (ePhase == PHASE.NONE)
+                        if (ePhase == PHASE.None)
                             ePhase = this.objDevice.GetCustomPhase(iChan);
                         this.lstChannels[iChan].OriginalCustomPhase = ePhase;
                     }
@@ -1115,7 +1115,7 @@ namespace NetConfig
                     if (this.chkPhaseMapEnable.Checked && this.objDevice.PhaseMapAvailable(iIndex))
                     {
                         PHASE ePhase = this.lstChannels[iIndex].OriginalCustomPhase;
-                        if (ePhase == PHASE.NONE)
+                        if (ePhase == PHASE.None)
                             ePhase = this.objDevice.GetCustomPhase(iIndex);
                         if (iPhases > 0)
                         {
@@ -1134,7 +1134,7 @@ namespace NetConfig
                     else if (iSystemType > 0)
                         this.lstChannels[iIndex].Phase = (PHASE)(this.lstChannels[iIndex].RowIndex % iSystemType);
                     else
-                        this.lstChannels[iIndex].Phase = PHASE.NONE;
+                        this.lstChannels[iIndex].Phase = PHASE.None;
                     Application.DoEvents();
                 }
             }
@@ -1224,7 +1224,7 @@ namespace NetConfig
             ContextMenuStrip mnuOwner = (ContextMenuStrip)((ToolStripMenuItem)sender).Owner;
             Label lblChannel = (Label)mnuOwner.SourceControl;
             int iChannel = (int)lblChannel.Tag;
-            PHASE ePhase = PHASE.NONE;
+            PHASE ePhase = PHASE.None;
             string strPhase = ((ToolStripMenuItem)sender).Text;
             if (strPhase.Contains("C"))
                 ePhase = PHASE.C;
@@ -1642,7 +1642,7 @@ namespace NetConfig
                     {
                         foreach (clsCircuit.xTerminal uTerminal in objCircuit)
                         {
-                            if (this.lstChannels[uTerminal.Node].Phase != PHASE.NONE)
+                            if (this.lstChannels[uTerminal.Node].Phase != PHASE.None)
                                 objCircuit.ChangePhase(uTerminal.Node, this.lstChannels[uTerminal.Node].Phase);
                         }
                     }

@@ -53,10 +53,10 @@ namespace NetConfig
             if ((objValue = objSettings.GetNominalLevel(PARAMETER.PWR_FACTOR_AVG)) != null)
                 lstClipboard.Items.Add(String.Format("Nominal Pwr Factor = {0}", (decimal)objValue));
 
-            if ((objValue = objSettings.GetBreakerSize(PHASE.THREE)) != null)
+            if ((objValue = objSettings.GetBreakerSize(PHASE.All)) != null)
                 lstClipboard.Items.Add(String.Format("Breaker Size = {0} A", (decimal)objValue));
 
-            if ((objValue = objSettings.GetCTPrimary(PHASE.THREE)) != null)
+            if ((objValue = objSettings.GetCTPrimary(PHASE.All)) != null)
                 lstClipboard.Items.Add(String.Format("CT Size = {0} A", (decimal)objValue));
 
             if ((objValue = objSettings.GetCTPrimary(PHASE.N)) != null)
@@ -64,7 +64,7 @@ namespace NetConfig
 
             // The secondary unit depends on whether the CTs give a voltage output, so the same
             // value can read as V or A.
-            if ((objValue = objSettings.GetCTSecondary(PHASE.THREE)) != null)
+            if ((objValue = objSettings.GetCTSecondary(PHASE.All)) != null)
                 lstClipboard.Items.Add(String.Format("CT Secondary = {0} {1}",
                     (decimal)objValue, objSettings.IsVoltageCT ? "V" : "A" ));
 
@@ -72,10 +72,10 @@ namespace NetConfig
                 lstClipboard.Items.Add(String.Format("Neutral CT Secondary = {0} {1}",
                     (decimal)objValue, objSettings.IsVoltageCT ? "V" : "A" ));
 
-            if ((objValue = objSettings.GetVTPrimary(PHASE.THREE)) != null)
+            if ((objValue = objSettings.GetVTPrimary(PHASE.All)) != null)
                 lstClipboard.Items.Add(String.Format("VT Primary = {0} V", (decimal)objValue));
 
-            if ((objValue = objSettings.GetVTSecondary(PHASE.THREE)) != null)
+            if ((objValue = objSettings.GetVTSecondary(PHASE.All)) != null)
                 lstClipboard.Items.Add(String.Format("VT Secondary = {0} V", (decimal)objValue));
 
             if ((objValue = objSettings.PhaseLossVoltageThreshold) != null)
@@ -172,15 +172,15 @@ namespace NetConfig
                 if ((objValue = objSettings.Location) != null)
                     lstBuffer.Add(String.Format("    Location = \"{0}\"", (string)objValue));
 
-                if ((objValue = objSettings.GetCTPrimary(PHASE.N_NONE)) != null)
+                if ((objValue = objSettings.GetCTPrimary(PHASE.None)) != null)
                     lstBuffer.Add(String.Format("    CT Size = {0} A", (decimal)objValue));
 
-                if ((objValue = objSettings.GetBreakerSize(PHASE.N_NONE)) != null)
+                if ((objValue = objSettings.GetBreakerSize(PHASE.None)) != null)
                     lstBuffer.Add(String.Format("    Breaker Size = {0} A", (decimal)objValue));
 
                 // Switch override
                 if (objSettings.GetSwitchState(Switch.OVERRIDE) == true
-                    && objSettings.Phase != PHASE.N_NONE)
+                    && objSettings.Phase != PHASE.None)
                     lstBuffer.Add(String.Format("    Phase = {0}", objSettings.Phase));
 
                 // Voltage/Current inputs

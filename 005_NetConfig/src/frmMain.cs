@@ -1209,7 +1209,7 @@ namespace NetConfig
     {
       if ( Properties.Config.Default.PhaseABC )
         return ( ePhase ).ToString( );
-      else return ePhase != PHASE.ALL ? "\u00D8" + ( (int) ePhase + 1 ).ToString( "0" ) : "N";
+      else return ePhase != PHASE.All ? "\u00D8" + ( (int) ePhase + 1 ).ToString( "0" ) : "N";
     }
 
     private void Instrument_OnNewMessage( object sender, EventArgs e )

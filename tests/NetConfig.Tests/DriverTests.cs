@@ -39,8 +39,8 @@ namespace NetConfig.Tests
                 Assert.Equal(1414900m, objMeter.Readings.Value(PHASE.None));             // 1414.9 kWh, scale +3
 
                 // CT size of all the circuit's terminals, as ctlMeterCircuitSettings writes it
-                objMeter.SetCTPrimary(PHASE.n1, 150);
-                Assert.Equal(150m, objMeter.GetCTPrimary(PHASE.n1));
+                objMeter.SetCTPrimary(PHASE.None, 150);
+                Assert.Equal(150m, objMeter.GetCTPrimary(PHASE.None));
 
                 // The panel's own voltages, with no circuit selected
                 objMeter.CircuitNumber = 0;
@@ -102,8 +102,8 @@ namespace NetConfig.Tests
                 Assert.Equal(new[] { 15410800m, 5130100m }, Values(objMeter.Readings, PHASE.All, PHASE.A));
 
                 // CT primary of all phases, as ctlMeterSettings writes it
-                objMeter.SetCTPrimary(PHASE.VAU, 200);
-                Assert.Equal(200m, objMeter.GetCTPrimary(PHASE.VAU));
+                objMeter.SetCTPrimary(PHASE.All, 200);
+                Assert.Equal(200m, objMeter.GetCTPrimary(PHASE.All));
 
                 object[,] lstRecords = Download(objMeter);
                 Assert.Equal(2, lstRecords.GetLength(0));
@@ -124,8 +124,8 @@ namespace NetConfig.Tests
                 objMeter.ReadAccumulated(PARAMETER.PowerActive, EnergyFlow.Export, EnergyType.Normal);
                 Assert.Equal(261500m, objMeter.Readings.Value(PHASE.All));              // 261.5 kWh exported, +3
 
-                objMeter.SetCTPrimary(PHASE.VAU, 200);
-                Assert.Equal(200m, objMeter.GetCTPrimary(PHASE.VAU));
+                objMeter.SetCTPrimary(PHASE.All, 200);
+                Assert.Equal(200m, objMeter.GetCTPrimary(PHASE.All));
 
                 // Record: clock, digital word, then channels 2563 kWh (+3), 2581 kW (+3), 2589 VLN, 2593 A, 2617 Hz, 2591 VLL
                 object[,] lstRecords = Download(objMeter);
@@ -196,7 +196,7 @@ namespace NetConfig.Tests
                 Assert.Equal(8421500m, objMeter.Readings.Value(PHASE.All));              // 8421.5, scale +3
 
                 // The meter has no writable setting: its CT size is the "0100" of H8035-0100-2
-                Assert.Equal(100m, objMeter.GetCTPrimary(PHASE.VAU));
+                Assert.Equal(100m, objMeter.GetCTPrimary(PHASE.All));
             }
         }
 
