@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Instrument;
+using Interface;
+using Xunit;
+
+namespace NetConfig.Tests
+{
+    /// <summary>
+    /// The program's main window as Program.Main creates it, scanning a TCP network that points at
+    /// the stand-in.
+    /// </summary>
+    [Collection("StandIn")]
+    public class ProgramTests
+    {
+        readonly StandInFixture objStandIn;
+
+        public ProgramTests(StandInFixture objStandIn)
+        {
+            this.objStandIn = objStandIn;
+        }
+
+        [Fact]
+        public void ScanListsEachMeterUnderItsClassWithItsDriver()
+        {
+            // Addresses 1..9 hold the stand-in's meters, 10 holds none
+            clsNetwork objNetwork = new clsNetwork(true, objStandIn.Socket(false));
+            objNetwork.FirstAddress = 1;
+            objNetwork.LastAddress = 10;
+            clsNetworkList lstNetworks = new clsNetworkList();
+            lstNetworks.Add(objNetwork);
+            Setting("Network", "NetworkList", lstNetworks);
+            Setting("Config", "MetersListFilename", PathFromStartup(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Meters.xml")));
+
+            string[] lstClasses = null;
+            Type[] lstDrivers = null;
+            string strLastDevice = null;
+            RunOnUiThread(() =>
+            {
+                frmMain objMain = new frmMain();
+                objMain.Show();
+                TreeView treeDevices = Field<TreeView>(objMain, "treeDevices");
+                treeDevices.SelectedNode = treeDevices.Nodes[0];
+                typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
+                // The tree is emptied when the window closes
+                TreeNode nodeNetwork = treeDevices.Nodes[0].Nodes[0];
+                lstClasses = nodeNetwork.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+                lstDrivers = nodeNetwork.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Tag.GetType()).ToArray();
+                strLastDevice = nodeNetwork.FirstNode.LastNode.Text;
+                objMain.Close();
+            });
+
+            Assert.Equal(new[] { "Pelraro" }, lstClasses);
+            Assert.Equal(
+                new[] { typeof(PelraroE3x), typeof(PelraroE3xCircuit), typeof(PelraroE50), typeof(PelraroE51), typeof(PelraroE20_Bi),
+                    typeof(PelraroE20_Uni), typeof(PelraroE60), typeof(PelraroH80xx), typeof(PelraroE54) },
+                lstDrivers);
+            Assert.StartsWith("009: ", strLastDevice);
+        }
+
+        /// <summary>
+        /// The program reads its meters list at Application.StartupPath + "\\" + file; under the
+        /// test host that is the host's folder, so the file is named relative to it.
+        /// </summary>
+        static string PathFromStartup(string strFile)
+        {
+            Uri uriStartup = new Uri(Application.StartupPath.TrimEnd('/') + "/");
+            return Uri.UnescapeDataString(uriStartup.MakeRelativeUri(new Uri(strFile)).ToString());
+        }
+
+        static void Setting(string strClass, string strName, object objValue)
+        {
+            Type typSettings = typeof(frmMain).Assembly.GetType("NetConfig.Properties." + strClass);
+            object objDefault = typSettings.GetProperty("Default").GetValue(null);
+            typSettings.GetProperty(strName).SetValue(objDefault, objValue);
+        }
+
+        static T Field<T>(object objOwner, string strName)
+        {
+            return (T)objOwner.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objOwner);
+        }
+
+        static void RunOnUiThread(Action delAction)
+        {
+            Exception xcpThrown = null;
+            Thread thdUi = new Thread(() =>
+            {
+                try { delAction(); }
+                catch (Exception xcp) { xcpThrown = xcp; }
+            });
+            thdUi.SetApartmentState(ApartmentState.STA);
+            thdUi.Start();
+            thdUi.Join();
+            if (xcpThrown != null) throw xcpThrown;
+        }
+    }
+}
