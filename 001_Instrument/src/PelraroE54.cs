@@ -472,13 +472,13 @@ namespace Instrument
             objRegisterMap.ScaleConstant = 3;
 
             // Demand Data Registers
-            this.objRegisterMap.SetKey(PARAMETER.kWh);
+            this.objRegisterMap.SetKey(PARAMETER.kWh, Demand.Present);
             objRegisterMap.SetData(3060, 3054);
 
-            this.objRegisterMap.SetKey(PARAMETER.kVARh);
+            this.objRegisterMap.SetKey(PARAMETER.kVARh, Demand.Present);
             objRegisterMap.SetData(3068, -1);
 
-            this.objRegisterMap.SetKey(PARAMETER.kVAh);
+            this.objRegisterMap.SetKey(PARAMETER.kVAh, Demand.Present);
             objRegisterMap.SetData(3076, -1);
             // This resets the scale constant to 0 before the accumulated and tariff energy keys
             // are mapped.

@@ -579,8 +579,8 @@ namespace Instrument
 				case Measurement.Limits:
 					
 					// Determine type of instantaneous reading to read (channelized or quality)
-					if (objReadingKey.Parameter == PARAMETER.Current ||
-						objReadingKey.Parameter == PARAMETER.Voltage)
+					if ((objReadingKey.Parameter == PARAMETER.Current ||
+						objReadingKey.Parameter == PARAMETER.Voltage) && objReadingKey.Channel > 0)
 						ReadInstant(objReadingKey.Parameter, objReadingKey.Channel);
 					else
 						ReadInstant(objReadingKey.Parameter, objReadingKey.Quality, objReadingKey.Range);

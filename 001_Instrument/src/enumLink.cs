@@ -9,10 +9,9 @@ namespace Instrument
         Clock,
         Slave,
         // demand controls with no member above
-        Neutral,
         None,
         // names used by the program
-        THERMAL = Thermal, Calculated = Timed, External = Command, PulseInput = Digital
+        THERMAL = Thermal, Neutral = Thermal, Calculated = Timed, External = Command, PulseInput = Digital
     }
     public enum Demand
     {

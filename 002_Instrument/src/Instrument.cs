@@ -383,7 +383,7 @@ namespace Instrument {
 		PFactor, PhaseAngle, PowerActive, PowerReactive, PowerApparent, DigitalIn, DigitalOut, Counter, Time,
 		// quantities with no member above
 		THD, Unbalance, VOLTAGE_LN_MEAN, VoltageFundamental, HarmonicEnergy, RESET_ENERGY,
-		INTERVAL, Context, BITMAP_16, T, Wh, kWh, kVARh, kVAh, kWhNet,
+		INTERVAL, Context, BITMAP_16, T, Wh, kWhNet,
 		Internal, Register,
 		// names used by the drivers; E50, E51, E20_Bi and E3xCircuit names follow their register layout
 		FREQUENCY = Frequency, FREQ = Frequency, F = Frequency, Hz = Frequency, Line = Frequency, VOLTAGE_ANGLE = Frequency, CONFIG_MODE = Frequency,
@@ -393,11 +393,11 @@ namespace Instrument {
 		PF = PFactor, PFACTOR = PFactor, PowerFactor = PFactor, POWERFACTOR = PFactor, V3 = PFactor, VOLTAGE_LN_THD = PFactor, Phase_Angle = PFactor, CONFIG_FREQUENCY = PFactor,
 		PHASE = PhaseAngle, Phase = PhaseAngle, Relative_Angle = PhaseAngle,
 		Power = PowerActive, POWER_REAL = PowerActive, REAL_POWER = PowerActive, REAL = PowerActive, ACTIVE = PowerActive, W = PowerActive,
-		ENERGY = PowerActive, P = PowerActive, kWh3p = PowerActive,
+		ENERGY = PowerActive, P = PowerActive, kWh3p = PowerActive, kWh = PowerActive,
 		ReactivePower = PowerReactive, REACTIVE_POWER = PowerReactive, REACTIVE = PowerReactive, var = PowerReactive, VAREXT = PowerReactive,
-		VARh = PowerReactive, ReactiveEnergy = PowerReactive, kWh1 = PowerReactive,
+		VARh = PowerReactive, ReactiveEnergy = PowerReactive, kWh1 = PowerReactive, kVARh = PowerReactive,
 		ApparentPower = PowerApparent, APPARENT_POWER = PowerApparent, APPARENT = PowerApparent, VA = PowerApparent, POWER_APPARENT = PowerApparent,
-		VAh = PowerApparent, ApparentEnergy = PowerApparent, kWh2 = PowerApparent,
+		VAh = PowerApparent, ApparentEnergy = PowerApparent, kWh2 = PowerApparent, kVAh = PowerApparent,
 		DI = DigitalIn, I = DigitalIn, DIGITAL = DigitalIn, DO = DigitalOut, Outputs = DigitalOut, COUNT = Counter, Pulse = Counter,
 		Clock = Time, DATE_TIME = Time, DateAndTime = Time, LOG_TIME = Time, Distortion = THD, _DIGITAL = BITMAP_16,
 		// names used by the program

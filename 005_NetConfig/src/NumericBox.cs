@@ -97,7 +97,7 @@ namespace NetConfig
                 bool bChanged = (value != dValue);
 
                 dValue = value;
-                base.Enabled = true;
+                base.Enabled = bEnabled = true;
                 bVaries = false;
                 DisplayValue();
                 if (bChanged) OnValueChanged();
@@ -120,7 +120,7 @@ namespace NetConfig
                 }
 
                 dValue = value;
-                base.Enabled = true;
+                base.Enabled = bEnabled = true;
                 bVaries = false;
                 DisplayValue();
             }
@@ -152,7 +152,7 @@ namespace NetConfig
             get { return base.Enabled; }
             set
             {
-                base.Enabled = value;
+                base.Enabled = bEnabled = value;
                 DisplayValue();
             }
         }
@@ -166,7 +166,7 @@ namespace NetConfig
         /// </summary>
         public void Varies()
         {
-            base.Enabled = true;
+            base.Enabled = bEnabled = true;
             bVaries = true;
             bValid = false;
             DisplayValue();
@@ -273,6 +273,7 @@ namespace NetConfig
         private bool bZeroOk;           // True if zero values are ok; limit not applied
         private bool bSuppressEvent;    // Suppresses value-changed event during display updates
         private bool bVaries;           // True if box should display "range"
+        private bool bEnabled = true;   // The box's own Enabled; under Mono, Enabled reads false while a modal dialog disables the form
 
         /// <summary>
         /// Displays numeric value and returns to default state
@@ -283,7 +284,7 @@ namespace NetConfig
             // by the box itself.
             bSuppressEvent = true;
 
-            if (!Enabled) 
+            if (!bEnabled) 
             { 
                 Text = "n/a";
                 BackColor = System.Drawing.Color.LightGray;

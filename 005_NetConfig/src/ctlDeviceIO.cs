@@ -243,6 +243,9 @@ namespace NetConfig
             {
                 eConfig = eNewConfig;
 
+                // Mono moves the focus off a removed page that holds it by reading the tab control's
+                // stale SelectedTab, which throws; so the tab control takes the focus first.
+                tabMeter.Focus();
                 tabMeter.TabPages.Clear();
 
                 switch (eConfig)

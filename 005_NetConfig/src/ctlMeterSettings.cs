@@ -51,8 +51,10 @@ namespace NetConfig
             ReadCTPrimary();
             ReadCTSecondary();
             // The assignment is intentional: the neutral CT box takes the panel's enabled state,
-            // and the neutral values are only read from the device when that state is true.
-            if (numCTPrimaryN.Enabled = pnlNeutralCT.Enabled)
+            // and the neutral values are only read from the device when that state is true. The
+            // state is taken from the device again, as under Mono the panel reads as disabled
+            // while the poll's wait dialog is shown.
+            if (numCTPrimaryN.Enabled = objDevice.GetAttribute(MeterAttribute.HasNeutralCT))
             {
                 ReadCTPrimaryN();
                 ReadCTSecondaryN();

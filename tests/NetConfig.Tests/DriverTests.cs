@@ -33,6 +33,9 @@ namespace NetConfig.Tests
                 objMeter.CircuitNumber = 101;
                 objMeter.ReadInstant(PARAMETER.Current, QUALITY.None, RANGE.Normal);
                 Assert.Equal(new[] { 6.41m, 6.41m }, Values(objMeter.Readings, PHASE.A, PHASE.None));
+                // The same through a reading key, as the circuit readings screen asks for it
+                objMeter.Read(new clsReadingKey(Origin.Float, PARAMETER.EComAmps, QUALITY.Instantaneous, RANGE.Present));
+                Assert.Equal(6.41m, objMeter.Readings.Value(PHASE.A));
                 objMeter.ReadInstant(PARAMETER.PowerActive, QUALITY.None, RANGE.Normal);
                 Assert.Equal(1404m, objMeter.Readings.Value(PHASE.None));                // 1.404 kW, scale +3
                 objMeter.ReadAccumulated(PARAMETER.PowerActive, EnergyFlow.Import, EnergyType.Normal);
@@ -169,6 +172,8 @@ namespace NetConfig.Tests
                 objMeter.ReadAccumulated(PARAMETER.PowerActive, EnergyFlow.Import, EnergyType.Normal);
                 Assert.Equal(15432100m, objMeter.Readings.Value(PHASE.All));                                    // Wh
 
+                // The meter's thermal demand (mode 0) is the demand screen's "Neutral" method
+                Assert.Equal(DemandControl.Neutral, objMeter.GetDemandConfiguration(PARAMETER.Power).Control);
                 // Demand channel 1: mode 3 = timed rolling block, 15 min interval of 5 min subintervals
                 clsDemandConfig objConfig = new clsDemandConfig(DemandControl.Timed, DemandBlock.Rolling);
                 objConfig.SetInterval(15m, 5m);
@@ -209,10 +214,11 @@ namespace NetConfig.Tests
                 Assert.Equal(new[] { 17.87m, 17.6m, 18.1m, 17.9m }, Values(objMeter.Readings, PHASE.All, PHASE.A, PHASE.B, PHASE.C));
                 objMeter.ReadInstant(PARAMETER.PowerActive, QUALITY.None, RANGE.Normal);
                 Assert.Equal(new[] { 12260m, 4020.5m }, Values(objMeter.Readings, PHASE.All, PHASE.A));
-                objMeter.ReadAccumulated(PARAMETER.kWh, EnergyFlow.Import, EnergyType.Permanent);
+                // Energy and pulse output under the names the Energy screen uses (the E54 calls it kWh)
+                objMeter.ReadAccumulated(PARAMETER.ENERGY_REAL, EnergyFlow.Delivered, EnergyType.Permanent);
                 Assert.Equal(new[] { 15384300m, 5120400m }, Values(objMeter.Readings, PHASE.All, PHASE.A));  // INT64
 
-                clsPulseConfig objConfig = new clsPulseConfig(PARAMETER.kWh, EnergyFlow.Import);
+                clsPulseConfig objConfig = new clsPulseConfig(PARAMETER.ENERGY_REAL, EnergyFlow.Delivered);
                 objConfig.SetPulse(100m, true, 50);
                 objMeter.SetPulseConfiguration(1, objConfig);
                 Assert.Equal(objConfig, objMeter.GetPulseConfiguration(1));
