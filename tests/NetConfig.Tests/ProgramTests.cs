@@ -34,6 +34,7 @@ namespace NetConfig.Tests
             clsNetworkList lstNetworks = new clsNetworkList();
             lstNetworks.Add(objNetwork);
             Setting("Network", "NetworkList", lstNetworks);
+            Setting("Config", "SerialDeviceServer", false);      // the program keeps its settings from run to run
             Setting("Config", "MetersListFilename", PathFromStartup(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Meters.xml")));
 
             string[] lstClasses = null;
@@ -95,7 +96,7 @@ namespace NetConfig.Tests
             thdUi.SetApartmentState(ApartmentState.STA);
             thdUi.Start();
             thdUi.Join();
-            if (xcpThrown != null) throw xcpThrown;
+            if (xcpThrown != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(xcpThrown).Throw();
         }
     }
 }
