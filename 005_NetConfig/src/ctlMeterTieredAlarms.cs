@@ -106,8 +106,8 @@ namespace NetConfig
             {
                 objSettings.SelectSource(0);
                 objNewSettings.SelectSource(0);
-                decimal? dNewValue = objNewSettings.GetBreakerSize(PHASE.None);
-                if (dNewValue != null) { WriteBreakerSize(objNewSettings.GetBreakerSize(PHASE.None).Value); }
+                decimal? dNewValue = objNewSettings.GetBreakerSize(PHASE.All);
+                if (dNewValue != null) { WriteBreakerSize(objNewSettings.GetBreakerSize(PHASE.All).Value); }
             }
         }
 
@@ -309,7 +309,7 @@ namespace NetConfig
             numBreakerSize.Enabled = true;
             try
             {
-                decimal dValue = objDevice.GetBreakerSize(PHASE.None);
+                decimal dValue = objDevice.GetBreakerSize(PHASE.All);
                 // decimal.MaxValue from the device means the value is not the same everywhere, so
                 // the box is shown as varying and nothing is stored.
                 if (dValue == decimal.MaxValue)
@@ -319,7 +319,7 @@ namespace NetConfig
                 else
                 {
                     numBreakerSize.InitValue = dValue;
-                    objSettings.SetBreakerSize(PHASE.None, dValue);
+                    objSettings.SetBreakerSize(PHASE.All, dValue);
                 }
             }
             catch (NotSupportedException)
@@ -343,9 +343,9 @@ namespace NetConfig
         {
             try
             {
-                objDevice.SetBreakerSize(PHASE.None, dValue);
+                objDevice.SetBreakerSize(PHASE.All, dValue);
                 numBreakerSize.Value = dValue;
-                objSettings.SetBreakerSize(PHASE.None, dValue);
+                objSettings.SetBreakerSize(PHASE.All, dValue);
                 OnSettingsChanged();
             }
             catch (Exception ex)
@@ -462,12 +462,12 @@ namespace NetConfig
                 // Phase-zero meters get a Global current and voltage row, then voltage-only rows
                 // for phases A to C.
                 iNewRow = gridAlarmsTable.Rows.Add();
-                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.None;
+                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.All;
                 gridAlarmsTable.Rows[iNewRow].Cells["colPhase"].Value = "Global";
                 gridAlarmsTable.Rows[iNewRow].Cells["colParameter"].Value = "I";
 
                 iNewRow = gridAlarmsTable.Rows.Add();
-                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.None;
+                gridAlarmsTable.Rows[iNewRow].Tag = PHASE.All;
                 gridAlarmsTable.Rows[iNewRow].Cells["colPhase"].Value = "Global";
                 gridAlarmsTable.Rows[iNewRow].Cells["colParameter"].Value = "V";
 
