@@ -213,6 +213,7 @@ namespace Instrument
             }
             else
             {// MODBUS
+                objRegisterMap.LogCapability(true, true);
 
                 // VOLTAGE
                 objRegisterMap.SetKey(PARAMETER.VOLTAGE_LN_THD);

@@ -136,6 +136,7 @@ namespace Instrument
             }
             else
             {
+                objRegisterMap.LogCapability(true, true);
                 objRegisterMap.SetKey(PARAMETER.PowerFactor);
                 objRegisterMap.SetData(1549, 1625);
                 // Each register pair is followed by an Int16 or UInt32 alternative at lower

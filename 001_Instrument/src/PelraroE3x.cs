@@ -320,7 +320,15 @@ namespace Instrument
 			{
 				// 24658 empties the flex channel assignments. It is sent only when the flex bit
 				// 0x800 of register 538 is set.
-				objLink.WriteValue(294, (ushort)24658);		// clear (empty) flex circuit channel assignment		*** IMMEDIATE EXECUTION - NO RESPONSE ***
+				try
+				{
+					objLink.WriteValue(294, (ushort)24658);		// clear (empty) flex circuit channel assignment		*** IMMEDIATE EXECUTION - NO RESPONSE ***
+				}
+				catch (InterfaceException objException)
+				{
+					if (objException.ErrorCode != IO_EXC.Timeout)
+						throw objException;
+				}
 			}
 
 			// Restoring clears every user soft switch, including the phase-map and demand-clock
@@ -1286,7 +1294,15 @@ namespace Instrument
 				{
 					// The table is emptied on the device before the new assignment is written, so
 					// no channel keeps a stale circuit.
-					objLink.WriteValue(294, (ushort)24658);		// clear (empty) flex circuit channel assignment
+					try
+					{
+						objLink.WriteValue(294, (ushort)24658);		// clear (empty) flex circuit channel assignment
+					}
+					catch (InterfaceException objException)
+					{
+						if (objException.ErrorCode != IO_EXC.Timeout)
+							throw objException;
+					}
 					if (iBranchCount < 42)
 					{
 						object[] iMainValues = new object[iBranchCount];

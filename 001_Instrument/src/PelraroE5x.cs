@@ -204,7 +204,7 @@ namespace Instrument
 		{
 			switch (eParameter)
 			{
-				case PARAMETER.LINE_VOLTAGE:
+				case PARAMETER.VOLTAGE:
 					return (ReadSetting(0x0085, 6, 0));
 
 				default:
@@ -216,7 +216,7 @@ namespace Instrument
 		{
 			switch (eParameter)
 			{
-				case PARAMETER.LINE_VOLTAGE:
+				case PARAMETER.VOLTAGE:
 					WriteSetting(0x0085, 6, 0, dValue);
 					break;
 

@@ -219,8 +219,8 @@ namespace Instrument
 		}
 
 		/// <summary>
-		/// Flex circuits (ID below 100) show their number, per-channel circuits their channel; the
-		/// terminals follow, e.g. "5 (1A,3B,5C)" or "7".
+		/// Flex circuits (ID below 100) show their number and terminals, e.g. "5 (1A,3B,5C)"; the
+		/// others (per-channel 107, legacy multi-pole 301) their first channel, e.g. "7".
 		/// </summary>
 		public override string ToString()
 		{
@@ -231,7 +231,7 @@ namespace Instrument
 					strTerminals += (strTerminals == "" ? "" : ",") + xTerm.Node.ToString("0") + (xTerm.Phase != PHASE.None ? xTerm.Label : "");
 				return (iID.ToString("0") + " (" + strTerminals + ")");
 			}
-			return ((iID > 100) ? (iID - 100).ToString("0") : FirstNode.ToString("0"));
+			return FirstNode.ToString("0");
 		}
 	}
 }

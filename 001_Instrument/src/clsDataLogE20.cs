@@ -353,7 +353,7 @@ namespace Instrument
       // SetParameterList.
       for (int iCount = iChannel; iCount < LOG_CHANNELS_FLEX_COUNT; iCount++)
       {
-        lstLogRegisters[iCount] = 0x0401;  // null
+        lstLogRegisters[iCount] = (ushort)0x0401;  // null
       }
     }
 

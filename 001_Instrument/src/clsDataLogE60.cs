@@ -167,7 +167,7 @@ namespace Instrument
             // Unused channel slots are filled with register 3204, so the device always gets
             // exactly two definitions.
             for (int i = iRegisterCount; i < LOG_CHANNELS_FLEX_COUNT; i++)
-                lstLogRegisters[i] = 3204;
+                lstLogRegisters[i] = (ushort)3204;
         }
 
         protected override void FetchFileParameters()

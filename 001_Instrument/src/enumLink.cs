@@ -88,10 +88,6 @@ namespace Instrument
         Clock,
         Command,
         Digital,
-        // tariff controls with no member above
-        One,
-        Two,
-        Four,
         // names used by the program
         Internal = Command
     }

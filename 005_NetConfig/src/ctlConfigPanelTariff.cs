@@ -225,9 +225,9 @@ namespace NetConfig
 
 			cboTariffControl.Items.AddRange (new object[] { 
 			                                 				TariffControl.None,
-			                                 				TariffControl.One,
-			                                 				TariffControl.Two,
-			                                 				TariffControl.Four});
+			                                 				TariffControl.Clock,
+			                                 				TariffControl.Command,
+			                                 				TariffControl.Digital});
 
 			bSuppressEvent = true;
 

@@ -1229,7 +1229,7 @@ namespace NetConfig
 
     private void btnAdd_Click(object sender, EventArgs e)
         {
-        Origin objOrigin = Origin.Total;
+        Origin objOrigin = objDevice.PointOfOrigin;
         Measurement objMeasure = Measurement.General;
         PARAMETER objParameter;
         QUALITY objQuality = QUALITY.Frequency;
@@ -1245,7 +1245,6 @@ namespace NetConfig
         objMeasure = (Measurement)cboMeasurement.SelectedItem;
         objParameter = (PARAMETER)cboParameter.SelectedItem;  
 
-        if (cboOrigin.Visible) objOrigin = (Origin)cboOrigin.SelectedItem;
         // PHASE values are taken to run in the same order as the phase list entries after the
         // first one.
         if (cboPhase.Visible) objPhase = (cboPhase.SelectedIndex < 1) ? PHASE.All : (PHASE)cboPhase.SelectedIndex - 1;

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Instrument;
 using Interface;
 using Xunit;
@@ -308,6 +311,111 @@ namespace NetConfig.Tests
             }
         }
 
+        [Theory]
+        [InlineData(UNIT_E20_BI)]
+        [InlineData(UNIT_E20_UNI)]
+        public void E20LogChannelsMovedAndDeletedAreWrittenWithTheFreeSlotFilled(int iUnit)
+        {
+            using (EnergyMeter objMeter = Start(iUnit))
+            using (Interface.Interface objLink = objStandIn.Link(iUnit))
+            {
+                ushort[] lstChannels = objLink.ReadBlock(4245, 6);
+                // ctlMeterLogging's list: clock, digital word, six channels; Up on the last channel, Delete on the first
+                List<clsReadingKey> lstKeys = new List<clsReadingKey>(objMeter.DataLog.GetParameterList());
+                lstKeys.Reverse(6, 2);
+                lstKeys.RemoveAt(2);
+                WithRegisters(iUnit, 4245, lstChannels, () =>
+                {
+                    objMeter.DataLog.ValidateParameterList(lstKeys);
+                    objMeter.DataLog.SetParameterList(lstKeys);
+                    Assert.Equal(new ushort[] { lstChannels[1], lstChannels[2], lstChannels[3], lstChannels[5], lstChannels[4], 0x0401 },
+                        objLink.ReadBlock(4245, 6));
+                });
+            }
+        }
+
+        [Fact]
+        public void LoggingTabAddsAQuantityThatTheE50Logs()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E50))
+            {
+                // The register origin of the program's options, as ctlDeviceIO sets it; the tab shown and filled as frmMain does
+                objMeter.PointOfOrigin = Origin.Float;
+                ListBox lstSelections = null;
+                ProgramTests.RunOnUiThread(() =>
+                {
+                    using (Form frmHost = new Form())
+                    {
+                        ctlMeterLogging ctlLogging = new ctlMeterLogging();
+                        frmHost.Controls.Add(ctlLogging);
+                        frmHost.Show();
+                        SetField(ctlLogging, "objDevice", objMeter);
+                        SetField(ctlLogging, "objSettings", new clsDeviceSettings());
+                        ctlLogging.UpdateSettings();
+
+                        // Energy flow, kVAh, Import, Total
+                        Field<ComboBox>(ctlLogging, "cboParameter").SelectedItem = PARAMETER.ApparentPower;
+                        Field<ComboBox>(ctlLogging, "cboMiscellaneous").SelectedItem = EnergyFlow.Import;
+                        typeof(ctlMeterLogging).GetMethod("btnAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctlLogging, new object[] { null, EventArgs.Empty });
+                        lstSelections = Field<ListBox>(ctlLogging, "lstSelections");
+                    }
+                });
+                Assert.Equal(4, lstSelections.Items.Count);
+                Assert.Equal(309, ((clsReadingKey)lstSelections.Items[3]).Register);      // float kVAh import
+            }
+        }
+
+        [Fact]
+        public void E5xSystemVoltageIsTheSettingThatTheSettingsTabAsksFor()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E50))
+            {
+                Assert.Equal(400m, objMeter.GetNominalLevel(PARAMETER.VOLTAGE));
+                objMeter.SetNominalLevel(PARAMETER.VOLTAGE, 480m);
+                try
+                {
+                    Assert.Equal(480m, objMeter.GetNominalLevel(PARAMETER.VOLTAGE));
+                }
+                finally
+                {
+                    objMeter.SetNominalLevel(PARAMETER.VOLTAGE, 400m);
+                }
+            }
+        }
+
+        [Fact]
+        public void E3xFlexCircuitsAreWrittenThoughTheTableClearSendsNoReply()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E3X))
+            using (Interface.Interface objLink = objStandIn.Link(UNIT_E3X))
+            {
+                clsCircuit objThreePole = new clsCircuit(new[] { 1, 3, 5 });
+                objThreePole.ID = 1;
+                clsCircuit objTwoPole = new clsCircuit(new[] { 2, 4 });
+                objTwoPole.ID = 2;
+                WithRegisters(UNIT_E3X, 62067, objLink.ReadBlock(62067, 46), () =>
+                {
+                    objMeter.DefineCircuits(new[] { objThreePole, objTwoPole });
+                    Assert.Equal(new ushort[] { 1, 2, 1, 2, 1, 0 }, objLink.ReadBlock(62067, 6));
+                });
+            }
+        }
+
+        [Fact]
+        public void TariffPanelGivesBackTheE60Configuration()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E60))
+            {
+                clsTariffConfig objConfig = objMeter.GetTariffConfiguration();
+                ctlConfigPanelTariff ctlPanel = new ctlConfigPanelTariff();
+                ctlPanel.SetConfiguration(objConfig);
+                clsTariffConfig objBack = (clsTariffConfig)ctlPanel.GetConfiguration();
+                Assert.Equal(TariffControl.Command, objBack.TariffMode);
+                Assert.Equal(objConfig.TariffCount, objBack.TariffCount);
+                Assert.Equal(objConfig.AllowRate0, objBack.AllowRate0);
+            }
+        }
+
         /******************** Helpers ********************/
         static EnergyMeter SelectDriver(int iUnit, string[] lstIDStrings)
         {
@@ -398,6 +506,25 @@ namespace NetConfig.Tests
             }
             Assert.Null(objError);
             return objMeter.DataLog.Records;
+        }
+
+        static T Field<T>(object objOwner, string strName)
+        {
+            return (T)FieldInfo(objOwner, strName).GetValue(objOwner);
+        }
+
+        static void SetField(object objOwner, string strName, object objValue)
+        {
+            FieldInfo(objOwner, strName).SetValue(objOwner, objValue);
+        }
+
+        static FieldInfo FieldInfo(object objOwner, string strName)
+        {
+            for (Type typ = objOwner.GetType(); ; typ = typ.BaseType)
+            {
+                FieldInfo objField = typ.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (objField != null) return objField;
+            }
         }
 
         static decimal[] Values(PhaseReadings objReadings, params PHASE[] lstPhases)

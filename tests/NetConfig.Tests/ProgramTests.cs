@@ -85,7 +85,7 @@ namespace NetConfig.Tests
             return (T)objOwner.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objOwner);
         }
 
-        static void RunOnUiThread(Action delAction)
+        internal static void RunOnUiThread(Action delAction)
         {
             Exception xcpThrown = null;
             Thread thdUi = new Thread(() =>
