@@ -145,11 +145,11 @@ namespace NetConfig
         }
 
         /// <summary>
-        /// When disabled, box is shaded and its content not changeable
+        /// When disabled, box is shaded and its content not changeable; reads the box's own setting
         /// </summary>
         new public bool Enabled
         {
-            get { return base.Enabled; }
+            get { return bEnabled; }
             set
             {
                 base.Enabled = bEnabled = value;

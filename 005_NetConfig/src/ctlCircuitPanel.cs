@@ -202,6 +202,16 @@ namespace NetConfig
                 }
             }
 
+            // Mono lets no cell of a read-only column be edited, so the value and total columns
+            // are locked cell by cell instead; SetValue unlocks the mapped cells.
+            for (int i = iColumnValue; i <= iColumnTotal; i++) {
+                foreach (int iColumn in new int[] { iCenterColumn - i, iCenterColumn + i }) {
+                    gridCircuitList.Columns[iColumn].ReadOnly = false;
+                    foreach (DataGridViewRow row in gridCircuitList.Rows)
+                        row.Cells[iColumn].ReadOnly = true;
+                }
+            }
+
             // Events stay suppressed during building so row inserts and clears do not raise
             // SelectionChanged.
             bSuppressEvent = false;

@@ -26,6 +26,11 @@ namespace NetConfig
         /// panel edited.
         /// </summary>
         protected bool bSuppressEvent;
+        /// <summary>
+        /// The panel's own Enabled, as SetConfiguration leaves it; under Mono, Enabled reads false
+        /// for every control of the main window while a modal box (frmWait) is up.
+        /// </summary>
+        protected bool bEnabled = true;
         public enum ChangeStatus
         {
             None,
@@ -66,7 +71,7 @@ namespace NetConfig
             // given.
             SetErrorCondition(null);
             UpdateControl(ChangeStatus.None);
-            this.Enabled = (objConfiguration != null);
+            this.Enabled = bEnabled = (objConfiguration != null);
         }
 
         /// <summary>

@@ -379,7 +379,7 @@ namespace NetConfig
 
         public override object GetConfiguration()
 		{
-            if (!Enabled) return null;
+            if (!bEnabled) return null;
 		    clsAlarmConfig oAlarms = new clsAlarmConfig(bRelative);
 		    foreach (NumericBox oNumThresh in lstThresholdControls)
 		    {

@@ -214,7 +214,7 @@ namespace NetConfig
 		public override object GetConfiguration()
 		{
 			// A disabled panel contributes no configuration.
-			if (!this.Enabled) return null;
+			if (!bEnabled) return null;
 
 			clsTariffSchedule objSchedule = new clsTariffSchedule((DaysOfWeek)cboDays.SelectedItem);
 

@@ -184,7 +184,7 @@ namespace NetConfig
 		public override object GetConfiguration()
 		{
 			// A disabled panel contributes no configuration.
-			if (!this.Enabled) return null;
+			if (!bEnabled) return null;
 
 			clsTariffConfig oDigitalInputs = new clsTariffConfig((TariffControl)cboTariffControl.SelectedItem);
 

@@ -627,11 +627,13 @@ namespace NetConfig
         updAddrEnd.Value = objNetwork.LastAddress;
         updSyncAttempts.Value = Math.Min( Math.Max( objNetwork.SyncAttempts, updSyncAttempts.Minimum ), updSyncAttempts.Maximum );
 
+        grpAddresses.Location = pnlScanAll.Location;    // the two share one slot; a hidden control is not re-anchored under Mono
         pnlScanAll.Visible = false;
         grpAddresses.Visible = true;
       }
       else
       {
+        pnlScanAll.Location = grpAddresses.Location;
         grpAddresses.Visible = false;
         pnlScanAll.Visible = true;
       }
@@ -779,7 +781,7 @@ namespace NetConfig
       objMsgLog.WindowState = FormWindowState.Normal; //Force the log to display as normal
 
       //Hold the main log window
-      objMsgLog.ShowDialog( );
+      Application.Run( objMsgLog );
 
       //After user closes the log manually, clean up thread resources
       objMsgLog = null;
@@ -933,7 +935,7 @@ namespace NetConfig
         {
           case CommType.ModbusSerial: objInterface = new ModbusSerial( new SerialLink( objNetwork.SerialPort.Name, objNetwork.SerialParameters, false ), iAddress ); break;
           case CommType.ModbusTCP:
-            if ( Properties.Config.Default.SerialDeviceServer )
+            if ( ! objNetwork.IsModbusGateway )
             {
               objInterface = new ModbusSerial( new TCP_Socket( objNetwork.SocketParameters ), iAddress );
             }

@@ -11,7 +11,7 @@ using Xunit;
 namespace NetConfig.Tests
 {
     /// <summary>
-    /// The program's main window as Program.Main creates it, scanning a TCP network that points at
+    /// The program's main window as Program.Main creates it, scanning TCP networks that point at
     /// the stand-in.
     /// </summary>
     [Collection("StandIn")]
@@ -25,20 +25,24 @@ namespace NetConfig.Tests
         }
 
         [Fact]
-        public void ScanListsEachMeterUnderItsClassWithItsDriver()
+        public void ScanListsEachMeterOfEachNetworkUnderItsClassWithItsDriver()
         {
-            // Addresses 1..9 hold the stand-in's meters, 10 holds none
-            clsNetwork objNetwork = new clsNetwork(true, objStandIn.Socket(false));
-            objNetwork.FirstAddress = 1;
-            objNetwork.LastAddress = 10;
+            // A Modbus TCP gateway: addresses 1..9 hold the stand-in's meters, 10 holds none;
+            // a Serial Device Server (RTU frames) beside it in the same list
+            clsNetwork objGateway = new clsNetwork(true, objStandIn.Socket(false));
+            objGateway.FirstAddress = 1;
+            objGateway.LastAddress = 10;
+            clsNetwork objServer = new clsNetwork(false, objStandIn.Socket(true));
+            objServer.FirstAddress = 3;
+            objServer.LastAddress = 6;
             clsNetworkList lstNetworks = new clsNetworkList();
-            lstNetworks.Add(objNetwork);
+            lstNetworks.Add(objGateway);
+            lstNetworks.Add(objServer);
             Setting("Network", "NetworkList", lstNetworks);
-            Setting("Config", "SerialDeviceServer", false);      // the program keeps its settings from run to run
             Setting("Config", "MetersListFilename", PathFromStartup(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Meters.xml")));
 
-            string[] lstClasses = null;
-            Type[] lstDrivers = null;
+            string[] lstClasses = null, lstServerClasses = null;
+            Type[] lstDrivers = null, lstServerDrivers = null;
             string strLastDevice = null;
             RunOnUiThread(() =>
             {
@@ -52,6 +56,9 @@ namespace NetConfig.Tests
                 lstClasses = nodeNetwork.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
                 lstDrivers = nodeNetwork.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Tag.GetType()).ToArray();
                 strLastDevice = nodeNetwork.FirstNode.LastNode.Text;
+                TreeNode nodeServer = treeDevices.Nodes[0].Nodes[1];
+                lstServerClasses = nodeServer.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+                lstServerDrivers = nodeServer.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Tag.GetType()).ToArray();
                 objMain.Close();
             });
 
@@ -61,6 +68,8 @@ namespace NetConfig.Tests
                     typeof(PelraroE20_Uni), typeof(PelraroE60), typeof(PelraroH80xx), typeof(PelraroE54) },
                 lstDrivers);
             Assert.StartsWith("009: ", strLastDevice);
+            Assert.Equal(new[] { "Pelraro" }, lstServerClasses);
+            Assert.Equal(new[] { typeof(PelraroE50), typeof(PelraroE51), typeof(PelraroE20_Bi), typeof(PelraroE20_Uni) }, lstServerDrivers);
         }
 
         /// <summary>
