@@ -225,7 +225,7 @@ namespace NetConfig
         {
             // A disabled panel contributes no configuration at all, not even thresholds from the
             // base class.
-            if (!this.Enabled)
+            if (!bEnabled)
                 return (object)null;
             clsAlarmConfig objConfiguration = (clsAlarmConfig)base.GetConfiguration();
             foreach (NumericBox lstDelayControl in this.lstDelayControls)

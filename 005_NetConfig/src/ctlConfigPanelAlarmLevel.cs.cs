@@ -27,7 +27,7 @@ namespace NetConfig
 		/// </summary>
 		public override object GetConfiguration()
 		{
-			if (!this.Enabled)
+			if (!bEnabled)
 				return null;
 
             // The base builds the alarm config with the tiered thresholds. Only the hysteresis is

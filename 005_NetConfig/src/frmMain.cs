@@ -133,7 +133,7 @@ namespace NetConfig
         if ( objMsgLog.InvokeRequired )
         {
           SetMethodCallback callback = new SetMethodCallback( objMsgLog.Close );
-          this.Invoke( callback );
+          objMsgLog.Invoke( callback );
         }
         else
         {
@@ -627,13 +627,14 @@ namespace NetConfig
         updAddrEnd.Value = objNetwork.LastAddress;
         updSyncAttempts.Value = Math.Min( Math.Max( objNetwork.SyncAttempts, updSyncAttempts.Minimum ), updSyncAttempts.Maximum );
 
-        grpAddresses.Location = pnlScanAll.Location;    // the two share one slot; a hidden control is not re-anchored under Mono
+        //The two share one slot; under Mono a hidden control is not re-anchored, so it takes the shown one's place
+        if ( pnlScanAll.Visible ) grpAddresses.Location = pnlScanAll.Location;
         pnlScanAll.Visible = false;
         grpAddresses.Visible = true;
       }
       else
       {
-        pnlScanAll.Location = grpAddresses.Location;
+        if ( grpAddresses.Visible ) pnlScanAll.Location = grpAddresses.Location;
         grpAddresses.Visible = false;
         pnlScanAll.Visible = true;
       }
@@ -754,7 +755,7 @@ namespace NetConfig
         if ( objMsgLog.InvokeRequired )
         {
           SetMethodCallback callback = new SetMethodCallback( ShowMessageLog );
-          this.Invoke( callback );
+          objMsgLog.Invoke( callback );
         }
         else
         {
