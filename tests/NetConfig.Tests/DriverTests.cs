@@ -416,6 +416,28 @@ namespace NetConfig.Tests
             }
         }
 
+        [Fact]
+        public void LatchedAlarmPanelGivesBackTheE3xAlarmsWhileTheWaitBoxDisablesTheWindow()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E3X))
+            {
+                // Delays HHigh..Off, then thresholds HHigh..LLow in tenths of an amp
+                WithRegisters(UNIT_E3X, 164, new ushort[] { 10, 20, 30, 40, 5, 6, 900, 800, 200, 100 }, () =>
+                {
+                    clsAlarmConfig objConfig = objMeter.GetAlarmConfiguration(new clsAlarmKey(PARAMETER.Current, AlarmTrigger.MultiLatch));
+                    using (Form frmMainWindow = new Form())
+                    {
+                        ctlConfigPanelAlarmLatch ctlPanel = new ctlConfigPanelAlarmLatch();
+                        frmMainWindow.Controls.Add(ctlPanel);
+                        ctlPanel.SetConfiguration(objConfig);
+                        // Clipboard paste runs while frmWait is up; under Mono that disables the main window
+                        frmMainWindow.Enabled = false;
+                        Assert.Equal(objConfig.ToString(), ctlPanel.GetConfiguration().ToString());
+                    }
+                });
+            }
+        }
+
         /******************** Helpers ********************/
         static EnergyMeter SelectDriver(int iUnit, string[] lstIDStrings)
         {
