@@ -304,6 +304,9 @@ namespace Instrument
       for (int iChannel = 0; iChannel < lstLogChannels.Length; iChannel++)
       {
         objReadingKey = objDevice.objRegisterMap.GetReadingKey(lstLogChannels[iChannel]);
+        // A slot that the map doesn't know, such as the 0x0401 null that ValidateParameterList
+        // puts in unused slots, holds no reading.
+        if (objReadingKey == null) continue;
         clsRegisterMap.clsRegisters objRegisters = objDevice.objRegisterMap.GetRegisters(objReadingKey);
         objReadingKey.Register = lstLogChannels[iChannel];
         lstReadingKeys.Add(objReadingKey);

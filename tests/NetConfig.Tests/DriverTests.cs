@@ -330,6 +330,9 @@ namespace NetConfig.Tests
                     objMeter.DataLog.SetParameterList(lstKeys);
                     Assert.Equal(new ushort[] { lstChannels[1], lstChannels[2], lstChannels[3], lstChannels[5], lstChannels[4], 0x0401 },
                         objLink.ReadBlock(4245, 6));
+                    // ... and the tab's list read again from the meter
+                    Assert.Equal(new int?[] { lstChannels[1], lstChannels[2], lstChannels[3], lstChannels[5], lstChannels[4] },
+                        objMeter.DataLog.GetParameterList().GetRange(2, 5).ConvertAll(objKey => objKey.Register));
                 });
             }
         }
