@@ -533,7 +533,7 @@ namespace NetConfig.Tests
             return objMeter.DataLog.Records;
         }
 
-        static T Field<T>(object objOwner, string strName)
+        internal static T Field<T>(object objOwner, string strName)
         {
             return (T)FieldInfo(objOwner, strName).GetValue(objOwner);
         }

@@ -48,7 +48,7 @@ namespace NetConfig.Tests
             {
                 frmMain objMain = new frmMain();
                 objMain.Show();
-                TreeView treeDevices = Field<TreeView>(objMain, "treeDevices");
+                TreeView treeDevices = DriverTests.Field<TreeView>(objMain, "treeDevices");
                 treeDevices.SelectedNode = treeDevices.Nodes[0];
                 typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
                 // The tree is emptied when the window closes
@@ -87,11 +87,6 @@ namespace NetConfig.Tests
             Type typSettings = typeof(frmMain).Assembly.GetType("NetConfig.Properties." + strClass);
             object objDefault = typSettings.GetProperty("Default").GetValue(null);
             typSettings.GetProperty(strName).SetValue(objDefault, objValue);
-        }
-
-        static T Field<T>(object objOwner, string strName)
-        {
-            return (T)objOwner.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objOwner);
         }
 
         internal static void RunOnUiThread(Action delAction)
