@@ -303,10 +303,10 @@ namespace Instrument
       ushort[] lstLogChannels = objDevice.objLink.ReadBlock(iLogDefinitionAddress, LOG_CHANNELS_FLEX_COUNT);
       for (int iChannel = 0; iChannel < lstLogChannels.Length; iChannel++)
       {
+        // The 0x0401 null that ValidateParameterList puts in unused slots holds no reading, even
+        // where the map knows 1025 as a register.
+        if (lstLogChannels[iChannel] == 0x0401) continue;
         objReadingKey = objDevice.objRegisterMap.GetReadingKey(lstLogChannels[iChannel]);
-        // A slot that the map doesn't know, such as the 0x0401 null that ValidateParameterList
-        // puts in unused slots, holds no reading.
-        if (objReadingKey == null) continue;
         clsRegisterMap.clsRegisters objRegisters = objDevice.objRegisterMap.GetRegisters(objReadingKey);
         objReadingKey.Register = lstLogChannels[iChannel];
         lstReadingKeys.Add(objReadingKey);

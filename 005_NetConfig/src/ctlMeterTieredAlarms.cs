@@ -272,6 +272,10 @@ namespace NetConfig
             try
             {
                 objDevice.SetAlarmConfiguration(new clsAlarmKey(lstParameters[iIndex], lstAlarmTriggers[iIndex]), objTemp);
+                // Stored under the same source as in ReadAlarmConfig, so Copy takes what was written
+                if (lstParameters[iIndex] == PARAMETER.VOLTAGE || objDevice.GetAttribute(MeterAttribute.ADUCircuits)) { objSettings.SelectSource(0); }
+                else { objSettings.SelectSource(objDevice.Circuit); }
+                objSettings.SetAlarmConfiguration(new clsAlarmKey(lstParameters[iIndex], lstAlarmTriggers[iIndex]), objTemp);
             }
             catch (Exception ex)
             {

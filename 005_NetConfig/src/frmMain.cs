@@ -41,7 +41,6 @@ namespace NetConfig
     string strDefaultTitle;
     CompanyBrand eCompanyBrand;
 
-    Thread thdMessageLog;
 
     private const int iPollQueueSize = 4;
     private delPollMethod [ ] delPollReadings = new delPollMethod[iPollQueueSize];
@@ -236,8 +235,9 @@ namespace NetConfig
           Properties.Network.Default.Save( );
         //----
 
-        //Clean up nodes and accord logic with lists
+        //Clean up nodes and accord logic with lists; the network holds the selection, so a deleted meter can't pass it on
         //----
+        treeDevices.SelectedNode = nodeActiveNetwork;
         modDeviceList.DeleteNodes( nodeActiveNetwork );
 
         while ( nodeActiveNetwork.Nodes.Count > 0 ) { DeleteNode( nodeActiveNetwork.LastNode ); }
@@ -739,17 +739,12 @@ namespace NetConfig
 
     private void mnuSetupMsgLog_Click( object sender, EventArgs e )
     {
-      //Create thread for the MessageLog, but only once
-      if ( objMsgLog == null )
+      //Create the MessageLog on this thread (one UI thread), but only once; a log closed by hand is made anew
+      if ( objMsgLog == null || objMsgLog.IsDisposed )
       {
-        thdMessageLog = new Thread( LaunchMessageLog );
-        thdMessageLog.SetApartmentState( ApartmentState.STA );
-
-        //Fire it off
-        if ( thdMessageLog != null )
-          thdMessageLog.Start( );
+        LaunchMessageLog( );
       }
-      //If the thread exists, make the existing window visible
+      //If the log exists, make the existing window visible
       else
       {
         if ( objMsgLog.InvokeRequired )
@@ -781,12 +776,8 @@ namespace NetConfig
       objMsgLog = new frmMsgLog( );
       objMsgLog.WindowState = FormWindowState.Normal; //Force the log to display as normal
 
-      //Hold the main log window
-      Application.Run( objMsgLog );
-
-      //After user closes the log manually, clean up thread resources
-      objMsgLog = null;
-      thdMessageLog = null;      
+      //Show the log beside the main window (modeless)
+      objMsgLog.Show( );
     }
     //-------------------------------------------------------
 

@@ -330,9 +330,10 @@ namespace NetConfig.Tests
                     objMeter.DataLog.SetParameterList(lstKeys);
                     Assert.Equal(new ushort[] { lstChannels[1], lstChannels[2], lstChannels[3], lstChannels[5], lstChannels[4], 0x0401 },
                         objLink.ReadBlock(4245, 6));
-                    // ... and the tab's list read again from the meter
+                    // ... and the tab's list read again from the meter: the remaining channels, no fill
+                    List<clsReadingKey> lstBack = objMeter.DataLog.GetParameterList();
                     Assert.Equal(new int?[] { lstChannels[1], lstChannels[2], lstChannels[3], lstChannels[5], lstChannels[4] },
-                        objMeter.DataLog.GetParameterList().GetRange(2, 5).ConvertAll(objKey => objKey.Register));
+                        lstBack.GetRange(2, lstBack.Count - 2).ConvertAll(objKey => objKey.Register));
                 });
             }
         }
@@ -437,6 +438,32 @@ namespace NetConfig.Tests
                         frmMainWindow.Enabled = false;
                         Assert.Equal(objConfig.ToString(), ctlPanel.GetConfiguration().ToString());
                     }
+                });
+            }
+        }
+
+        [Fact]
+        public void AlarmWrittenOnTheTieredTabIsWhatCopySettingsTakes()
+        {
+            using (EnergyMeter objMeter = Start(UNIT_E3X))
+            using (Interface.Interface objLink = objStandIn.Link(UNIT_E3X))
+            {
+                WithRegisters(UNIT_E3X, 164, objLink.ReadBlock(164, 10), () =>
+                {
+                    // Latching current panel: High 66.6, then Accept
+                    clsAlarmKey objKey = new clsAlarmKey(PARAMETER.CURRENT, AlarmTrigger.Instantaneous);
+                    clsAlarmConfig objConfig = objMeter.GetAlarmConfiguration(objKey);
+                    objConfig.SetLevelThreshold(AlarmLevel.High, 66.6m);
+                    clsDeviceSettings objSettings = new clsDeviceSettings();
+                    ctlMeterTieredAlarms ctlAlarms = new ctlMeterTieredAlarms();
+                    SetField(ctlAlarms, "objDevice", objMeter);
+                    SetField(ctlAlarms, "objSettings", objSettings);
+                    Field<ctlConfigPanelAlarmTiered[]>(ctlAlarms, "lstAlarmPanels")[0].SetConfiguration(objConfig);
+                    typeof(ctlMeterTieredAlarms).GetMethod("WriteAlarmConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctlAlarms, new object[] { 0 });
+                    Assert.Equal(666, objLink.ReadBlock(171, 1)[0]);
+                    // the settings that Copy Settings to Clipboard takes
+                    objSettings.SelectSource(objMeter.Circuit);
+                    Assert.Equal(objConfig.ToString(), objSettings.GetAlarmConfiguration(objKey)?.ToString());
                 });
             }
         }

@@ -44,6 +44,8 @@ namespace NetConfig.Tests
             string[] lstClasses = null, lstServerClasses = null;
             Type[] lstDrivers = null, lstServerDrivers = null;
             string strLastDevice = null;
+            string[] lstRangeDevices = null;
+            int iServerDevices = 0;
             RunOnUiThread(() =>
             {
                 frmMain objMain = new frmMain();
@@ -59,6 +61,14 @@ namespace NetConfig.Tests
                 TreeNode nodeServer = treeDevices.Nodes[0].Nodes[1];
                 lstServerClasses = nodeServer.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
                 lstServerDrivers = nodeServer.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Tag.GetType()).ToArray();
+
+                // Address Range Scan of 3..6 with meter 005 of the gateway selected
+                treeDevices.SelectedNode = nodeNetwork.FirstNode.Nodes[4];
+                DriverTests.Field<NumericUpDown>(objMain, "updAddrBegin").Value = 3;
+                DriverTests.Field<NumericUpDown>(objMain, "updAddrEnd").Value = 6;
+                typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
+                lstRangeDevices = nodeNetwork.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Text.Substring(0, 3)).ToArray();
+                iServerDevices = nodeServer.FirstNode.Nodes.Count;
                 objMain.Close();
             });
 
@@ -70,6 +80,8 @@ namespace NetConfig.Tests
             Assert.StartsWith("009: ", strLastDevice);
             Assert.Equal(new[] { "Pelraro" }, lstServerClasses);
             Assert.Equal(new[] { typeof(PelraroE50), typeof(PelraroE51), typeof(PelraroE20_Bi), typeof(PelraroE20_Uni) }, lstServerDrivers);
+            Assert.Equal(new[] { "003", "004", "005", "006" }, lstRangeDevices);
+            Assert.Equal(4, iServerDevices);
         }
 
         /// <summary>
