@@ -132,7 +132,7 @@ namespace NetConfig
         if ( objMsgLog.InvokeRequired )
         {
           SetMethodCallback callback = new SetMethodCallback( objMsgLog.Close );
-          objMsgLog.Invoke( callback );
+          this.Invoke( callback );
         }
         else
         {
@@ -750,7 +750,7 @@ namespace NetConfig
         if ( objMsgLog.InvokeRequired )
         {
           SetMethodCallback callback = new SetMethodCallback( ShowMessageLog );
-          objMsgLog.Invoke( callback );
+          this.Invoke( callback );
         }
         else
         {
