@@ -72,6 +72,9 @@ namespace NetConfig {
 		public void DeleteNodes (TreeNode nodeAncestor) {
 			TreeNode nodeCurrent, nodeTemp;
 
+			// Mono's grid leaves its current cell on a removed last row, and the next Clear fails on
+			// it, so the current cell is let go before rows are taken out.
+			gridDeviceList.CurrentCell = null;
 			int n = 0;
 			while (n < gridDeviceList.Rows.Count) {
 				nodeCurrent = (TreeNode)gridDeviceList.Rows[n].Tag;

@@ -46,6 +46,8 @@ namespace NetConfig.Tests
             string strLastDevice = null;
             string[] lstRangeDevices = null;
             int iServerDevices = 0;
+            string[] lstRescanDevices = null;
+            int[] lstListedAddresses = null;
             RunOnUiThread(() =>
             {
                 frmMain objMain = new frmMain();
@@ -69,6 +71,17 @@ namespace NetConfig.Tests
                 typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
                 lstRangeDevices = nodeNetwork.FirstNode.Nodes.Cast<TreeNode>().Select(node => node.Text.Substring(0, 3)).ToArray();
                 iServerDevices = nodeServer.FirstNode.Nodes.Count;
+
+                // Root, then the server's network: Address Range Scan of 4..5; root again: Scan All
+                treeDevices.SelectedNode = treeDevices.Nodes[0];
+                treeDevices.SelectedNode = nodeServer;
+                DriverTests.Field<NumericUpDown>(objMain, "updAddrBegin").Value = 4;
+                DriverTests.Field<NumericUpDown>(objMain, "updAddrEnd").Value = 5;
+                typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
+                treeDevices.SelectedNode = treeDevices.Nodes[0];
+                typeof(frmMain).GetMethod("btnScan_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objMain, new object[] { null, EventArgs.Empty });
+                lstRescanDevices = treeDevices.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(node => node.FirstNode.Nodes.Cast<TreeNode>()).Select(node => node.Text.Substring(0, 3)).ToArray();
+                lstListedAddresses = DriverTests.Field<DataGridView>(DriverTests.Field<ctlDeviceList>(objMain, "modDeviceList"), "gridDeviceList").Rows.Cast<DataGridViewRow>().Select(row => (int)row.Cells["colAddress"].Value).ToArray();
                 objMain.Close();
             });
 
@@ -82,6 +95,9 @@ namespace NetConfig.Tests
             Assert.Equal(new[] { typeof(PelraroE50), typeof(PelraroE51), typeof(PelraroE20_Bi), typeof(PelraroE20_Uni) }, lstServerDrivers);
             Assert.Equal(new[] { "003", "004", "005", "006" }, lstRangeDevices);
             Assert.Equal(4, iServerDevices);
+            // Scan All after both range scans: each network keeps the range its last scan saved
+            Assert.Equal(new[] { "003", "004", "005", "006", "004", "005" }, lstRescanDevices);
+            Assert.Equal(new[] { 3, 4, 5, 6, 4, 5 }, lstListedAddresses);
         }
 
         /// <summary>
