@@ -41,7 +41,6 @@ namespace NetConfig
     string strDefaultTitle;
     CompanyBrand eCompanyBrand;
 
-
     private const int iPollQueueSize = 4;
     private delPollMethod [ ] delPollReadings = new delPollMethod[iPollQueueSize];
     private bool[] bPollPriority = new bool[iPollQueueSize];
