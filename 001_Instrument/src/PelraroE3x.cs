@@ -1721,6 +1721,7 @@ namespace Instrument
 				if (eAlertGrab == AlertGrab.Locked && iOffset == iAlarmRegister)
 				{
 					iAlarmStatus &= (ushort)(~(0x0001 << iMask));
+					bStatusWritePending = true;
 				}
 				else
 				{
@@ -1954,6 +1955,7 @@ namespace Instrument
 							{
 								if (PointOfOrigin == Origin.Modbus)
 								{
+									objReadings.ScaleFactor = 0;
 									ReadPointMapInteger(false, ePhase, (eRange == RANGE.Secondary ? 10029 : 10017), 10051);
 								}
 								else
@@ -2226,6 +2228,7 @@ namespace Instrument
 										int iAddr1 = (eRange == RANGE.Secondary ? 1587 : 1335), iAddr1T = 999;
 										int iAddr2 = (eRange == RANGE.Secondary ? 4440 : 4272), iAddr2T = (eRange == RANGE.Secondary ? -1 : 4167), iAddr2S = 3999;
 										int iAddr3 = (eRange == RANGE.Secondary ? 7363 : 7209), iAddr3T = (eRange == RANGE.Secondary ? -1 : 7111), iAddr3S = 6999;
+										objReadings.ScaleFactor = 0;
 										ReadPointMapInteger(false, ePhase, iAddr1, iAddr1T, iAddr2, iAddr2T, iAddr2S, iAddr3, iAddr3T, iAddr3S);
 									}
 									else
@@ -2430,6 +2433,7 @@ namespace Instrument
 									{
 										int iRegister = (eRange == RANGE.Secondary ? 278 : 264);
 										int iOffset = 283, iOffsetT = (eRange == RANGE.Secondary ? -1 : 257), iScaleOffsetT = (eRange == RANGE.Secondary ? -1 : 292);
+										objReadings.ScaleFactor = 0;
 										ReadPointMapInteger(false, ePhase, iRegister, iOffset, iOffsetT, iScaleOffsetT);
 									}
 									else
@@ -2585,15 +2589,13 @@ namespace Instrument
 		{
 			this.objReadings = new PhaseReadings();
 
-			// Only interval and peak demand in primary range are supported. Anything else returns
-			// empty readings.
-			if (((eDemand == Demand.Interval || eDemand == Demand.PeakIn) && (eRange == RANGE.Primary)))
+			// Only interval and peak demand in primary range of a selected circuit are supported.
+			// Anything else returns empty readings.
+			if (objActiveCircuit != null && ((eDemand == Demand.Interval || eDemand == Demand.PeakIn) && (eRange == RANGE.Primary)))
 			{
                 switch (eParameter)
 				{
 					case PARAMETER.Current:
-						// A null active circuit throws here, because this path has no meter-level
-						// branch.
 						if (objActiveCircuit.ID < 100)
 						{
 							foreach(PHASE ePhase in new PHASE[] { PHASE.None, PHASE.A, PHASE.B, PHASE.C })
@@ -2602,6 +2604,7 @@ namespace Instrument
 								{
 									if (PointOfOrigin == Origin.Modbus)
 									{
+                                        objReadings.ScaleFactor = 0;
                                         ReadPointMapInteger(false, ePhase, (eDemand == Demand.PeakIn ? 10025 : 10021), 10051);
 									}
 									else
@@ -2745,6 +2748,11 @@ namespace Instrument
 				return;
 			}
 
+			if (objActiveCircuit == null)
+			{
+				return;
+			}
+
 			switch (eType)
 			{
 				case EnergyType.Normal:
@@ -2780,8 +2788,8 @@ namespace Instrument
 							objReadings.ScaleFactor = 3;
 							if (PointOfOrigin == Origin.Modbus)
 							{
-								objReadings.ScaleFactor += Convert.ToInt32(objLink.ReadValue(290 + FlexOffset(PHASE.None), typeof(short)));
-								uint iP = (uint)(objLink.ReadValue(253 + FlexOffset(PHASE.None) + (eType == EnergyType.Snapshot ? 298 : 0), typeof(uint)));
+								objReadings.ScaleFactor += Convert.ToInt32(objLink.ReadValue(290, typeof(short)));
+								uint iP = (uint)(objLink.ReadValue(253 + (eType == EnergyType.Snapshot ? 298 : 0), typeof(uint)));
 								objReadings.SetValue(PHASE.None, iP);
 							}
 							else
@@ -3581,7 +3589,7 @@ namespace Instrument
                 }
                 if (iAddrScale >= 0)
                 {
-                    objReadings.ScaleFactor += (short)ReadBufferedInteger(iAddrScale + FlexOffset(ePhase));
+                    objReadings.ScaleFactor += (short)ReadBufferedInteger(iAddrScale + AuxOffset(ePhase));
                 }
 
                 iValue = ReadBufferedInteger(iAddress + AuxOffset(ePhase));
