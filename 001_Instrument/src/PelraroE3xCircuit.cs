@@ -189,7 +189,7 @@ namespace Instrument
 			if(ePhase == PHASE.All)
 				i = 0x2749;
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
-				i = 0x2749 + 200 * (int)ePhase;
+				i = 0x2811 + 200 * (int)ePhase;
 			
 			if(i >= 0)
 			{
@@ -241,7 +241,7 @@ namespace Instrument
 			if(ePhase == PHASE.All)
 				i = 0x274A;
 			else if(ePhase >= PHASE.A && ePhase <= PHASE.C)
-				i = 0x274A + 200 * (int)ePhase;
+				i = 0x2812 + 200 * (int)ePhase;
 			
 			if(i >= 0)
 			{
@@ -605,7 +605,7 @@ namespace Instrument
 				if(iBit >= 0)
 				{
 					ushort us = objLink.ReadValue(0x274B);
-					us &= (ushort)(1 << iBit);
+					us &= (ushort)~(1 << iBit);
 					objLink.WriteValue(0x274B, us, false);
 					return;
 				}
