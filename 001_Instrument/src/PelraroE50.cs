@@ -60,7 +60,7 @@ namespace Instrument
 						SerialNumber = "";
 						// The register holds the version times 1000. For example, 1114 becomes
 						// "OS1.114".
-						FirmwareVersion = "OS" + (objLink.ReadValue(7000) / 1000.0f).ToString("0.000");
+						FirmwareVersion = "OS" + (objLink.ReadValue(7000) / 1000.0f).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
 						if (objDataLog != null)
 						{
 							// The data log is started only on the serial path.
@@ -71,10 +71,13 @@ namespace Instrument
 				catch (System.Exception ex)
 				{
 					ErrorHandler("Could not be initialized, " + ex.Message);
+					if (Model == null) Model = "";
+					if (FirmwareVersion == null) FirmwareVersion = "";
 				}
 				// The revision is the text after the first '.'. For example, "OS1.114" gives 114.
 				// This feeds the firmware thresholds below.
-				int iFWRev = System.Convert.ToInt32(FirmwareVersion.Substring(FirmwareVersion.IndexOf('.') + 1));
+				int iFWRev;
+				bool bVersionKnown = int.TryParse(FirmwareVersion.Substring(FirmwareVersion.IndexOf('.') + 1), out iFWRev);
 				// This matches "3." anywhere in the version text. For example, "OS3.002" sets it.
 				bRogowski = FirmwareVersion.Contains("3.");
 				SetAttributes(EnergyMeter.MeterAttribute.VoltageCT);
@@ -84,11 +87,11 @@ namespace Instrument
 				}
 				// From revision 114 on, the meter syncs demand itself. Before 103, VA totals are
 				// computed arithmetically.
-				if (iFWRev >= 114)
+				if (bVersionKnown && iFWRev >= 114)
 				{
 					SetAttributes(EnergyMeter.MeterAttribute.DemandAutoSync);
 				}
-				if (iFWRev < 103)
+				if (bVersionKnown && iFWRev < 103)
 				{
 					SetAttributes(EnergyMeter.MeterAttribute.ArithmeticVAT);
 				}
