@@ -84,10 +84,13 @@ namespace Instrument
 				{
 					// throw exception
                     ErrorHandler("Could not be initialized, " + e.Message);
+                    if (Model == null) Model = "";
+                    if (FirmwareVersion == null) FirmwareVersion = "";
 				};
 
                 // determine firmware version number to control meter options
-                int iFirmwareVersion = Convert.ToInt32(FirmwareVersion.Substring(FirmwareVersion.IndexOf('.') + 1));
+                int iFirmwareVersion;
+                bool bVersionKnown = int.TryParse(FirmwareVersion.Substring(FirmwareVersion.IndexOf('.') + 1), out iFirmwareVersion);
                 bRogowski = FirmwareVersion.Contains("4.");
 
                 // The attributes are applied in order: the base set first, then the model and
@@ -106,13 +109,13 @@ namespace Instrument
                     // This check is not inside the "C3" block: the missing braces mean only the
                     // Logging call depends on the model, and DemandAutoSync is set for any model
                     // at firmware 114 or above.
-                    if (iFirmwareVersion >= 114)
+                    if (bVersionKnown && iFirmwareVersion >= 114)
                         SetAttributes(MeterAttribute.DemandAutoSync
                             );
 
                 // Firmware below 103 gets ArithmeticVAT. Raising or lowering this threshold
                 // changes how apparent values are handled on older meters.
-                if (iFirmwareVersion < 103)
+                if (bVersionKnown && iFirmwareVersion < 103)
                     SetAttributes(
                              MeterAttribute.ArithmeticVAT
                             );
