@@ -82,7 +82,7 @@ namespace Instrument
                             objConfig.SetVTLocation(ePhase, iCode > 100);
                         }
                         break;
-                    case 52: case 53:
+                    case 51: case 52: case 53:
                         objConfig = new WiringConfig(WIRING.SINGLE3E, true);
                         foreach (PHASE ePhase in lstStandardPhases)
                             objConfig.SetCTLocation(ePhase, (int)ePhase < iCode % 10);
