@@ -19,6 +19,7 @@ namespace Instrument
 		private int iLogCount;											// Number of records requested
 		private int iLogLastCount;									// Number at last (smart) request
 		ushort iAlertStatus;											// Locked alert status
+		ushort iLogAlertStatus;										// Locked log alert status
 
 		protected abstract int GetRegister(clsLogParameter objParameter);
 		protected abstract clsLogParameter GetParameter(int iRegister);
@@ -380,7 +381,7 @@ namespace Instrument
 		/// <summary>
 		/// Shared alert snapshot. When Armed, the first read of register 145 is stored and the grab
 		/// becomes Locked. Later calls then read the stored word, so several alert bits come from
-		/// one sample. IsLogAlertBit uses the same iAlertStatus field for register 159.
+		/// one sample. Register 159 is stored at the same time in iLogAlertStatus for IsLogAlertBit.
 		/// </summary>
 		private bool IsAlertBit(int iBit)
 		{
@@ -394,6 +395,8 @@ namespace Instrument
 				if (eAlertGrab == AlertGrab.Armed)
 				{
 					iAlertStatus = uAlert;
+					if (bLogging)
+						iLogAlertStatus = (ushort)objLink.ReadValue(159, typeof(ushort));
 					eAlertGrab = AlertGrab.Locked;
 				}
 			}
@@ -922,13 +925,14 @@ namespace Instrument
 			ushort uAlert;
 
 			if (eAlertGrab == AlertGrab.Locked)
-				uAlert = iAlertStatus;
+				uAlert = iLogAlertStatus;
 			else
 			{
 				uAlert = (ushort)objLink.ReadValue(159, typeof(ushort));
 				if (eAlertGrab == AlertGrab.Armed)
 				{
-					iAlertStatus = uAlert;
+					iLogAlertStatus = uAlert;
+					iAlertStatus = (ushort)objLink.ReadValue(145, typeof(ushort));
 					eAlertGrab = AlertGrab.Locked;
 				}
 			}
