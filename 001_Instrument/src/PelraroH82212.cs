@@ -181,7 +181,7 @@ namespace Instrument {
 			return dValue;
 		}
 		public override decimal ReadCurrent(PHASE ePhase) {
-			if(ePhase != PHASE.Avg) { return decimal.MinValue; }  // don't support this on a per phase basis
+			if(ePhase != PHASE.Avg || objActiveCircuit == null) { return decimal.MinValue; }  // don't support this on a per phase basis
 
 			decimal dValue;
 			if(PointOfOrigin == Origin.Integer) {
@@ -193,7 +193,7 @@ namespace Instrument {
 			return dValue;
 		}
 		public override decimal ReadPowerFactor(PHASE ePhase) {
-			if(ePhase != PHASE.Avg) { return decimal.MinValue; }  // don't support this on a per phase basis
+			if(ePhase != PHASE.Avg || objActiveCircuit == null) { return decimal.MinValue; }  // don't support this on a per phase basis
 
 			decimal dValue;
 			if(PointOfOrigin == Origin.Integer) {
@@ -206,7 +206,7 @@ namespace Instrument {
 		}
 
 		public override decimal ReadPowerReal(PHASE ePhase) {
-			if(ePhase != PHASE.Avg) { return decimal.MinValue; }  // don't support this on a per phase basis
+			if(ePhase != PHASE.Avg || objActiveCircuit == null) { return decimal.MinValue; }  // don't support this on a per phase basis
 
 			decimal dValue;
 			if(PointOfOrigin == Origin.Integer) {
@@ -220,7 +220,7 @@ namespace Instrument {
 			return dValue;
 		}
 		public override decimal ReadPowerReactive(PHASE ePhase) {
-			if(ePhase != PHASE.Avg) { return decimal.MinValue; }  // don't support this on a per phase basis
+			if(ePhase != PHASE.Avg || objActiveCircuit == null) { return decimal.MinValue; }  // don't support this on a per phase basis
 
 			decimal dValue;
 			if(PointOfOrigin == Origin.Integer) {
@@ -232,7 +232,7 @@ namespace Instrument {
 			return dValue;
 		}
 		public override decimal ReadPowerApparent(PHASE ePhase) {
-			if(ePhase != PHASE.Avg) { return decimal.MinValue; }  // don't support this on a per phase basis
+			if(ePhase != PHASE.Avg || objActiveCircuit == null) { return decimal.MinValue; }  // don't support this on a per phase basis
 
 			decimal dValue;
 			if(PointOfOrigin == Origin.Integer) {
@@ -255,7 +255,7 @@ namespace Instrument {
 				ushort iHigh = (ushort)objLink.ReadValue(iOffset + 1, typeof(ushort));
 				// Joins the two 16-bit words with the low word first. For example, high 2 and low
 				// 100 give 2*65536 + 100 = 131172.
-				dValue = Convert.ToDecimal(iHigh * 65536 + iLow);
+				dValue = Convert.ToDecimal((long)iHigh * 65536 + iLow);
 			} else {
 				int iOffset = 1000 + (iMeterIndex * 2);
 				dValue = ReadFloat(iOffset);
@@ -270,6 +270,7 @@ namespace Instrument {
 		private void ClearAlarmStatus(int iRegister, int iBit) {
 			if(eAlertGrab == AlertGrab.Locked && iRegister == iAlarmRegister) {
 				iAlarmStatus = (ushort)(iAlarmStatus & (~(1 << iBit)));
+				bStatusWritePending = true;
 			} else {
 				if(bStatusWritePending) {
 					objLink.WriteValue(iAlarmRegister, iAlarmStatus);
