@@ -493,9 +493,8 @@ namespace Instrument {
 		}
 
 		public override int GetHashCode() {
-			// Equal configs always have equal iConductors, since Wiring and Neutral determine it,
-			// so this hash agrees with Equals.
-			return iConductors;
+			// Built from the two fields that Equals compares, so equal configs hash alike.
+			return ((int)eWiring << 1) | (bNeutral ? 1 : 0);
 		}
 
 		public int CompareTo( object obj ) {
