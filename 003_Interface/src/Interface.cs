@@ -1288,8 +1288,14 @@ namespace Interface
       public override uint WriteBytes (byte[] lstDataBytes, uint iOffset, uint iCount)
          {                                            // write bytes to socket
          PortTxHandler (lstDataBytes, iOffset, iCount);
-         // The offset is not passed to Send; only the byte count is.
-         udpGateway.Send (lstDataBytes, (int)iCount);
+         // Send takes no offset, so a span that does not start at the array start is copied out first.
+         byte[] lstSendBytes = lstDataBytes;
+         if (iOffset != 0)
+            {
+            lstSendBytes = new byte[iCount];
+            Array.Copy (lstDataBytes, iOffset, lstSendBytes, 0, iCount);
+            }
+         udpGateway.Send (lstSendBytes, (int)iCount);
          return iCount;
          }
       
