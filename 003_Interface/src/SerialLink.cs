@@ -165,6 +165,7 @@ namespace Interface
 		public SerialLink(string strComPort, SerialPortParameters objParameters, bool bAsync = false)
 		{
 			bool bNew;
+			bool bOpened = false;
 
             // Null and empty names are both reported as ArgumentNullException.
             if (strComPort == null || strComPort.Length == 0)
@@ -183,6 +184,7 @@ namespace Interface
 			if (lstPorts.ContainsKey(iPortNum))
 			{
 				objPort = lstPorts[iPortNum];
+				objPort.ErrorReceived += objPort_ErrorReceived;
 				bNew = false;
 			}
 			else
@@ -206,6 +208,7 @@ namespace Interface
 					PortOpenHandler(objParameters.BitRate.ToString("0") + "-" +
                                     FormatProtocol(objParameters));
 				}
+				bOpened = true;
 			}
 			catch (System.IO.IOException)
 			{
@@ -220,6 +223,18 @@ namespace Interface
 				string strErr = strComPort + " OpenChannel() Error: " + err.Message;
 				throw new ApplicationException(strErr);
 			}
+			finally
+			{
+				if (!bOpened)
+				{
+					objPort.ErrorReceived -= objPort_ErrorReceived;
+					if (bNew)
+					{
+						lstPorts.Remove(iPortNum);
+						objPort.Dispose();
+					}
+				}
+			}
 
 			eInterface = INTERFACE.Serial;
 		}
@@ -230,6 +245,7 @@ namespace Interface
 			// disposed and removed from the table only once it reports closed.
 			if (objPort != null)
 			{
+				objPort.ErrorReceived -= objPort_ErrorReceived;
 				objPort.CloseChannel();
 
 				if (!objPort.IsOpen)
@@ -381,9 +397,11 @@ namespace Interface
 			catch (TimeoutException)
 			{
 			}
-
-			//restore previous timeout
-			objPort.ReadTimeout = iDefault;
+			finally
+			{
+				//restore previous timeout
+				objPort.ReadTimeout = iDefault;
+			}
 			PortRxHandler(lstBytes, iOffset, iOut);
 			return iOut;
 		}
