@@ -73,7 +73,7 @@ namespace Interface
             objRegData.FetchBigEndian(lstBuffer, 4);
 
             // Write to the Device
-            WriteReadBytes(6, 6);
+            WriteReadBytes(6, iDeviceAddr > 0 ? 6 : 0);
 
             if (iDeviceAddr > 0)
             {
@@ -110,7 +110,7 @@ namespace Interface
             }
 
             // Write to the Device
-            WriteReadBytes((uint)(7 + iDataSize), 6);
+            WriteReadBytes((uint)(7 + iDataSize), iDeviceAddr > 0 ? 6 : 0);
 
             if (iDeviceAddr > 0)
             {
@@ -399,7 +399,7 @@ namespace Interface
                 lstBuffer[6] = (byte)iMaxSize;
 
                 // Write to the Device
-                WriteReadBytes((uint)(7 + iMaxSize), 6);
+                WriteReadBytes((uint)(7 + iMaxSize), iDeviceAddr > 0 ? 6 : 0);
 
                 if (iDeviceAddr > 0)
                 {
@@ -450,7 +450,7 @@ namespace Interface
                 }
 
                 // Write to the Device
-                WriteReadBytes((uint)(7 + iDataSize), 6);
+                WriteReadBytes((uint)(7 + iDataSize), iDeviceAddr > 0 ? 6 : 0);
 
                 if (iDeviceAddr > 0)
                 {
@@ -710,7 +710,7 @@ namespace Interface
             while (iRecordCount > 0)
             {
                 // Calculate block size using spec of 125 registers per read
-                iStep = Math.Min(iRecordCount, 250 / ((iRegistersPerRecord * 2) + 2));
+                iStep = Math.Min(Math.Min(iRecordCount, 250 / ((iRegistersPerRecord * 2) + 2)), 250 / 7);
 
                 objRecord = new MultiType(Convert.ToUInt16(iRegistersPerRecord));
 
