@@ -80,15 +80,21 @@ namespace Interface
 			SendBytes( iCountOut);
 			if ( iCountIn == 0) return;						// don't bother reading if we don't need to
 
-			bTemp = objSocket.ReadBytes( HEADER_SIZE);		// read fixed-size header - reads MB-packet-length into array
-			// Decoded but never compared with the ID that was sent, so replies are matched only by
-			// order on the socket.
-			Int16 iResponseID = IPAddress.NetworkToHostOrder(
-				BitConverter.ToInt16( bTemp, 0));			// transaction ID is for request-response matching
-			UInt16 iCount = (UInt16) IPAddress.NetworkToHostOrder(
-				BitConverter.ToInt16( bTemp, 4));			// packet length is for variable-length payload extraction
-			// Checked before reading so the reply cannot overrun lstBuffer.
-			if ( iCount > lstBuffer.Length) throw new InterfaceException( IO_EXC.EXC_SMALL);	// packet length must fit receive buffer
+			Int16 iResponseID;
+			UInt16 iCount;
+			for ( ;;)
+			{
+				bTemp = objSocket.ReadBytes( HEADER_SIZE);		// read fixed-size header - reads MB-packet-length into array
+				// Compared with the ID that was sent; replies with any other ID are read and dropped.
+				iResponseID = IPAddress.NetworkToHostOrder(
+					BitConverter.ToInt16( bTemp, 0));			// transaction ID is for request-response matching
+				iCount = (UInt16) IPAddress.NetworkToHostOrder(
+					BitConverter.ToInt16( bTemp, 4));			// packet length is for variable-length payload extraction
+				// Checked before reading so the reply cannot overrun lstBuffer.
+				if ( iCount > lstBuffer.Length) throw new InterfaceException( IO_EXC.EXC_SMALL);	// packet length must fit receive buffer
+				if ( iResponseID == (Int16) iTransactionID) break;
+				objSocket.ReadBytes( lstBuffer, 0, iCount);		// drop payload of a reply to an earlier request
+			}
 		
 			iTotalRead = objSocket.ReadBytes( lstBuffer, 0, iCount);
 
@@ -124,12 +130,19 @@ namespace Interface
 
 			SendBytes( iCountOut);
 
-			bTemp = objSocket.ReadBytes( HEADER_SIZE);		// read fixed-size header - reads MB-packet-length into array
-			Int16 iResponseID = IPAddress.NetworkToHostOrder(
-				BitConverter.ToInt16( bTemp, 0));			// transaction ID is for request-response matching
-			UInt16 iCount = (UInt16) IPAddress.NetworkToHostOrder(
-				BitConverter.ToInt16( bTemp, 4));			// packet length is for variable-length payload extraction
-			if ( iCount > lstBuffer.Length) throw new InterfaceException( IO_EXC.EXC_SMALL);	// packet length must fit receive buffer
+			Int16 iResponseID;
+			UInt16 iCount;
+			for ( ;;)
+			{
+				bTemp = objSocket.ReadBytes( HEADER_SIZE);		// read fixed-size header - reads MB-packet-length into array
+				iResponseID = IPAddress.NetworkToHostOrder(
+					BitConverter.ToInt16( bTemp, 0));			// transaction ID is for request-response matching
+				iCount = (UInt16) IPAddress.NetworkToHostOrder(
+					BitConverter.ToInt16( bTemp, 4));			// packet length is for variable-length payload extraction
+				if ( iCount > lstBuffer.Length) throw new InterfaceException( IO_EXC.EXC_SMALL);	// packet length must fit receive buffer
+				if ( iResponseID == (Int16) iTransactionID) break;
+				objSocket.ReadBytes( lstBuffer, 0, iCount);		// drop payload of a reply to an earlier request
+			}
 		
 			iTotalRead = objSocket.ReadBytes( lstBuffer, 0, iCount);
 
