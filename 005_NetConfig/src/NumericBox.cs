@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace NetConfig
@@ -297,7 +298,7 @@ namespace NetConfig
             else 
             {
                 // "F" with the decimals count, e.g. 2 decimals shows 3.5 as "3.50".
-                Text = dValue.ToString("F" + iDecimals.ToString());
+                Text = dValue.ToString("F" + iDecimals.ToString(), CultureInfo.InvariantCulture);
 
                 // With IsZeroOk, zero shows the default colour even when it lies outside the
                 // limits.
@@ -330,7 +331,7 @@ namespace NetConfig
                 return;
             }
 
-            if (decimal.TryParse(Text, out dTestValue))
+            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.InvariantCulture, out dTestValue))
             {
                 bValid =  ((dTestValue >= dLimitLower) && (dTestValue <= dLimitUpper))
                           || ((dTestValue == 0) && bZeroOk);
