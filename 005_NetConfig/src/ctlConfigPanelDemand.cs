@@ -173,7 +173,12 @@ namespace NetConfig
 			
 			// If switching to fixed block, subintervals need to be disabled
 			if (((DemandBlock)cboWindow.SelectedItem) == DemandBlock.Fixed)
+			{
+				bSuppressEvent = true;
 				updSubintervalCount.Value = 1;
+				modSubintervalSet.Value = modIntervalSet.Value;
+				bSuppressEvent = false;
+			}
 			
 			UpdateControlVisibility();
 		}
