@@ -401,12 +401,13 @@ namespace NetConfig
             // Special case 2: if CTs are reversible, change reverse/normal CT.
             // Special case 3: clicked phase already has the association, but no CT.
             // General case: reassociate phase with CT.
+            bool bHadCT = lstCTLocations[iRow];
             lstCTLocations[iRow] = true;
             // This cell already holds the association, so only the reversal can change. Without
             // reversible CTs the click just leaves the CT placed.
             if (iRow == lstLineAssoc[iCol])
             {
-                if (bReversibleCTs)
+                if (bReversibleCTs && bHadCT)
                     lstCTReversals[iRow] = !lstCTReversals[iRow];
             }
             else
