@@ -160,6 +160,10 @@ namespace NetConfig
             }
             get
             {
+                if( this.iValueCurrent != this.iValuePrevious )
+                {
+                    SetValue( this.iValueCurrent );
+                }
                 // Reading the value resets the signal to neutral
                 this.iValueLastRead = this.iValueCurrent;
                 UpdateSignal();
@@ -181,6 +185,10 @@ namespace NetConfig
             }
             get
             {
+                if( this.iValueCurrent != this.iValuePrevious )
+                {
+                    SetValue( this.iValueCurrent );
+                }
                 // Reading the value resets the signal to neutral
                 this.iValueLastRead = this.iValueCurrent;
                 UpdateSignal();
@@ -243,6 +251,7 @@ namespace NetConfig
             // ValueChanged fires only when the clamped value differs from the last value set.
             if( iValueCurrent != iValuePrevious )
             {
+                iValuePrevious = iValueCurrent;
                 OnValueChanged( new EventArgs() );
             }
             iValuePrevious = iValueCurrent;
@@ -311,7 +320,7 @@ namespace NetConfig
                 }
             }
             // Stores the parsed value directly, without limits, text update, ValueChanged or
-            // signal update. Those happen when focus leaves the box.
+            // signal update. Those happen when focus leaves the box or the value is read.
             this.iValueCurrent = iNewValue;
         }
 
