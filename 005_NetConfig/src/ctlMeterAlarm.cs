@@ -299,7 +299,9 @@ namespace NetConfig
       objDevice.SetAlarmConfiguration(
         (clsAlarmKey)cboAlarmType.Items[iIndex], objConfig);
 
-      modConfigPanelAlarm.SetConfiguration(objConfig);
+      lstAlarmConfigs[iIndex] = objConfig;
+      if (iIndex == cboAlarmType.SelectedIndex)
+        modConfigPanelAlarm.SetConfiguration(objConfig);
       objSettings.SetAlarmConfiguration(
         (clsAlarmKey)cboAlarmType.Items[iIndex], objConfig);
     }
