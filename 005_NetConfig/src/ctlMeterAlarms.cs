@@ -458,6 +458,7 @@ namespace NetConfig
                 objMainForm = (frmMain)ParentForm;
                 objSettings = objMainForm.objSettings;
                 bCircuitChangeOnly = false;
+                InitializeTable();
                 bSkipSettingsPollFlag = false;
             }
             else if (iCircuitID != objDevice.CircuitNumber)
