@@ -87,7 +87,7 @@ namespace NetConfig {
 			}
 
 			// Show or hide panel and buttons based on the available options
-			this.pnlFooter.Visible = this.lblResetParameter.Text != null;
+			this.pnlFooter.Visible = !string.IsNullOrEmpty(this.lblResetParameter.Text);
 			// The timestamp panel is shown only for accumulated cost readings.
 			this.pnlTimeStamp.Visible = (eSelectedReading.EnergyType == EnergyType.AccumulatedCost);
 
