@@ -100,7 +100,7 @@ namespace NetConfig
                         {
                             objSettings.SelectSource(xTerminal.Node);
                             objNewSettings.SelectSource(xTerminal.Node);
-                            if (!WriteParameter((Settings) i, xTerminal.Phase, objNewSettings, false))
+                            if (!WriteParameter((Settings) cboParameters.Items[i], xTerminal.Phase, objNewSettings, false))
                                 lstValidSettings[i] = false;
                         }
 
@@ -277,9 +277,10 @@ namespace NetConfig
             objDevice.CacheReadings = false;
             modCircuitPanel.Invalidate();
 
-            // Marked valid only after the full pass, so a canceled poll still leaves this
-            // parameter flagged valid and the next read uses the buffered value.
-            lstValidSettings[cboParameters.SelectedIndex] = true;
+            // Marked valid only after a full pass; a canceled poll leaves this parameter to be
+            // read again from the device.
+            if (!objMainForm.IsPollCanceled)
+                lstValidSettings[cboParameters.SelectedIndex] = true;
         }
 
         private void RefreshAllSettings()
@@ -321,7 +322,8 @@ namespace NetConfig
                     }
                     objDevice.CacheReadings = false;
 
-                    lstValidSettings[i] = true;
+                    if (!objMainForm.IsPollCanceled)
+                        lstValidSettings[i] = true;
                 }
             }
         }
