@@ -151,6 +151,7 @@ namespace NetConfig
               }
               catch
               {
+                objStatus = null;
               }
             }
             objCell.Value = objMainForm.FormatDecimal(objReadings, objMarker.Phase, (decimal)-1);
