@@ -36,7 +36,7 @@ namespace NetConfig
             this.InitializeEnergyTable();
 
             // Device readings stay cached while the four pulse configurations are read, and
-            // caching is switched off afterwards. An early return on cancel leaves caching on.
+            // caching is switched off afterwards. An early return on cancel also switches caching off.
             objDevice.CacheReadings = true;
 
             // Show all of the active Pulse Output configurations in turn.
@@ -44,7 +44,7 @@ namespace NetConfig
             {
                 // Four outputs at 25% each: 0, 25, 50 and 75 before each read, then 100.
                 this.OnProgressUpdate(iIndex * 25);
-                if (this.objMainForm.IsPollCanceled) { return; }
+                if (this.objMainForm.IsPollCanceled) { objDevice.CacheReadings = false; return; }
                 this.ReadPulseConfig(iIndex);
             }
             this.OnProgressUpdate(100);
