@@ -60,7 +60,7 @@ namespace NetConfig
     private System.Windows.Forms.NumericUpDown updRegister;
     private System.Windows.Forms.Label lblRegister;
 
-    private List<clsReadingKey> lstParameters;
+    private List<clsReadingKey> lstParameters = new List<clsReadingKey>();
 
     protected override void Dispose(bool disposing)
         {
@@ -1195,8 +1195,8 @@ namespace NetConfig
         this.Cursor = Cursors.WaitCursor;
         System.Windows.Forms.Application.DoEvents();
 
-        // lstParameters is only assigned by ReadParameterList, so this needs a successful read
-        // before it runs.
+        // lstParameters starts empty and is replaced by the list that ReadParameterList reads
+        // from the meter.
         lstParameters.Clear();
 
         foreach (clsReadingKey objKey in lstSelections.Items) lstParameters.Add(objKey);
@@ -1344,6 +1344,7 @@ namespace NetConfig
             {
 
             if (((clsReadingKey)lstSelections.SelectedItem).Position != null) return;
+            if (((clsReadingKey)lstSelections.Items[lstSelections.SelectedIndex + 1]).Position != null) return;
 
             object objItem = lstSelections.Items[lstSelections.SelectedIndex];
             lstSelections.Items[lstSelections.SelectedIndex] = lstSelections.Items[lstSelections.SelectedIndex + 1];
@@ -1544,7 +1545,7 @@ namespace NetConfig
 
             // avoid inserting more columns than are provided for by the UI
 
-                if (c == gridLogTable.Columns.Count) break;
+                if (c + 1 >= gridLogTable.Columns.Count) break;
 
                 // A row cell that is neither null, decimal nor DateTime shows as "NaN"; null and
                 // the two accepted types go into the grid unchanged. The row index iRow equals r
@@ -1560,8 +1561,9 @@ namespace NetConfig
                 }
             }
 
-        // Scrolls to the newest row. With no records this index becomes -1.
-        gridLogTable.FirstDisplayedScrollingRowIndex = gridLogTable.Rows.Count-1;
+        // Scrolls to the newest row when there is one.
+        if (gridLogTable.Rows.Count > 0)
+            gridLogTable.FirstDisplayedScrollingRowIndex = gridLogTable.Rows.Count-1;
         }
 
 
