@@ -453,7 +453,7 @@ namespace NetConfig
 			}
 
 			// The link is rebuilt after the reboot. If startup fails, the device is disposed and
-			// cleared, but DeviceReset and UpdateSettings still run below.
+			// cleared, and the steps below are skipped.
 			objDevice.Shutdown();
 			try {objDevice.Startup();}
 			catch(Exception e)
@@ -461,6 +461,7 @@ namespace NetConfig
 				objDevice.Dispose();
 				objDevice = null;
 				objMainForm.DisplayErrorMsg(e.Message);
+				return;
 			}
 
 			if (DeviceReset != null)
