@@ -35,6 +35,7 @@ namespace NetConfig
 			// The table is rebuilt before reading so its rows match the export attribute of the
 			// device now connected.
 			InitializeEnergyTable();
+			AdjustTable();
 			objDevice.CacheReadings = true;
 			ReadTariffConfig();
 			// Progress goes 0, 25, 50, 75 across the four schedules and reaches 100 only after the
