@@ -87,7 +87,7 @@ namespace NetConfig
                 return;
 
             // Update value with new selection
-            objTimeOfDay = (clsTimeOfDay)cboValue.SelectedItem;
+            objTimeOfDay = new clsTimeOfDay((clsTimeOfDay)cboValue.SelectedItem);
             UpdateTime();
         }
 
