@@ -1131,6 +1131,8 @@ namespace NetConfig
                         else
                             this.lstChannels[iIndex].OriginalCustomPhase = ePhase;
                     }
+                    else if (iIndex >= this.objDevice.AuxChannel)
+                        this.lstChannels[iIndex].Phase = (PHASE)(iIndex - this.objDevice.AuxChannel);
                     else if (iSystemType > 0)
                         this.lstChannels[iIndex].Phase = (PHASE)(this.lstChannels[iIndex].RowIndex % iSystemType);
                     else
