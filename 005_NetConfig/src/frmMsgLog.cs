@@ -123,6 +123,8 @@ namespace NetConfig
     
     private void mnuInsertDivider_Click(object sender, EventArgs e)
     {
+      if (iLineCount > 0)
+        SaveLog();
       lstMsgLog.Items.Add("-----------");
       lstMsgLog.TopIndex = lstMsgLog.Items.Count - 1;
     }
