@@ -92,9 +92,9 @@ namespace NetConfig {
         private void btnSetuupOK_Click(object sender, EventArgs e) {
             Config.Default.CommType = tabCommType.SelectedIndex;
 
-            // Assumes a SerialPortID is selected; the "<refresh list>" string entry would fail
-            // this cast.
-            Config.Default.SerialPort = ((SerialPortID)cboPortName.SelectedItem).Name;
+            // The saved port is kept unless a SerialPortID is selected.
+            if (cboPortName.SelectedItem is SerialPortID)
+                Config.Default.SerialPort = ((SerialPortID)cboPortName.SelectedItem).Name;
             Config.Default.SerialBaud = (int)cboPortBaud.SelectedItem;
             Config.Default.SerialProtocol = (string)cboPortProtocol.SelectedItem;
             // Converts seconds back to milliseconds; for example 2.5 sec is stored as 2500.
@@ -123,7 +123,7 @@ namespace NetConfig {
 
             switch ((CommType)tabCommType.SelectedIndex) {
                 case CommType.ModbusSerial:
-                    sPort = ((SerialPortID)cboPortName.SelectedItem).Name;
+                    sPort = cboPortName.SelectedItem is SerialPortID ? ((SerialPortID)cboPortName.SelectedItem).Name : "";
                     // With no port name the serial test is skipped silently.
                     if (sPort != "") {
                         serpar = SerialLink.GenerateParameters((int)cboPortBaud.SelectedItem, (string)cboPortProtocol.SelectedItem);
