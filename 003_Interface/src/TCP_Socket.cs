@@ -91,6 +91,8 @@ namespace Interface
         {
             PortTxHandler(lstDataBytes, iOffset, iCount);
             strmNetwork.Flush();
+            // Unread input is a late reply to an earlier request; it is dropped as SerialLink does.
+            while (strmNetwork.DataAvailable) strmNetwork.Read(new byte[256], 0, 256);
             //Write enquiry
             strmNetwork.Write(lstDataBytes, (int)iOffset, (int)iCount);
 
