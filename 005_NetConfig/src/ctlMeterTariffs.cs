@@ -39,11 +39,11 @@ namespace NetConfig
 			objDevice.CacheReadings = true;
 			ReadTariffConfig();
 			// Progress goes 0, 25, 50, 75 across the four schedules and reaches 100 only after the
-			// active rate is read. A cancel returns early and leaves CacheReadings true and
+			// active rate is read. A cancel returns early with CacheReadings switched off and
 			// eChangedSettings unchanged.
 			for (int i = 0; i < lstConfigPanels.Length; i++) {
 				this.OnProgressUpdate(i * 25);
-				if (objMainForm.IsPollCanceled) return;
+				if (objMainForm.IsPollCanceled) { objDevice.CacheReadings = false; return; }
 				ReadTariffSchedule(i);
 			}
 			ReadActiveRate();

@@ -54,7 +54,7 @@ namespace NetConfig
                 {
                     // Gives 0, 25, 50 and 75 percent for the four panels before the final 100.
                     OnProgressUpdate(iIdx * 100 / lstAlarmPanels.Length);
-                    if (objMainForm.IsPollCanceled) { return; }
+                    if (objMainForm.IsPollCanceled) { objDevice.CacheReadings = false; return; }
                     // On a circuit change only the current panels are re-read; voltage and power
                     // alarms do not depend on the circuit.
                     if (!(eChangedSettings == ChangedSettings.Circuit && (lstParameters[iIdx] == PARAMETER.VOLTAGE || lstParameters[iIdx] == PARAMETER.POWER))) { ReadAlarmConfig(iIdx); }
@@ -63,6 +63,7 @@ namespace NetConfig
             }
 
             ReadBreakerSize();
+            objDevice.CacheReadings = false;
             eChangedSettings = ChangedSettings.None;
         }
 
