@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -70,6 +71,17 @@ namespace NetConfig.Tests
                 Assert.Equal(1523400m, objMeter.Readings.Value(PHASE.All));              // 1523.4 kWh, +3
 
                 AssertDemandIsWritten(objMeter, new clsDemandConfig(DemandControl.Timed, DemandBlock.Rolling), 3, 5m);
+
+                // One terminal's CT size, as ctlMeterCircuitSettings writes it, leaves the circuit's own; one
+                // power factor latch reset leaves the other latches (HHigh, High, Low set)
+                WithRegisters(UNIT_E3X_CIRCUIT, 0x2749, new ushort[] { 100, 0, 7 }, () => WithRegister(UNIT_E3X_CIRCUIT, 0x2811, 100, () =>
+                {
+                    objMeter.SetCTPrimary(PHASE.A, 150);
+                    Assert.Equal(new[] { 150m, 100m }, new[] { objMeter.GetCTPrimary(PHASE.A), objMeter.GetCTPrimary(PHASE.All) });
+                    objMeter.ResetAlarm(PARAMETER.Power_Factor, AlarmLevel.High, AlarmParam.State);
+                    using (Interface.Interface objLink = objStandIn.Link(UNIT_E3X_CIRCUIT))
+                        Assert.Equal(5, objLink.ReadValue(0x274B));
+                }));
             }
         }
 
@@ -92,6 +104,19 @@ namespace NetConfig.Tests
                 Assert.Equal(3, lstRecords.GetLength(0));
                 Assert.Equal(new object[] { Time(10, 0), 15228200m, 230.2m }, Row(lstRecords, 0));
                 Assert.Equal(new object[] { Time(10, 30), 15234500m, 231.1m }, Row(lstRecords, 2));
+            }
+
+            // Started again on a machine whose culture writes a decimal comma
+            CultureInfo objCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (EnergyMeter objMeter = Start(UNIT_E50))
+                    Assert.Equal("OS1.114", objMeter.FirmwareVersion);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = objCulture;
             }
         }
 
