@@ -489,6 +489,22 @@ namespace NetConfig.Tests
                     // the settings that Copy Settings to Clipboard takes
                     objSettings.SelectSource(objMeter.Circuit);
                     Assert.Equal(objConfig.ToString(), objSettings.GetAlarmConfiguration(objKey)?.ToString());
+
+                    // High typed as 77.7 on a machine whose culture writes a decimal comma
+                    NumericBox numHigh = Field<NumericBox>(Field<ctlConfigPanelAlarmTiered[]>(ctlAlarms, "lstAlarmPanels")[0], "numThreshHigh");
+                    CultureInfo objCulture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        numHigh.Text = "77.7";
+                        typeof(NumericBox).GetMethod("NumericBox_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(numHigh, new object[] { null, EventArgs.Empty });
+                        typeof(ctlMeterTieredAlarms).GetMethod("WriteAlarmConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ctlAlarms, new object[] { 0 });
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = objCulture;
+                    }
+                    Assert.Equal(777, objLink.ReadBlock(171, 1)[0]);
                 });
             }
         }
