@@ -425,7 +425,7 @@ namespace Instrument
                 if (objLink.Type == INTERFACE.tcp_eip)
                 {
                     // The EIP value is negated and scaled by 1000.
-                    return -ReadSetting(-1, 8, 3) * 1000;
+                    return -ReadSetting(REG_NONE, 8, 3) * 1000;
                 }
 
                 ushort iRangeCode = objLink.ReadValue(4184);
@@ -514,8 +514,8 @@ namespace Instrument
 
                 if (objLink.Type == INTERFACE.tcp_eip)
                 {
-                    dInterval = ReadSetting(-1, 14, 0) / 60;
-                    iRollingBlock = (int)ReadSetting(-1, 13);
+                    dInterval = ReadSetting(REG_NONE, 14, 0) / 60;
+                    iRollingBlock = (int)ReadSetting(REG_NONE, 13);
                 }
                 else
                 {
@@ -568,8 +568,8 @@ namespace Instrument
                 {
                     // Command mode is stored as an interval of 0, which the getter reads back as
                     // Command.
-                    WriteSetting(-1, 14, 0, (objConfig.Control == DemandControl.Command ? 0 : objConfig.SubIntervalDuration * 60));
-                    WriteSetting(-1, 13, objConfig.SubIntervalCount);
+                    WriteSetting(REG_NONE, 14, 0, (objConfig.Control == DemandControl.Command ? 0 : objConfig.SubIntervalDuration * 60));
+                    WriteSetting(REG_NONE, 13, objConfig.SubIntervalCount);
                 }
                 else
                 {
@@ -703,7 +703,7 @@ namespace Instrument
                 if (objLink.Type == INTERFACE.tcp_eip)
                 {
                     // The second setting is stored as a positive number and negated here.
-                    objConfig.SetPulse(ReadSetting(-1, 11, 0), false, (int)-ReadSetting(-1, 12));
+                    objConfig.SetPulse(ReadSetting(REG_NONE, 11, 0), false, (int)-ReadSetting(REG_NONE, 12));
                 }
                 else
                 {
@@ -770,9 +770,9 @@ namespace Instrument
                                         int iBase = 34;
                                         foreach (AlarmLevel eLevel in eMultiLevels)
                                         {
-                                            objConfig.SetLevel(eLevel, ReadSetting(-1, iBase++, 1));
+                                            objConfig.SetLevel(eLevel, ReadSetting(REG_NONE, iBase++, 1));
                                         }
-                                        objConfig.Hysteresis = ReadSetting(-1, iBase++, 1);
+                                        objConfig.Hysteresis = ReadSetting(REG_NONE, iBase++, 1);
                                     }
                                     else
                                     {
@@ -797,11 +797,11 @@ namespace Instrument
                                         {
                                             if (eLevel == AlarmLevel.On || eLevel == AlarmLevel.NormalOpen)
                                             {
-                                                objConfig.SetLevel(eLevel, ReadSetting(-1, iBase, 0));
+                                                objConfig.SetLevel(eLevel, ReadSetting(REG_NONE, iBase, 0));
                                             }
                                             else
                                             {
-                                                objConfig.SetLevel(eLevel, ReadSetting(-1, iBase + 6, 1), ReadSetting(-1, iBase, 0));
+                                                objConfig.SetLevel(eLevel, ReadSetting(REG_NONE, iBase + 6, 1), ReadSetting(REG_NONE, iBase, 0));
                                             }
                                             iBase++;
                                         }
@@ -855,9 +855,9 @@ namespace Instrument
                                         int iBase = 34;
                                         foreach (AlarmLevel eLevel in eMultiLevels)
                                         {
-                                            WriteSetting(-1, iBase++, 1, objConfig.GetLevelThreshold(eLevel));
+                                            WriteSetting(REG_NONE, iBase++, 1, objConfig.GetLevelThreshold(eLevel));
                                         }
-                                        WriteSetting(-1, iBase++, 1, objConfig.Hysteresis);
+                                        WriteSetting(REG_NONE, iBase++, 1, objConfig.Hysteresis);
                                     }
                                     else
                                     {
@@ -881,11 +881,11 @@ namespace Instrument
                                         int iBase = 24;
                                         foreach (AlarmLevel eLevel in eMultiLatches)
                                         {
-                                            WriteSetting(-1, iBase++, 0, objConfig.GetLevelDelay(eLevel));
+                                            WriteSetting(REG_NONE, iBase++, 0, objConfig.GetLevelDelay(eLevel));
                                         }
                                         foreach (AlarmLevel eLevel in eMultiLevels)
                                         {
-                                            WriteSetting(-1, iBase++, 1, objConfig.GetLevelThreshold(eLevel));
+                                            WriteSetting(REG_NONE, iBase++, 1, objConfig.GetLevelThreshold(eLevel));
                                         }
                                     }
                                     else

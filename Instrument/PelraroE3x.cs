@@ -578,7 +578,7 @@ namespace Instrument
 					// circuit.
 					foreach (clsCircuit.xTerminal xTerm in objActiveCircuit)
 					{
-						WriteSetting(71 + xTerm.Node, -1, 0, dValue);
+						WriteSetting(71 + xTerm.Node, REG_NONE, 0, dValue);
 					}
 				}
 				else
@@ -588,13 +588,13 @@ namespace Instrument
 					int iNode = objActiveCircuit.GetNode(ePhase);
 					if (iNode > 0)
 					{
-						WriteSetting(71 + iNode, -1, 0, dValue);
+						WriteSetting(71 + iNode, REG_NONE, 0, dValue);
 					}
 				}
 			}
 			else
 			{
-				WriteSetting(10057 + FlexOffset(ePhase), -1, 0, dValue);
+				WriteSetting(10057 + FlexOffset(ePhase), REG_NONE, 0, dValue);
 			}
 
 			// Verification reads back through the getter, so a multi-channel circuit with unequal
@@ -670,7 +670,7 @@ namespace Instrument
                 {
                     foreach (clsCircuit.xTerminal xTerm in objActiveCircuit)
                     {
-                        WriteSetting(117 + xTerm.Node, -1, 0, dValue);
+                        WriteSetting(117 + xTerm.Node, REG_NONE, 0, dValue);
                     }
                 }
                 else
@@ -678,13 +678,13 @@ namespace Instrument
                     int iNode = objActiveCircuit.GetNode(ePhase);
                     if (iNode > 0)
                     {
-                        WriteSetting(117 + iNode, -1, 0, dValue);
+                        WriteSetting(117 + iNode, REG_NONE, 0, dValue);
                     }
                 }
             }
             else
             {
-                WriteSetting(10058 + FlexOffset(ePhase), -1, 0, dValue);
+                WriteSetting(10058 + FlexOffset(ePhase), REG_NONE, 0, dValue);
             }
 
 			if (VerifyCommands && GetBreakerSize(ePhase) != dValue)

@@ -187,7 +187,7 @@ namespace Instrument
 			get
 			{
 				if (this.objLink.Type == INTERFACE.Modbus_TCP)
-					return (-(ReadSetting(-1, 0x002D, 3) * 1000));
+					return (-(ReadSetting(REG_NONE, 0x002D, 3) * 1000));
 				else
 				{
 					UInt16 iValue = this.objLink.ReadValue(0x0086);
@@ -279,8 +279,8 @@ namespace Instrument
 			if (this.objLink.Type == INTERFACE.Modbus_TCP)
 			{
 				// On TCP the interval is held in hundredths of a second; 30000 gives 5 minutes.
-				dInterval = this.ReadSetting(-1, 0x000B, 0) / 6000M; // minutes
-				iSubIntervals = this.ReadSetting(-1, 0x000A);
+				dInterval = this.ReadSetting(REG_NONE, 0x000B, 0) / 6000M; // minutes
+				iSubIntervals = this.ReadSetting(REG_NONE, 0x000A);
 				bSync = false;
 			}
 			else
@@ -324,8 +324,8 @@ namespace Instrument
 				{
 					// Command control writes a zero duration, which the getter maps back to
 					// Command.
-					this.WriteSetting(-1, 0x000B, 0, (objConfig.Control == DemandControl.Command) ? 0 : objConfig.SubIntervalDuration * 6000);
-					this.WriteSetting(-1, 0x000A, objConfig.SubIntervalCount);
+					this.WriteSetting(REG_NONE, 0x000B, 0, (objConfig.Control == DemandControl.Command) ? 0 : objConfig.SubIntervalDuration * 6000);
+					this.WriteSetting(REG_NONE, 0x000A, objConfig.SubIntervalCount);
 				}
 				else
 				{
@@ -470,14 +470,14 @@ namespace Instrument
 				switch (eCounter)
 				{
 					case MeterCounter.EnergyReset:
-						return (ReadSetting(0x0092, -1));
+						return (ReadSetting(0x0092, REG_NONE));
 					case MeterCounter.Startup:
-						return (ReadSetting(0x0097, -1));
+						return (ReadSetting(0x0097, REG_NONE));
 					case MeterCounter.MissedAccumulations:
 						// The value is written to make the meter refresh the count before the read
 						// that follows.
-						WriteSetting(0x464F, -1, 0x2A4F); // read count now
-						return (ReadSetting(0x465D, -1));
+						WriteSetting(0x464F, REG_NONE, 0x2A4F); // read count now
+						return (ReadSetting(0x465D, REG_NONE));
 				}
 			}
 

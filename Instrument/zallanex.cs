@@ -98,9 +98,9 @@ namespace Instrument
                 // First read the total reading if it exists.
 
                 int iRegister = objRegisters.NormalRegister(PHASE.All);
-                // -1 marks a phase that has no register. The total is read on its own because it
+                // REG_NONE marks a phase that has no register. The total is read on its own because it
                 // lies outside the block, which starts at phase A.
-                if (iRegister != -1)
+                if (iRegister != REG_NONE)
                     objReadings.SetValue(PHASE.All, objLink.ReadValue(iRegister, objRegisters.ValueType));
 
                 // Next, read the a/b/c phase readings.
@@ -124,7 +124,7 @@ namespace Instrument
                 foreach (PHASE ePhase in lstAllPhases)
                 {
                     int iRegister = objRegisters.NormalRegister(ePhase);
-                    if (iRegister != -1)
+                    if (iRegister != REG_NONE)
                         objReadings.SetValue(ePhase, objLink.ReadValue(iRegister, objRegisters.ValueType));
                 }
             }
