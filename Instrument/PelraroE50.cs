@@ -155,53 +155,53 @@ namespace Instrument
 				objRegisterMap.SetData(typeof(System.Int16), 6, 13, -1, -4);
 				objRegisterMap.SetKey(PARAMETER.I3);
 				objRegisterMap.SetData(269, 287); //short metric
-				objRegisterMap.SetData(typeof(System.Int16), 7, 16, 139);
+				objRegisterMap.SetData(typeof(System.Int16), 7, 16, REG_SCALE_V);
 				objRegisterMap.SetKey(PARAMETER.I2);
 				objRegisterMap.SetData(271, 293); //short metric
-				objRegisterMap.SetData(typeof(System.Int16), 8, 19, 139);
+				objRegisterMap.SetData(typeof(System.Int16), 8, 19, REG_SCALE_V);
 				objRegisterMap.SetKey(PARAMETER.I1);
 				objRegisterMap.SetData(273, 299); //short metric
-				objRegisterMap.SetData(typeof(System.Int16), 9, 22, 138);
+				objRegisterMap.SetData(typeof(System.Int16), 9, 22, REG_SCALE_I);
 				objRegisterMap.SetKey(PARAMETER.Frequency);
 				objRegisterMap.SetData(307, -1); //32b float power
 				objRegisterMap.SetData(typeof(System.Int16), 26, -1, -1, -2);
 				objRegisterMap.ScaleConstant = 3;
 				objRegisterMap.SetKey(PARAMETER.kWh3p);
 				objRegisterMap.SetData(261, 275); //32b float energy
-				objRegisterMap.SetData(typeof(System.Int16), 3, 10, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 3, 10, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh1);
 				objRegisterMap.SetData(263, 319); //32b float energy
-				objRegisterMap.SetData(typeof(System.Int16), 4, 34, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 4, 34, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh2);
 				objRegisterMap.SetData(265, 313); //32b float energy
-				objRegisterMap.SetData(typeof(System.Int16), 5, 31, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 5, 31, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh3p, EnergyFlow.Import);
 				objRegisterMap.SetData(257, -1); //32b float energy
-				objRegisterMap.SetData(typeof(System.UInt32), 1, -1, 141);
+				objRegisterMap.SetData(typeof(System.UInt32), 1, -1, REG_SCALE_E);
 				objRegisterMap.SetKey(PARAMETER.kWh1, EnergyFlow.Import);
 				objRegisterMap.SetData(311, -1); //32b float energy
-				objRegisterMap.SetData(typeof(System.UInt32), 29, -1, 141);
+				objRegisterMap.SetData(typeof(System.UInt32), 29, -1, REG_SCALE_E);
 				objRegisterMap.SetKey(PARAMETER.kWh2, EnergyFlow.Import);
 				objRegisterMap.SetData(309, -1); //32b float energy
-				objRegisterMap.SetData(typeof(System.UInt32), 27, -1, 141);
+				objRegisterMap.SetData(typeof(System.UInt32), 27, -1, REG_SCALE_E);
 				objRegisterMap.SetKey(PARAMETER.kWh3p, Demand.Present);
 				objRegisterMap.SetData(325, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 37, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 37, -1, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh3p, Demand.PeakIn);
 				objRegisterMap.SetData(331, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 40, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 40, -1, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh1, Demand.Present);
 				objRegisterMap.SetData(327, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 38, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 38, -1, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh1, Demand.PeakIn);
 				objRegisterMap.SetData(333, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 41, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 41, -1, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh2, Demand.Present);
 				objRegisterMap.SetData(329, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 39, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 39, -1, REG_SCALE_W);
 				objRegisterMap.SetKey(PARAMETER.kWh2, Demand.PeakIn);
 				objRegisterMap.SetData(335, -1); //short power
-				objRegisterMap.SetData(typeof(System.Int16), 42, -1, 140);
+				objRegisterMap.SetData(typeof(System.Int16), 42, -1, REG_SCALE_W);
 			}
 		}
 	}

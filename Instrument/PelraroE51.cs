@@ -312,19 +312,19 @@ namespace Instrument
                 // power flow
                 objRegisterMap.SetKey( PARAMETER.CONFIG_RATE );
                 objRegisterMap.SetData( 287, 395 );
-                objRegisterMap.SetData( 26, 106, typeof( short ), 139 );
+                objRegisterMap.SetData( 26, 106, typeof( short ), REG_SCALE_V );
                 objRegisterMap.SetData( 40077, 40078, typeof( short ), 40085 );
 
                 // power configuration
                 objRegisterMap.SetKey( PARAMETER.CONFIG_CONNECTION );
                 objRegisterMap.SetData( 285, 389 );
-                objRegisterMap.SetData( 25, 103, typeof( short ), 139 );
+                objRegisterMap.SetData( 25, 103, typeof( short ), REG_SCALE_V );
                 objRegisterMap.SetData( 40081, 40082, typeof( short ), 40085 );
 
                 // magnitude scaling
                 objRegisterMap.SetKey( PARAMETER.CONFIG_SCALING );
                 objRegisterMap.SetData( 289, 401 );
-                objRegisterMap.SetData( 27, 109, typeof( short ), 138 );
+                objRegisterMap.SetData( 27, 109, typeof( short ), REG_SCALE_I );
                 objRegisterMap.SetData( 40072, 40073, typeof( short ), 40076 );
 
                 // system frequency
@@ -349,17 +349,17 @@ namespace Instrument
                 // real
                 objRegisterMap.SetKey( PARAMETER.ENERGY );
                 objRegisterMap.SetData( 277, 365 );
-                objRegisterMap.SetData( 21, 91, typeof( short ), 140 );
+                objRegisterMap.SetData( 21, 91, typeof( short ), REG_SCALE_W );
                 objRegisterMap.SetData( 40088, 40089, typeof( short ), 40092 );
                 // reactive
                 objRegisterMap.SetKey( PARAMETER.REACTIVE );
                 objRegisterMap.SetData( 279, 371 );
-                objRegisterMap.SetData( 22, 94, typeof( short ), 140 );
+                objRegisterMap.SetData( 22, 94, typeof( short ), REG_SCALE_W );
                 objRegisterMap.SetData( 40098, 40099, typeof( short ), 40102 );
                 // apparent
                 objRegisterMap.SetKey( PARAMETER.APPARENT );
                 objRegisterMap.SetData( 281, 377 );
-                objRegisterMap.SetData( 23, 97, typeof( short ), 140 );
+                objRegisterMap.SetData( 23, 97, typeof( short ), REG_SCALE_W );
                 objRegisterMap.SetData( 40093, 40094, typeof( short ), 40097 );
 
                 // energy
@@ -369,16 +369,16 @@ namespace Instrument
                 // Net values have only a signed int row with no export pair, while import and
                 // export use uint. This is because net can be negative.
                 objRegisterMap.SetData( 257, -1 );
-                objRegisterMap.SetData( 1, -1, typeof( int ), 141 );
+                objRegisterMap.SetData( 1, -1, typeof( int ), REG_SCALE_E );
                 // import
                 objRegisterMap.SetKey( PARAMETER.ENERGY, EnergyFlow.Import );
                 objRegisterMap.SetData( 259, 317 );
-                objRegisterMap.SetData( 3, 43, typeof( uint ), 141 );
+                objRegisterMap.SetData( 3, 43, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40116, 40118, typeof( uint ), 40124 );
                 // export
                 objRegisterMap.SetKey( PARAMETER.ENERGY, EnergyFlow.Export );
                 objRegisterMap.SetData( 261, 323 );
-                objRegisterMap.SetData( 5, 49, typeof( uint ), 141 );
+                objRegisterMap.SetData( 5, 49, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40108, 40110, typeof( uint ), 40124 );
 
                 // REACTIVE energy
@@ -386,37 +386,37 @@ namespace Instrument
                 // quad 1
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, EnergyFlow.Quad1 );
                 objRegisterMap.SetData( 263, 329 );
-                objRegisterMap.SetData( 7, 55, typeof( uint ), 141 );
+                objRegisterMap.SetData( 7, 55, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40142, 40144, typeof( uint ), 40174 );
                 // quad 2
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, EnergyFlow.Quad2 );
                 objRegisterMap.SetData( 265, 335 );
-                objRegisterMap.SetData( 9, 61, typeof( uint ), 141 );
+                objRegisterMap.SetData( 9, 61, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40150, 40152, typeof( uint ), 40174 );
                 // quad 3
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, EnergyFlow.Quad3 );
                 objRegisterMap.SetData( 267, 341 );
-                objRegisterMap.SetData( 11, 67, typeof( uint ), 141 );
+                objRegisterMap.SetData( 11, 67, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40158, 40160, typeof( uint ), 40174 );
                 // quad 4
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, EnergyFlow.Quad4 );
                 objRegisterMap.SetData( 269, 347 );
-                objRegisterMap.SetData( 13, 73, typeof( uint ), 141 );
+                objRegisterMap.SetData( 13, 73, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40166, 40168, typeof( uint ), 40174 );
 
                 // net
                 objRegisterMap.SetKey( PARAMETER.APPARENT, EnergyFlow.Net );
                 objRegisterMap.SetData( 271, -1 );
-                objRegisterMap.SetData( 15, -1, typeof( int ), 141 );
+                objRegisterMap.SetData( 15, -1, typeof( int ), REG_SCALE_E );
                 // import
                 objRegisterMap.SetKey( PARAMETER.APPARENT, EnergyFlow.Import );
                 objRegisterMap.SetData( 273, 353 );
-                objRegisterMap.SetData( 17, 79, typeof( uint ), 141 );
+                objRegisterMap.SetData( 17, 79, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40133, 40135, typeof( uint ), 40141 );
                 // export
                 objRegisterMap.SetKey( PARAMETER.APPARENT, EnergyFlow.Export );
                 objRegisterMap.SetData( 275, 359 );
-                objRegisterMap.SetData( 19, 85, typeof( uint ), 141 );
+                objRegisterMap.SetData( 19, 85, typeof( uint ), REG_SCALE_E );
                 objRegisterMap.SetData( 40125, 40127, typeof( uint ), 40141 );
 
                 // demand
@@ -427,47 +427,47 @@ namespace Instrument
                 // Every demand row uses -1 for the paired value and shares scale register 140 with
                 // the real, reactive and apparent rows above.
                 objRegisterMap.SetData( 293, -1 );
-                objRegisterMap.SetData( 29, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 29, -1, typeof( short ), REG_SCALE_W );
                 // in max
                 objRegisterMap.SetKey( PARAMETER.ENERGY, Demand.PeakIn );
                 objRegisterMap.SetData( 299, -1 );
-                objRegisterMap.SetData( 32, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 32, -1, typeof( short ), REG_SCALE_W );
                 // out max
                 objRegisterMap.SetKey( PARAMETER.ENERGY, Demand.PeakOut );
                 objRegisterMap.SetData( 305, -1 );
-                objRegisterMap.SetData( 35, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 35, -1, typeof( short ), REG_SCALE_W );
 
                 // reactive
                 // present
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, Demand.Present );
                 objRegisterMap.SetData( 295, -1 );
-                objRegisterMap.SetData( 30, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 30, -1, typeof( short ), REG_SCALE_W );
                 // reactive
                 // in max
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, Demand.PeakIn );
                 objRegisterMap.SetData( 301, -1 );
-                objRegisterMap.SetData( 33, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 33, -1, typeof( short ), REG_SCALE_W );
                 // reactive
                 // out max
                 objRegisterMap.SetKey( PARAMETER.REACTIVE, Demand.PeakOut );
                 objRegisterMap.SetData( 307, -1 );
-                objRegisterMap.SetData( 36, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 36, -1, typeof( short ), REG_SCALE_W );
 
                 // apparent
                 // present
                 objRegisterMap.SetKey( PARAMETER.APPARENT, Demand.Present );
                 objRegisterMap.SetData( 297, -1 );
-                objRegisterMap.SetData( 31, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 31, -1, typeof( short ), REG_SCALE_W );
                 // apparent
                 // in max
                 objRegisterMap.SetKey( PARAMETER.APPARENT, Demand.PeakIn );
                 objRegisterMap.SetData( 303, -1 );
-                objRegisterMap.SetData( 34, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 34, -1, typeof( short ), REG_SCALE_W );
                 // apparent
                 // out max
                 objRegisterMap.SetKey( PARAMETER.APPARENT, Demand.PeakOut );
                 objRegisterMap.SetData( 309, -1 );
-                objRegisterMap.SetData( 37, -1, typeof( short ), 140 );
+                objRegisterMap.SetData( 37, -1, typeof( short ), REG_SCALE_W );
             }
 
         } // end of InitRegisterMap() method
