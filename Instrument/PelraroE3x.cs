@@ -423,9 +423,9 @@ namespace Instrument
 				{
 					if (iCustomPhases[iNode - 1] == 0x8000)
 					{
-						// (PHASE)(-1) means "no phase" throughout this class. Only unassigned
+						// PHASE.None means "no phase" throughout this class. Only unassigned
 						// branch channels lower the count, not unassigned aux channels.
-						ePhaseMap[iNode] = (PHASE)(-1);
+						ePhaseMap[iNode] = PHASE.None;
                         if (iNode <= iBranchCount)
 						{
 							iNodeCount--;
@@ -446,7 +446,7 @@ namespace Instrument
 				else
 				{
 					// Channels between the branch range and the aux range always get "no phase".
-					ePhaseMap[iNode] = (PHASE)(-1);
+					ePhaseMap[iNode] = PHASE.None;
 				}
 			}
 			ePhaseMap[0] = PHASE.None;
@@ -1282,7 +1282,7 @@ namespace Instrument
 							}
 							// A terminal phase overwrites ePhaseMap for its channel. Channels not
 							// mentioned keep their old phase.
-							if (xTerm.Phase != (PHASE)(-1))
+							if (xTerm.Phase != PHASE.None)
 							{
 								ePhaseMap[xTerm.Node] = xTerm.Phase;
 							}
@@ -3206,7 +3206,7 @@ namespace Instrument
 			}
 			else
 			{
-				return (PHASE)(-1);
+				return PHASE.None;
 			}
 		}
 		public override bool PhaseMapAvailable(int iChannel)

@@ -23,7 +23,7 @@ namespace NetConfig
             InitializeComponent();
 
             // Add any initialization after the InitializeComponent() call
-            eConfig = (BranchConfig)(-1);
+            eConfig = BranchConfig.None;
             UpdateImage();
 
         }
@@ -134,7 +134,7 @@ namespace NetConfig
             this.lblWarning.Visible = false;
             switch (this.eConfig)
             {
-                case (BranchConfig)(-1):
+                case BranchConfig.None:
                     this.pnlBranchConfig.BackgroundImage = null;
                     this.lblWarning.Text = "Undefined";
                     this.lblWarning.Visible = true;

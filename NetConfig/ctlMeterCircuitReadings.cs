@@ -16,7 +16,7 @@ namespace NetConfig {
 		/// A value of -1 means no phase is selected; it is set whenever the panel selection is
 		/// cleared.
 		/// </summary>
-		private PHASE eSelectedPhase = (PHASE)(-1);
+		private PHASE eSelectedPhase = PHASE.None;
 
 		public ctlMeterCircuitReadings () {
 			InitializeComponent();
@@ -330,7 +330,7 @@ namespace NetConfig {
 			} catch {
 				// -1 stands for an unknown configuration when reading it fails, so the panel can
 				// still be laid out.
-				iCircuitType = (BranchConfig)(-1);
+				iCircuitType = BranchConfig.None;
 			}
 			int iCircuitCount = this.objDevice.BranchCount;
 			int iAuxChannel = this.objDevice.AuxChannel;
@@ -429,7 +429,7 @@ namespace NetConfig {
 			if (nodeCircuit == null) {
 				// Clearing the selection also disables both per-circuit reset buttons and resets
 				// the device's circuit number to 0.
-				this.eSelectedPhase = (PHASE)(-1);
+				this.eSelectedPhase = PHASE.None;
 				this.btnResetCircuit.Enabled = this.btnResetBranch.Enabled = false;
 				this.objDevice.CircuitNumber = 0;
 				return;

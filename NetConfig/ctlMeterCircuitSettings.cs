@@ -187,7 +187,7 @@ namespace NetConfig
             {
                 // A meter that cannot report its branch configuration gets the out-of-range value
                 // -1 rather than aborting initialization.
-                eBranchConfig = (BranchConfig)(-1);
+                eBranchConfig = BranchConfig.None;
             }
             int iBranchCount = objDevice.BranchCount;
             int iAuxCount = objDevice.AuxChannel;
@@ -374,7 +374,7 @@ namespace NetConfig
 
                 if (modCircuitPanel.IncludesTotals)
                 {
-                    objSettings.SelectSource(objCircuit, (PHASE) (-1));
+                    objSettings.SelectSource(objCircuit, PHASE.None);
                     object objValue = ReadParameter((Settings) cboParameters.SelectedItem, PHASE.None, false);
                     modCircuitPanel.SetValue(objCircuit.ID, -1, objValue);
                 }
@@ -403,20 +403,20 @@ namespace NetConfig
                     {
                         case Settings.CT_Size:
                             if (bBuffered)
-                                dResult = objSettings.GetCTPrimary((PHASE)(-1)).Value;
+                                dResult = objSettings.GetCTPrimary(PHASE.None).Value;
                             else
                             {
                                 dResult = objDevice.GetCTPrimary(ePhase);
-                                objSettings.SetCTPrimary((PHASE)(-1), dResult);
+                                objSettings.SetCTPrimary(PHASE.None, dResult);
                             }
                             break;
                         case Settings.Breaker_Size:
                             if (bBuffered)
-                                dResult = objSettings.GetBreakerSize((PHASE)(-1)).Value;
+                                dResult = objSettings.GetBreakerSize(PHASE.None).Value;
                             else
                             {
                                 dResult = objDevice.GetBreakerSize(ePhase);
-                                objSettings.SetBreakerSize((PHASE)(-1), dResult);
+                                objSettings.SetBreakerSize(PHASE.None, dResult);
                             }
                             break;
                         default:
@@ -481,19 +481,19 @@ namespace NetConfig
                             objDevice.SetCTPrimary(ePhase, dPrimary);
                             // The device write comes first so the buffered copy only changes when
                             // the device accepted the value.
-                            this.objSettings.SetCTPrimary((PHASE)(-1), dPrimary);
+                            this.objSettings.SetCTPrimary(PHASE.None, dPrimary);
                         }
                         else
-                            WriteParameter(eSetting, ePhase, objSettings.GetCTPrimary((PHASE)(-1)), false);
+                            WriteParameter(eSetting, ePhase, objSettings.GetCTPrimary(PHASE.None), false);
                         break;
                     case Settings.Breaker_Size:
                         if (objSettings == null)
                         {
                             objDevice.SetBreakerSize(ePhase, dPrimary);
-                            this.objSettings.SetBreakerSize((PHASE)(-1), dPrimary);
+                            this.objSettings.SetBreakerSize(PHASE.None, dPrimary);
                         }
                         else
-                            WriteParameter(eSetting, ePhase, objSettings.GetBreakerSize((PHASE)(-1)), false);
+                            WriteParameter(eSetting, ePhase, objSettings.GetBreakerSize(PHASE.None), false);
                         break;
                     default:
                         break;
