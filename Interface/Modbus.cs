@@ -832,7 +832,7 @@ namespace Interface
                     return;
 
                 iSize = objDataLink.ReadBytes(lstBuffer, 0, 5, 0);
-                eError = 0;
+                eError = IO_EXC.NoError;
 
                 if (iSize < 5)
                     eError = IO_EXC.IOEXC_NORESPONSE;
@@ -848,7 +848,7 @@ namespace Interface
                         eError = IO_EXC.IOEXC_CHKSUM;
                 }
 
-                if (eError != 0)
+                if (eError != IO_EXC.NoError)
                     throw new InterfaceException(eError);
 
                 if (iCountIn < 0)
@@ -884,7 +884,7 @@ namespace Interface
                 objDataLink.WriteBytes(lstBuffer, 0, iCountOut + 2);
 
                 iSize = objDataLink.ReadBytes(lstBuffer, 0, 5, 0);
-                eError = 0;
+                eError = IO_EXC.NoError;
 
                 if (iSize < 3)
                     eError = IO_EXC.IOEXC_NORESPONSE;
@@ -895,7 +895,7 @@ namespace Interface
                 else if ((lstBuffer[1] & 0x80) != 0)
                     eError = (IO_EXC)lstBuffer[2];
 
-                if (eError != 0)
+                if (eError != IO_EXC.NoError)
                     throw new InterfaceException(eError);
 
                 iSize = objDataLink.ReadBytes(lstBuffer, 5, 3, 0);
@@ -942,7 +942,7 @@ namespace Interface
             out ushort[] lstData
         )
         {
-            IO_EXC eError = 0;
+            IO_EXC eError = IO_EXC.NoError;
             lstData = null;
             int iSent = 0;
 
@@ -981,7 +981,7 @@ namespace Interface
                 }
             }
 
-            if (eError == 0)
+            if (eError == IO_EXC.NoError)
             {
                 lstData = new ushort[iSize];
 
@@ -1042,7 +1042,7 @@ namespace Interface
                     return IO_EXC.IOEXC_CHKSUM;
             }
 
-            return 0;
+            return IO_EXC.NoError;
         }
     }
 }

@@ -98,7 +98,7 @@ namespace Interface
 		
 			iTotalRead = objSocket.ReadBytes( lstBuffer, 0, iCount);
 
-			IO_EXC iResult = 0;								// default indicates no IO error
+			IO_EXC iResult = IO_EXC.NoError;								// default indicates no IO error
 
 			// all possible error displayed in the code below should in reality be processed and corrected at a
 			// lower layer so an EXC_ packet should not actually ever arrive here - but they might still somehow
@@ -111,7 +111,7 @@ namespace Interface
 			else if ( (lstBuffer[ 1] & 0x80) != 0)							// error detected: MSB of func ID is non-zero
 				iResult = (IO_EXC) lstBuffer[ 2];							//             actual error code supplied
 
-			if ( iResult != 0) throw new InterfaceException( iResult);
+			if ( iResult != IO_EXC.NoError) throw new InterfaceException( iResult);
 
 			// Only the length of a well-formed reply is checked against the count expected by the
 			// caller.
@@ -146,7 +146,7 @@ namespace Interface
 		
 			iTotalRead = objSocket.ReadBytes( lstBuffer, 0, iCount);
 
-			IO_EXC iResult = 0;								// default indicates no IO error
+			IO_EXC iResult = IO_EXC.NoError;								// default indicates no IO error
 
 			// all possible error displayed in the code below should in reality be processed and corrected at a
 			// lower layer so an EXC_ packet should not actually ever arrive here - but they might still somehow
@@ -159,7 +159,7 @@ namespace Interface
 			else if ( (lstBuffer[ 1] & 0x80) != 0)							// error detected: MSB of func ID is non-zero
 				iResult = (IO_EXC) lstBuffer[ 2];							//             actual error code supplied
 
-			if ( iResult != 0) throw new InterfaceException( iResult);
+			if ( iResult != IO_EXC.NoError) throw new InterfaceException( iResult);
 
 			// this function always completes in one pass so we return the length of the complete packet
 			// so individual parameter extraction can skip over any unnecessary data if necessary
