@@ -91,8 +91,8 @@ namespace NetConfig {
 					n++;
 				}
 			}
-			// A level 1 node is a network, so it must be listed again when next selected.
-			if (nodeAncestor.Level == 1) {
+			// A network node must be listed again when next selected.
+			if (nodeAncestor.Level == (int)TreeLevel.Network) {
 				((clsNetwork)(nodeAncestor.Tag)).Listed = false;
 			}
 
@@ -118,7 +118,7 @@ namespace NetConfig {
 			// Walk up to the root so every network under it can be checked, whichever level was
 			// selected.
 			TreeNode nodeAncestor = nodeActiveAncestor;
-			while (nodeAncestor.Level > 0) {
+			while (nodeAncestor.Level > (int)TreeLevel.Root) {
 				nodeAncestor = nodeAncestor.Parent;
 			}
 

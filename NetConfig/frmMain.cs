@@ -217,7 +217,7 @@ namespace NetConfig
       //Define addresses of network to scan for devices
       //If (scanning address range in active network only)
       //------------------------------------------------------------
-      if ( nodeActiveNetwork.Level == 1 )
+      if ( nodeActiveNetwork.Level == (int)TreeLevel.Network )
       {
         //Clear Address Range setting; align highlighted network to ones indicated in Address Range group
         //----
@@ -298,7 +298,7 @@ namespace NetConfig
       {
         if ( bPollCancel ) break;
 
-        if ( nodeActiveNetwork.Level == 0 || nodeActiveNetwork == nodeNetwork )
+        if ( nodeActiveNetwork.Level == (int)TreeLevel.Root || nodeActiveNetwork == nodeNetwork )
           ScanNetwork( nodeNetwork );
       }
       //----------------------------------------
@@ -560,7 +560,7 @@ namespace NetConfig
         DeleteNode( nodeTarget.LastNode );
 
       //Extract the tag and if it's a device class, propagate down to the 'Shutdown' method to clean up serial port resource
-      if ( nodeTarget.Level == 3 && nodeTarget.Tag != null )
+      if ( nodeTarget.Level == (int)TreeLevel.Device && nodeTarget.Tag != null )
       {
         ( (EnergyMeter) nodeTarget.Tag ).Shutdown( );
         ( (EnergyMeter) nodeTarget.Tag ).Dispose( );
@@ -572,7 +572,7 @@ namespace NetConfig
     private void mnuInterfaceReset_Click( object sender, EventArgs e )
     {
       TreeNode nodeDevice = treeDevices.SelectedNode;
-      if ( nodeDevice == null || nodeDevice.Level != 3 ) return;
+      if ( nodeDevice == null || nodeDevice.Level != (int)TreeLevel.Device ) return;
 
       EnergyMeter objMeter = (EnergyMeter) nodeDevice.Tag;
 
@@ -611,14 +611,14 @@ namespace NetConfig
       if ( nodeSelected != null )
       {
         nodeActiveNetwork = nodeSelected;
-        while ( nodeActiveNetwork.Level > 1 )
+        while ( nodeActiveNetwork.Level > (int)TreeLevel.Network )
           nodeActiveNetwork = nodeActiveNetwork.Parent;
       }
       //----
 
       //Populate address range
       //----
-      if ( nodeActiveNetwork.Level > 0 )
+      if ( nodeActiveNetwork.Level > (int)TreeLevel.Root )
       {
         clsNetwork objNetwork = (clsNetwork) nodeActiveNetwork.Tag;
 
