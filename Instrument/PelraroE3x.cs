@@ -3611,8 +3611,7 @@ namespace Instrument
         /// </summary>
         private ushort ReadBufferedInteger(int iRegister)
         {
-            ushort iValue = objLink.ReadValue(iRegister);
-            return iValue;
+            return objLink.ReadValue(iRegister);
         }
 	}
 }

@@ -421,29 +421,25 @@ namespace Instrument
         {
             byte[] lstBytes = new byte[4];
             lstBytes = BitConverter.GetBytes(clsDataLog.ConvertToU32(iMSW, iLSW));
-            float sglValue = System.BitConverter.ToSingle(lstBytes, 0);
-            return sglValue;
+            return System.BitConverter.ToSingle(lstBytes, 0);
         }
 
         protected static int ConvertToS32(ushort iMSW, ushort iLSW)
         {
             // The high word is shifted as an int, so 0x8000 in iMSW gives a negative result.
-            int iValue = (iMSW << 16) + iLSW;
-            return iValue;
+            return (iMSW << 16) + iLSW;
         }
 
         protected static uint ConvertToU32(ushort iMSW, ushort iLSW)
         {
-            uint uiValue = System.Convert.ToUInt32((uint)iMSW << 16) + iLSW;
-            return uiValue;
+            return ((uint)iMSW << 16) + iLSW;
         }
 
         protected static double ConvertToDouble(params ushort[] lstData)
         {
             byte[] lstBytes = new byte[8];
             lstBytes = BitConverter.GetBytes(clsDataLog.ConvertToU64(lstData));
-            double dblValue = System.BitConverter.ToDouble(lstBytes, 0);
-            return dblValue;
+            return System.BitConverter.ToDouble(lstBytes, 0);
         }
 
         protected static long ConvertToS64(params ushort[] lstData)

@@ -220,8 +220,7 @@ namespace Interface
 			}
 			catch (Exception err)
 			{
-				string strErr = strComPort + " OpenChannel() Error: " + err.Message;
-				throw new ApplicationException(strErr);
+				throw new ApplicationException(strComPort + " OpenChannel() Error: " + err.Message);
 			}
 			finally
 			{

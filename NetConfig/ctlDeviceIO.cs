@@ -334,8 +334,7 @@ namespace NetConfig
             // Assumes each tab page's first child is its ctlMeterBase page control; a page whose
             // first control is anything else throws an InvalidCastException here and in every
             // caller.
-            ctlMeterBase modMeterBase = (ctlMeterBase)tabMeterControl.Controls[0];
-            return modMeterBase;
+            return (ctlMeterBase)tabMeterControl.Controls[0];
         }
 
         private void tabMeter_SelectedIndexChanged(object sender, EventArgs e)

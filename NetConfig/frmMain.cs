@@ -657,8 +657,7 @@ namespace NetConfig
         return;
       }
 
-      TreeLevel iLevel = (TreeLevel) nodeSelected.Level;
-      switch ( iLevel )
+      switch ( (TreeLevel) nodeSelected.Level )
       {
         case TreeLevel.Root:
         case TreeLevel.Network:

@@ -16,8 +16,7 @@ namespace NetConfig.Tests
 
         public StandInFixture()
         {
-            string strFolder = AppDomain.CurrentDomain.BaseDirectory;
-            Server = new MeterServer(Path.Combine(strFolder, "units.txt"));
+            Server = new MeterServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "units.txt"));
             Server.Start(0, 0);
         }
 
