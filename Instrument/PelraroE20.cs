@@ -187,7 +187,7 @@ namespace Instrument
 
             set
             {
-                WiringConfig objNewConfig = (WiringConfig)value;
+                WiringConfig objNewConfig = value;
 
                 int iHardWord = 0;
 
@@ -515,7 +515,7 @@ namespace Instrument
                 if (objLink.Type == INTERFACE.tcp_eip)
                 {
                     dInterval = ReadSetting(REG_NONE, 14, 0) / 60;
-                    iRollingBlock = (int)ReadSetting(REG_NONE, 13);
+                    iRollingBlock = ReadSetting(REG_NONE, 13);
                 }
                 else
                 {
@@ -662,7 +662,7 @@ namespace Instrument
                 }
                 else
                 {
-                    DateTime dtSeconds = (DateTime)value;
+                    DateTime dtSeconds = value;
 
                     ushort[] iTime = new ushort[3];
                     // Each word packs two bytes: day and month, then hour and year less 2000, then
@@ -703,7 +703,7 @@ namespace Instrument
                 if (objLink.Type == INTERFACE.tcp_eip)
                 {
                     // The second setting is stored as a positive number and negated here.
-                    objConfig.SetPulse(ReadSetting(REG_NONE, 11, 0), false, (int)-ReadSetting(REG_NONE, 12));
+                    objConfig.SetPulse(ReadSetting(REG_NONE, 11, 0), false, -ReadSetting(REG_NONE, 12));
                 }
                 else
                 {

@@ -94,7 +94,7 @@ namespace Instrument
             }
             set
             {
-                WiringConfig objConfig = (WiringConfig)value;
+                WiringConfig objConfig = value;
                 ushort code = 0;
                 // Only CT layouts the device can encode are accepted: three CTs, two CTs with none
                 // on phase C, or one CT on phase A. Any other layout leaves code at 0, and the

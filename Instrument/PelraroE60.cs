@@ -288,7 +288,7 @@ namespace Instrument
                 {
                     // ReadValue with a type returns an object, so it is unboxed as ushort before
                     // widening to int.
-                    int iTempChannel = (ushort)(object)objLink.ReadValue(53430 +
+                    int iTempChannel = (ushort)objLink.ReadValue(53430 +
                         22 * (iInput - 1), typeof(ushort));
                     if (iTempChannel == iMeasurementChannel)
                     {
@@ -360,7 +360,7 @@ namespace Instrument
             }
             set
             {
-                DateTime objDateTime = (DateTime)value;
+                DateTime objDateTime = value;
                 ushort[] lstTimeDate = new ushort[7];
                 lstTimeDate[0] = Convert.ToUInt16(objDateTime.Year);
                 lstTimeDate[1] = Convert.ToUInt16(objDateTime.Month);
@@ -425,7 +425,7 @@ namespace Instrument
             // The pulse rate is written only when the mode is non-zero, otherwise it is 0. The
             // rate is converted to a whole uint.
             objLink.WriteBlock(53112 + 3 * iDigitalOutput, (ushort)iPulseValue,
-                    (uint)(iPulseValue > 0 ? Convert.ToUInt32(objConfig.PulsesPerKWh) : 0));
+                    (iPulseValue > 0 ? Convert.ToUInt32(objConfig.PulsesPerKWh) : 0));
             if (VerifyCommands && !GetPulseConfiguration(iDigitalOutput).Equals(objConfig))
                 ErrorHandler("Pulse Configuration not set to " + objConfig.ToString());
         }

@@ -226,7 +226,7 @@ namespace NetConfig
             // A disabled panel contributes no configuration at all, not even thresholds from the
             // base class.
             if (!bEnabled)
-                return (object)null;
+                return null;
             clsAlarmConfig objConfiguration = (clsAlarmConfig)base.GetConfiguration();
             foreach (NumericBox lstDelayControl in this.lstDelayControls)
             {
@@ -235,7 +235,7 @@ namespace NetConfig
                 if (lstDelayControl.Enabled)
                     objConfiguration.SetLevelDelay((AlarmLevel)lstDelayControl.Tag, lstDelayControl.Value);
             }
-            return (object)objConfiguration;
+            return objConfiguration;
         }
 
         public override void SetConfiguration(object objConfiguration)

@@ -178,7 +178,7 @@ namespace NetConfig {
 										gridDeviceList.Rows.Insert (tListIndex, 1);
 									}
 									objRow = gridDeviceList.Rows[tListIndex++];
-									objRow.Tag = (object)nodeDevice;
+									objRow.Tag = nodeDevice;
 									objDevice = (EnergyMeter)(nodeDevice.Tag);
 									// Every listed meter has its circuit number reset to zero.
 									objDevice.CircuitNumber = 0;

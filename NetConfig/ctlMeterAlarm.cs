@@ -52,7 +52,7 @@ namespace NetConfig
 
       ReadAlarmConfig(i);
       // Percent of combo items read so far. With 7 items, item 3 (i = 2) reports 100 * 3 / 7 = 42.
-      OnProgressUpdate((int)(100 * (i + 1) / cboAlarmType.Items.Count));
+      OnProgressUpdate(100 * (i + 1) / cboAlarmType.Items.Count);
       // Keeps the UI responsive and lets the cancel button set IsPollCanceled between device
       // reads.
       Application.DoEvents();
@@ -123,7 +123,7 @@ namespace NetConfig
 
       // Shares the running step i with the second pass so the bar advances continuously across
       // both passes.
-      OnProgressUpdate((int)(100 * (++i) / k));
+      OnProgressUpdate(100 * (++i) / k);
       Application.DoEvents();
     }
 
@@ -183,7 +183,7 @@ namespace NetConfig
           objCell.ToolTipText = ex.Message;
         }
 
-        OnProgressUpdate((int)(100 * (++i) / k));
+        OnProgressUpdate(100 * (++i) / k);
         Application.DoEvents();
       }
     }

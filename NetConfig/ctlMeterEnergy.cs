@@ -131,7 +131,7 @@ namespace NetConfig
             int iIndex;
             for (PHASE eIndex = PHASE.A; eIndex <= PHASE.C; ++eIndex)
             {
-                ((DataGridViewColumn)this.gridEnergyTable.Columns[("colEnergyPhase" + eIndex.ToString())]).HeaderText
+                this.gridEnergyTable.Columns["colEnergyPhase" + eIndex.ToString()].HeaderText
                     = "Phase " + this.objMainForm.PhaseToString(eIndex);
             }
 

@@ -739,7 +739,7 @@ namespace NetConfig
                 WriteLogEnabled((bool)(objNewSettings.LogEnabled));
 
         if (objNewSettings.LogSetup != null) 
-                WriteLogSetup((clsLogSetup)(objNewSettings.LogSetup));
+                WriteLogSetup(objNewSettings.LogSetup);
 
         if (objNewSettings.LogParameters != null)
             {

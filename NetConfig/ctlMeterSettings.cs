@@ -141,10 +141,10 @@ namespace NetConfig
             WiringConfig objResult = null;
             try
             {
-                objResult = (WiringConfig)objDevice.SystemConfiguration;
+                objResult = objDevice.SystemConfiguration;
                 modConfigPanelWiring.SetConfiguration(objResult);
                 objSettings.SystemConfiguration = objResult;
-                modConfigPanelWiring.Enabled = !((WiringConfig)objResult).ReadOnly;
+                modConfigPanelWiring.Enabled = !objResult.ReadOnly;
             }
             catch (NotSupportedException)
             {
