@@ -286,7 +286,7 @@ namespace Instrument
             {
                 objReadingKey.Register = this.iLogClockAddress;
             }
-            else if ((objReadingKey.Measurement != Measurement.None) && (objReadingKey.Parameter != 0))
+            else if ((objReadingKey.Measurement != Measurement.None) && (objReadingKey.Parameter != PARAMETER.None))
             {
                 objReadingKey.Register = null;
                 clsRegisterMap.clsRegisters objRegisters = this.objDevice.objRegisterMap.GetRegisters(objReadingKey);

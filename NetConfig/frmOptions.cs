@@ -92,9 +92,9 @@ namespace NetConfig
             }//endif (chkDeleteCkts.Checked)
 
             // Save the options to the local user configuration.
-            if (optOriginInteger.Checked) Config.Default.RegisterOrigin = 0;
-            if (optOriginFloat.Checked) Config.Default.RegisterOrigin = 1;
-            if (optOriginSunSpec.Checked) Config.Default.RegisterOrigin = 2;
+            if (optOriginInteger.Checked) Config.Default.RegisterOrigin = (int)Instrument.Origin.Integer;
+            if (optOriginFloat.Checked) Config.Default.RegisterOrigin = (int)Instrument.Origin.Float;
+            if (optOriginSunSpec.Checked) Config.Default.RegisterOrigin = (int)Instrument.Origin.SunSpec;
             Config.Default.PhaseABC = optPhaseABC.Checked;
             Config.Default.LegacyCircuits = chkLegacyEnable.Checked;
             Config.Default.ClockRefresh = chkClockRefresh.Checked;
@@ -122,9 +122,9 @@ namespace NetConfig
         private void InitializeControls()
         {
             // Initialize some local options to reflect stored configuration settings
-            optOriginInteger.Checked = Config.Default.RegisterOrigin == 0;
-            optOriginFloat.Checked = Config.Default.RegisterOrigin == 1;
-            optOriginSunSpec.Checked = Config.Default.RegisterOrigin == 2;
+            optOriginInteger.Checked = Config.Default.RegisterOrigin == (int)Instrument.Origin.Integer;
+            optOriginFloat.Checked = Config.Default.RegisterOrigin == (int)Instrument.Origin.Float;
+            optOriginSunSpec.Checked = Config.Default.RegisterOrigin == (int)Instrument.Origin.SunSpec;
             optPhaseABC.Checked = Config.Default.PhaseABC;
             optPhase123.Checked = !optPhaseABC.Checked;
             chkLegacyEnable.Checked = Config.Default.LegacyCircuits;
