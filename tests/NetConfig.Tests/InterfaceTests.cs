@@ -1,3 +1,6 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Interface;
 using Xunit;
 
@@ -93,6 +96,35 @@ namespace NetConfig.Tests
                 InterfaceException xp = Assert.Throws<InterfaceException>(() => objLink.SlaveID());
                 Assert.Equal(IO_EXC.IOEXC_NORESPONSE, xp.ErrorCode);
             }
+        }
+
+        [Fact]
+        public void ALateReplyToAnEarlierRequestIsNotTakenForTheAnswer()
+        {
+            // A gateway that answers the request first with a late reply to the one before it (111), then with its own (222)
+            TcpListener objGateway = new TcpListener(IPAddress.Loopback, 0);
+            objGateway.Start();
+            Task tskGateway = Task.Run(() =>
+            {
+                using (TcpClient objClient = objGateway.AcceptTcpClient())
+                {
+                    NetworkStream strmGateway = objClient.GetStream();
+                    byte[] lstRequest = new byte[12];
+                    for (int i = 0; i < lstRequest.Length; )
+                        i += strmGateway.Read(lstRequest, i, lstRequest.Length - i);
+                    int iID = lstRequest[0] << 8 | lstRequest[1];
+                    foreach (int iValue in new[] { 111, 222 })
+                    {
+                        int iReplyID = iValue == 111 ? iID - 1 : iID;
+                        strmGateway.Write(new byte[] { (byte)(iReplyID >> 8), (byte)iReplyID, 0, 0, 0, 5, 1, 3, 2, 0, (byte)iValue }, 0, 11);
+                    }
+                    strmGateway.Read(lstRequest, 0, 1);
+                }
+            });
+            using (Interface.Interface objLink = new ModbusTCP(new TCP_Socket("127.0.0.1", ((IPEndPoint)objGateway.LocalEndpoint).Port, 1000), 1))
+                Assert.Equal(222, objLink.ReadValue(0));
+            tskGateway.Wait();
+            objGateway.Stop();
         }
     }
 }
