@@ -301,8 +301,9 @@ namespace NetConfig
             writer.Close();
 		}
 
-		// Restricts binary deserialization to the circuit panel types and generic collections of them.
-		private sealed class CircuitPanelBinder : SerializationBinder
+		// Restricts binary deserialization to the program's own types (circuit panels, and the
+		// device settings that frmMain imports) and generic collections and nullables of them.
+		internal sealed class CircuitPanelBinder : SerializationBinder
 		{
 			/// <summary>
 			/// Resolves the type by its assembly-qualified name. Types that cannot be found, or are
@@ -313,7 +314,7 @@ namespace NetConfig
 				Type objType = Type.GetType(typeName + ", " + assemblyName, false);
 
 				if (objType == null || !IsAllowed(objType))
-					throw new SerializationException("Type not permitted in circuit panel file: " + typeName);
+					throw new SerializationException("Type not permitted in file: " + typeName);
 
 				return objType;
 			}
@@ -335,10 +336,10 @@ namespace NetConfig
 				             || objAssembly == typeof(clsDeviceKey).Assembly;
 
 				// Generic collections qualify only from System.Collections.Generic in the core
-				// library, and only when every type argument is allowed.
+				// library, as does Nullable, and only when every type argument is allowed.
 				bool bCollection = objType.IsGenericType
 				                && objAssembly == typeof(object).Assembly
-				                && objType.Namespace == "System.Collections.Generic";
+				                && (objType.Namespace == "System.Collections.Generic" || objType.GetGenericTypeDefinition() == typeof(Nullable<>));
 
 				if (!bOwnType && !bCollection)
 					return false;

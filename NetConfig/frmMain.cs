@@ -1129,6 +1129,8 @@ namespace NetConfig
       try
       {
         BinaryFormatter frmtBinary = new BinaryFormatter();
+        // A file from elsewhere may name any type: only the settings' own types are built.
+        frmtBinary.Binder = new clsCktPanelCollection.CircuitPanelBinder( );
         objSavedSettings = (clsDeviceSettings) frmtBinary.Deserialize( srmInput );
         srmInput.Close( );
 
