@@ -578,6 +578,10 @@ namespace Instrument
                     ushort iInterval = Convert.ToUInt16(objConfig.Control == DemandControl.Command ? 0 : (objConfig.SubIntervalDuration * 60));
                     ushort iCount = Convert.ToUInt16(objConfig.SubIntervalCount);
                     objLink.WriteBlock(4198, new object[] { iCount, iInterval });
+
+                    // Bit 0 of the mode word is the clock sync that the getter reads back as Clock.
+                    ushort iModeWord = objLink.ReadValue(4200);
+                    objLink.WriteValue(4200, (ushort)(objConfig.Control == DemandControl.Clock ? iModeWord | 0x0001 : iModeWord & ~0x0001));
                 }
 
                 if (VerifyCommands && !GetDemandConfiguration(eParameter).Equals(objConfig))
@@ -908,8 +912,8 @@ namespace Instrument
                         break;
                 }
                 // Keys other than multi-level or multi-latch current write nothing. Their verify
-                // then compares the written config against the null returned by the getter.
-                if (VerifyCommands && !GetAlarmConfiguration(objKey).Equals(objConfig))
+                // then finds the getter's null unequal to the config and reports it.
+                if (VerifyCommands && !objConfig.Equals(GetAlarmConfiguration(objKey)))
                 {
                     ErrorHandler("Alarm Configuration not set to " + objConfig.ToString());
                 }

@@ -158,6 +158,12 @@ namespace NetConfig.Tests
                 objMeter.SetCTPrimary(PHASE.All, 200);
                 Assert.Equal(200m, objMeter.GetCTPrimary(PHASE.All));
 
+                // With verify on, an alarm that the driver has no registers for is reported as not set
+                objMeter.VerifyCommands = true;
+                Exception xp = Assert.Throws<Exception>(() => objMeter.SetAlarmConfiguration(new clsAlarmKey(PARAMETER.Voltage, AlarmTrigger.MultiLatch), new clsAlarmConfig(true)));
+                Assert.Contains("Alarm Configuration not set", xp.Message);
+                objMeter.VerifyCommands = false;
+
                 // Record: clock, digital word, then channels 2563 kWh (+3), 2581 kW (+3), 2589 VLN, 2593 A, 2617 Hz, 2591 VLL
                 object[,] lstRecords = Download(objMeter);
                 Assert.Equal(3, lstRecords.GetLength(0));
@@ -178,6 +184,7 @@ namespace NetConfig.Tests
                 objMeter.ReadAccumulated(PARAMETER.PowerActive, EnergyFlow.Import, EnergyType.Normal);
                 Assert.Equal(9821400m, objMeter.Readings.Value(PHASE.All));
 
+                AssertDemandIsWritten(objMeter, new clsDemandConfig(DemandControl.Clock, DemandBlock.Rolling), 2, 10m);
                 AssertDemandIsWritten(objMeter, new clsDemandConfig(DemandControl.Timed, DemandBlock.Rolling), 2, 10m);
 
                 // Record: clock, digital word, then 1537 kWh (+3), 1543 kW (+3), 1551 VLN, 1555 A, 1557 Hz, 1549 PF
