@@ -788,24 +788,22 @@ namespace Instrument
                     return new clsAlarmKey(PARAMETER.PF, AlarmTrigger.Under);
                 case 16:
                     return new clsAlarmKey(PARAMETER.VA, Demand.Present);
-                // Codes 17 and 18 decode to Last and Predicted, while FindAlarmValue encodes
-                // Predicted as 17 and Last as 18.
                 case 17:
-                    return new clsAlarmKey(PARAMETER.VA, Demand.Last);
-                case 18:
                     return new clsAlarmKey(PARAMETER.VA, Demand.Predicted);
+                case 18:
+                    return new clsAlarmKey(PARAMETER.VA, Demand.Last);
                 case 19:
                     return new clsAlarmKey(PARAMETER.var, Demand.Present);
                 case 20:
-                    return new clsAlarmKey(PARAMETER.var, Demand.Last);
-                case 21:
                     return new clsAlarmKey(PARAMETER.var, Demand.Predicted);
+                case 21:
+                    return new clsAlarmKey(PARAMETER.var, Demand.Last);
                 case 22:
                     return new clsAlarmKey(PARAMETER.W, Demand.Present);
                 case 23:
-                    return new clsAlarmKey(PARAMETER.W, Demand.Last);
-                case 24:
                     return new clsAlarmKey(PARAMETER.W, Demand.Predicted);
+                case 24:
+                    return new clsAlarmKey(PARAMETER.W, Demand.Last);
                 case 25:
                     return new clsAlarmKey(PARAMETER.F, AlarmTrigger.Over);
                 case 26:

@@ -296,6 +296,20 @@ namespace NetConfig.Tests
             }
         }
 
+        [Fact]
+        public void ZallanexDemandAlarmCodesDecodeToTheKeysTheyWereEncodedFrom()
+        {
+            // PelraroE60 places its alarms by FindAlarmValue's codes; FindAlarmKey reads a code back
+            MethodInfo fnValue = typeof(Zallanex).GetMethod("FindAlarmValue", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo fnKey = typeof(Zallanex).GetMethod("FindAlarmKey", BindingFlags.Static | BindingFlags.NonPublic);
+            foreach (PARAMETER eParameter in new[] { PARAMETER.VA, PARAMETER.var, PARAMETER.W })
+                foreach (Demand eDemand in new[] { Demand.Present, Demand.Predicted, Demand.Last })
+                {
+                    clsAlarmKey objKey = new clsAlarmKey(eParameter, eDemand);
+                    Assert.Equal(objKey, fnKey.Invoke(null, new[] { fnValue.Invoke(null, new object[] { objKey }) }));
+                }
+        }
+
         [Theory]
         [InlineData(UNIT_E50, Origin.Float, 306, 0x7FC0, 0x0000)]      // float NaN
         [InlineData(UNIT_E50, Origin.Integer, 25, 0x8000)]             // Int16 with its NaN value
