@@ -38,7 +38,7 @@ namespace Instrument
                 base.Startup();     // Be sure and call Motor Ready Startup as part of Startup Method
                 Model = Model + "-Bi";
 
-                SetAttributes(new MeterAttribute[] { default(MeterAttribute), MeterAttribute.Quadrants });
+                SetAttributes(new MeterAttribute[] { MeterAttribute.Bidirectional, MeterAttribute.Quadrants });
             }
         }
         #endif
